@@ -1,0 +1,14 @@
+using DichiarazioniReddituali.BusinessEntityLayer;
+using WSGestioneMatricole.Gestione_Matricole;
+
+namespace DichiarazioniReddituali.ReadTxtPacket
+{
+    /// <summary>
+    /// Mutable integer holder; Numero starts at zero.
+    /// </summary>
+    public class Contatore
+    {
+        public int Numero { get; set; }
+        public Contatore() { }
+    }
+}

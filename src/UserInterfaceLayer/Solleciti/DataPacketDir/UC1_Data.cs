@@ -1,0 +1,10 @@
+using DichiarazioniReddituali.BusinessEntityLayer;
+
+
+namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.DataPacketDir
+{
+    public class UC1_Data
+    {
+    
+    }
+}
