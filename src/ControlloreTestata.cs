@@ -118,5 +118,19 @@ namespace DichiarazioniReddituali
             }
             return string.Empty;
         }
+            public static void ControllaTipoRecord(string tipoRecord, System.Collections.Generic.List<ControlloPacchetti.EntityLayer.ErroreRed> listaErrori, ref bool valida)
+        { throw new System.NotImplementedException(); }
+
+        public static void ControllaDataGenerazioneFile_NEW(string dataGenerazioneFile, System.Collections.Generic.List<ControlloPacchetti.EntityLayer.ErroreRed> listaErrori, ref bool valida, string tipoCampagna, string annoCampagna)
+        { throw new System.NotImplementedException(); }
+
+        public static void ControllaTipologiaDichiarazione(string tipologiaDichiarazione, System.Collections.Generic.List<ControlloPacchetti.EntityLayer.ErroreRed> listaErrori, ref bool valida)
+        { throw new System.NotImplementedException(); }
+
+        public static void ControllaCodiceFornitura(string codiceFornitura, System.Collections.Generic.List<ControlloPacchetti.EntityLayer.ErroreRed> listaErrori, ref bool valida)
+        { throw new System.NotImplementedException(); }
+
+        public static void ControllaCodiceFiscaleFornitore(string codiceFiscaleFornitore, System.Collections.Generic.List<ControlloPacchetti.EntityLayer.ErroreRed> listaErrori, ref bool valida)
+        { throw new System.NotImplementedException(); }
     }
 }

@@ -1,14 +1,12 @@
-namespace DichiarazioniReddituali {
+namespace DichiarazioniReddituali.Properties {
     using System.CodeDom.Compiler;
     
     
-    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "9.0.0.0")]
-    internal sealed partial class DichiarazioniReddituali : global::System.Configuration.ApplicationSettingsBase {
+    public sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
         
-        private static DichiarazioniReddituali defaultInstance = ((DichiarazioniReddituali)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new DichiarazioniReddituali())));
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
         
-        public static DichiarazioniReddituali Default {
+        public static Settings Default {
             get {
                 return defaultInstance;
             }
@@ -120,12 +118,6 @@ namespace DichiarazioniReddituali {
             set {
                 this["VERSIONE_NEW"] = value;
             }
-        }
-        
-        private void SettingChangingEventHandler(object sender, global::System.Configuration.SettingChangingEventArgs e) {
-        }
-        
-        private void SettingsSavingEventHandler(object sender, global::System.ComponentModel.CancelEventArgs e) {
         }
     }
 }

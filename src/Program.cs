@@ -1,4 +1,5 @@
 using System;
+using static DichiarazioniReddituali.Properties.Settings;
 using System.Collections;
 using System.Data;
 using System.Windows.Forms;
@@ -9,10 +10,7 @@ using System.Timers;
 using DichiarazioniReddituali.DataAccessLayer;
 using DichiarazioniReddituali.BusinessEntityLayer;
 using DichiarazioniReddituali.BusinessEntityLayer.GestioneTreeView;
-using DichiarazioniReddituali.BusinessEntityLayer.IterDichiarazione;
-using DichiarazioniReddituali.UserInterfaceLayer.Recupero;
 using DichiarazioniReddituali.UserInterfaceLayer.Solleciti;
-using DichiarazioniReddituali.Library;
 
 namespace DichiarazioniReddituali
 {

@@ -344,7 +344,7 @@ namespace DichiarazioniReddituali
                 return;
             }
 
-            if (Funzioni.CheckDirectoryPacchetti(DichiarazioniReddituali.Default.PATHFILE))
+            if (Funzioni.CheckDirectoryPacchetti(Properties.Settings.Default.PATHFILE))
             {
                 int iContDich = 0;
                 this.lblinfo.Text = "Attività in corso: ";
@@ -376,7 +376,7 @@ namespace DichiarazioniReddituali
                     string sNomeFile = Program.FORNITORE.DENOMINAZIONE + System.DateTime.Now.ToString("yyyyMMddhhmmssffff");
                     // NomeFileXML has no extension. The .xml, .cmp and .r3c names below are all
                     // built from it.
-                    gestioneXML.NomeFileXML = DichiarazioniReddituali.Default.PATHFILE + "\\" + sNomeFile;
+                    gestioneXML.NomeFileXML = Properties.Settings.Default.PATHFILE + "\\" + sNomeFile;
 
                     iContDich = gestioneXML.Pack.RicercaDichiarazioni();
                                         
@@ -420,7 +420,7 @@ namespace DichiarazioniReddituali
                     oPacchetto.FASE = "T";
                     oPacchetto.NOTE = "Creazione file da dichiarazione reddituale";
                     oPacchetto.SBLOCCATO = "N";
-                    oPacchetto.VERSIONE = DichiarazioniReddituali.Default.VERSIONE;
+                    oPacchetto.VERSIONE = Properties.Settings.Default.VERSIONE;
                     oPacchetto.TOTALEDICHIARAZIONI = iContDich;
 
                     // Because && short-circuits, no batch after the first failed insert is
@@ -454,7 +454,7 @@ namespace DichiarazioniReddituali
             }
             else
             {
-                MessageBox.Show("La directory " + DichiarazioniReddituali.Default.PATHFILE + " non è raggiungibile o non esiste.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("La directory " + Properties.Settings.Default.PATHFILE + " non è raggiungibile o non esiste.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
                 this.lblinfo.Visible = true;
                 this.lblinfo.Text = "Errore durante la creazione del pacchetto";

@@ -6,14 +6,12 @@ using System.Windows.Forms;
 using DichiarazioniReddituali.BusinessEntityLayer;
 
 using System.Data.SqlServerCe;
-using DichiarazioniReddituali.BusinessEntityLayer.HelperClasses;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Diagnostics;
 using System.Data.Common;
 using System.Text.RegularExpressions;
 using Microsoft.Reporting.WinForms;
-using ACQUISIZIONE;
 
 namespace DichiarazioniReddituali
 {

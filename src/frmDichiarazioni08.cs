@@ -9,14 +9,9 @@ using System.Net.Mail;
 using System.Security.Cryptography.X509Certificates;
 #endregion
 #region Virtual Print References
-using DichiarazioniReddituali.VirtualPrint.Tools;
-using DichiarazioniReddituali.VirtualPrint.Modules;
 #endregion
 #region Business Logic
-using DichiarazioniReddituali.BusinessLogic;
 using DichiarazioniReddituali.BusinessEntityLayer;
-using DichiarazioneRedditi.BusinessRules;
-using DichiarazioniRedditualiDAL.Base_DAL;
 #endregion
 
 #pragma warning disable 169, 219, 168, 108

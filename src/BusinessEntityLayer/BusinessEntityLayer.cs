@@ -1,9 +1,7 @@
-using ComponenteRed.BusinessEntityLayer;
 using DichiarazioniReddituali.DataAccessLayer;
 using DichiarazioniReddituali.UserInterfaceLayer;
 using DichiarazioniReddituali.UserInterfaceLayer.Solleciti;
 using DichiarazioniReddituali.UserInterfaceLayer.Solleciti.DataPacketDir;
-using GestioneTabQuadri;
 using System;
 using System.Collections.Generic;
 using System.Data;

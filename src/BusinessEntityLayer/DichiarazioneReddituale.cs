@@ -920,7 +920,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
 
                     foreach (TIPOREDDITO TR in sog.ElencoRedditi)
                     {
-                        for (int i = 0; i < TR.IMPORTIRED.Count; i++)
+                        for (int i = 0; i < TR.IMPORTIRED.Length; i++)
                         {
                             IMPORTIPERIODO IP = (IMPORTIPERIODO)TR.IMPORTIRED[i];
 
@@ -946,7 +946,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                             else
                                 break;
                         }
-                        for (int i = 0; i < TR.IMPORTIPREVENTIVO.Count; i++)
+                        for (int i = 0; i < TR.IMPORTIPREVENTIVO.Length; i++)
                         {
                             IMPORTIPERIODO IP = (IMPORTIPERIODO)TR.IMPORTIPREVENTIVO[i];
 

@@ -1,4 +1,3 @@
-using DichiarazioniReddituali.BusinessLogicLevel;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
 

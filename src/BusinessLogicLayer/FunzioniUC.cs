@@ -3,7 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlServerCe;
-using DichiarazioniReddituali.BusinessEntityLayer.EseguiControlli;
+using static DichiarazioniReddituali.BusinessEntityLayer.EseguiControlli;
 using DichiarazioniReddituali.BusinessEntityLayer;
 using DichiarazioniReddituali.DataAccessLayer;
 
@@ -12,6 +12,22 @@ namespace DichiarazioniReddituali.BusinessLogicLayer
 {
     class FunzioniUC
     {
+        /// <summary>
+        /// Codifica numerica dei tag dei nodi della navigazione (GestoreAcquisizione.TAG_*).
+        /// </summary>
+        public static readonly System.Collections.Generic.Dictionary<string, int> TAG_TO_NUMBER = new System.Collections.Generic.Dictionary<string, int>
+        {
+            { BusinessEntityLayer.GestioneTreeView.GestoreAcquisizione.TAG_MATRICOLA, 0 },
+            { BusinessEntityLayer.GestioneTreeView.GestoreAcquisizione.TAG_DICHIARAZIONE, 1 },
+            { BusinessEntityLayer.GestioneTreeView.GestoreAcquisizione.TAG_IMPOSTA_NUCLEO, 2 },
+            { BusinessEntityLayer.GestioneTreeView.GestoreAcquisizione.TAG_NUCLEO_FAMILIARE, 3 },
+            { BusinessEntityLayer.GestioneTreeView.GestoreAcquisizione.TAG_CONFERMA, 4 },
+            { BusinessEntityLayer.GestioneTreeView.GestoreAcquisizione.TAG_TITOLARE, 5 },
+            { BusinessEntityLayer.GestioneTreeView.GestoreAcquisizione.TAG_CONIUGE, 6 },
+            { BusinessEntityLayer.GestioneTreeView.GestoreAcquisizione.TAG_FIGLIO, 7 },
+            { BusinessEntityLayer.GestioneTreeView.GestoreAcquisizione.TAG_FAMILIARE, 8 }
+        };
+
         public static void SetDataNascitaSessoDaCodiceFiscale(string codicefiscale, Label DataNascita, ComboBox cmbAnno, Label sesso)
         {
             cmbAnno.Items.Clear();
@@ -426,7 +442,7 @@ namespace DichiarazioniReddituali.BusinessLogicLayer
             bool stato = true;
 
             // A spouse relevance key of 0 always locks spouse data, before any other check.
-            if (DICH.MATRICOLA.CodiceRilevanzaConiuge.Key == 0)
+            if ((int)DICH.MATRICOLA.CodiceRilevanzaConiuge.Key == 0)
             {
                 stato = false;
                 return stato;
@@ -457,19 +473,19 @@ namespace DichiarazioniReddituali.BusinessLogicLayer
                     // recorded status is 0 and the returned one is 1, 3, 4 or 5, and when it is 4
                     // and the returned one is 5.
                     case 1:
-                        if (DICH.MATRICOLA.CodiceStatoCivile.Key == 2 && DICH.STATOCIVILERIENTRATO != "2")
+                        if ((int)DICH.MATRICOLA.CodiceStatoCivile.Key == 2 && DICH.STATOCIVILERIENTRATO != "2")
                         {
                             stato = false;
                             break;
                         }
 
-                        if (DICH.MATRICOLA.CodiceStatoCivile.Key !=2 && DICH.STATOCIVILERIENTRATO == "2" )
+                        if ((int)DICH.MATRICOLA.CodiceStatoCivile.Key !=2 && DICH.STATOCIVILERIENTRATO == "2" )
                         {
                             stato = false;
                             break;
                         }
 
-                        if (DICH.MATRICOLA.CodiceStatoCivile.Key == 0)
+                        if ((int)DICH.MATRICOLA.CodiceStatoCivile.Key == 0)
                         {
                             if (DICH.STATOCIVILERIENTRATO == "3" || DICH.STATOCIVILERIENTRATO == "4")
                             {
@@ -479,7 +495,7 @@ namespace DichiarazioniReddituali.BusinessLogicLayer
                         }
 
 
-                        if (DICH.MATRICOLA.CodiceStatoCivile.Key == 0)
+                        if ((int)DICH.MATRICOLA.CodiceStatoCivile.Key == 0)
                         {
                             if (DICH.STATOCIVILERIENTRATO == "1" || DICH.STATOCIVILERIENTRATO == "5")
                             {
@@ -489,7 +505,7 @@ namespace DichiarazioniReddituali.BusinessLogicLayer
                         }
 
 
-                        if (DICH.MATRICOLA.CodiceStatoCivile.Key == 4 && DICH.STATOCIVILERIENTRATO == "5")
+                        if ((int)DICH.MATRICOLA.CodiceStatoCivile.Key == 4 && DICH.STATOCIVILERIENTRATO == "5")
                         {
                             stato = false;
                             break;

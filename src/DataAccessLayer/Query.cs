@@ -1,4 +1,5 @@
 using System;
+using static DichiarazioniReddituali.Properties.Settings;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

@@ -1,5 +1,4 @@
 using DichiarazioniReddituali.BusinessEntityLayer;
-using WSGestioneMatricole.Gestione_Matricole;
 
 namespace DichiarazioniReddituali.ReadTxtPacket
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DichiarazioniReddituali.BusinessEntityLayer;
-using LeggiPacchettoTxt;
+using static DichiarazioniReddituali.ReadTxtPacket.LeggiPacchettoTxt;
 
 namespace DichiarazioniReddituali.ReadTxtPacket
 {

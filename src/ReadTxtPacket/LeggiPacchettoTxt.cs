@@ -73,14 +73,14 @@ namespace DichiarazioniReddituali.ReadTxtPacket
                         tipo = sr.getTiporecord(item);
 
                         //SE RIGA NON E' NE DI FORNITORE NE DI SOGGETTO
-                        if (tipo != ScompattaRighe.TipoRecordPacchetto.FornitoreDelServizio && tipo != ScompattaRighe.TipoRecordPacchetto.SoggettoOrdinario && tipo != ScompattaRighe.TipoRecordPacchetto.SoggettoSollecitato)
+                        if (tipo != ScompattaRighe.TipoRecordPacchetto.Fornitore && tipo != ScompattaRighe.TipoRecordPacchetto.SoggettoOrdinario && tipo != ScompattaRighe.TipoRecordPacchetto.SoggettoSollecitato)
                         {
                             pktRawData.PresenzaTipoRecordSconosciuto = true;
                             continue;
                         }
 
                         //SE RIGA DEL FORNITORE
-                        if (tipo == ScompattaRighe.TipoRecordPacchetto.FornitoreDelServizio)
+                        if (tipo == ScompattaRighe.TipoRecordPacchetto.Fornitore)
                         {
                             // If the packet has more than one provider row, the last one wins
                             // because each overwrites the previous.

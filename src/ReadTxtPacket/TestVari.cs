@@ -32,7 +32,7 @@ namespace DichiarazioniReddituali.ReadTxtPacket
             //if Esito è positivo
             List<DichiarazioneReddituale> ldr = ep.ListaDichiarazioni;
             LeggiPacchettoTxt.EsitoCreazioneEntityPacket esitoEp = ep.Esito;
-            if ( esitoEp == LeggiPacchettoTxt.EsitoCreazioneEntityPacket.Esito_Positivo)
+            if ( esitoEp == LeggiPacchettoTxt.EsitoCreazioneEntityPacket.OK)
             {
                 try
                 {

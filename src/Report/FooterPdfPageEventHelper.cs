@@ -23,17 +23,17 @@ namespace DichiarazioniReddituali.Report
         public Phrase ScriviBloccoDAtiPersonali()
         {
             // setto il font da utilizzare per le informazioni
-            Font fontInformazioni = FontFactory.GetFont("verdana", 8, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
+            Font fontInformazioni = FontFactory.GetFont("verdana", 8, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
 
-            Font fFontNormal_1 = FontFactory.GetFont("verdana", 8, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-            Font fFontMonoSpaced_1 = FontFactory.GetFont("courier", 8, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-            Font fFontBold_1 = FontFactory.GetFont("verdana", 8, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-            Font fFontNormal_2 = FontFactory.GetFont("verdana", 10, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-            Font fFontBold_2 = FontFactory.GetFont("verdana", 10, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-            Font fFontMonoSpaced_2 = FontFactory.GetFont("courier", 11, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-            Font fFontNormal_3 = FontFactory.GetFont("verdana", 12, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-            Font fFontItalic_3 = FontFactory.GetFont("verdana", 12, Font.ITALIC, new iTextSharp.text.Color(0, 0, 0));
-            Font fFontBold_3 = FontFactory.GetFont("verdana", 12, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
+            Font fFontNormal_1 = FontFactory.GetFont("verdana", 8, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+            Font fFontMonoSpaced_1 = FontFactory.GetFont("courier", 8, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+            Font fFontBold_1 = FontFactory.GetFont("verdana", 8, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+            Font fFontNormal_2 = FontFactory.GetFont("verdana", 10, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+            Font fFontBold_2 = FontFactory.GetFont("verdana", 10, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+            Font fFontMonoSpaced_2 = FontFactory.GetFont("courier", 11, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+            Font fFontNormal_3 = FontFactory.GetFont("verdana", 12, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+            Font fFontItalic_3 = FontFactory.GetFont("verdana", 12, Font.ITALIC, new iTextSharp.text.BaseColor(0, 0, 0));
+            Font fFontBold_3 = FontFactory.GetFont("verdana", 12, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
 
             infoPhrase.Add(new Chunk("(Art. 13 del d. lgs. 30 giugno 2003, n. 196, recante “Codice in materia di protezione dei dati personali”). ", fontInformazioni));
             infoPhrase.Add(new Chunk("L’ Landerio con sede in Roma, via Esempio, 1, in qualità di Titolare del trattamento, la informa che ", fontInformazioni));
@@ -102,9 +102,9 @@ namespace DichiarazioniReddituali.Report
 
             Phrase PresFirmaPhrase = new Phrase();
 
-            Font FontFooter = FontFactory.GetFont("verdana", 8, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
+            Font FontFooter = FontFactory.GetFont("verdana", 8, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
 
-            Font FontNote = FontFactory.GetFont("verdana", 10, Font.BOLD, new iTextSharp.text.Color(0, 0, 230));
+            Font FontNote = FontFactory.GetFont("verdana", 10, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 230));
 
 
             PresFirmaPhrase.Add(new Chunk("DICHIARAZIONE DI RESPONSABILITA’", FontNote));

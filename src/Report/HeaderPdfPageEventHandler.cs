@@ -16,31 +16,31 @@ namespace DichiarazioniReddituali.Report
         private string tipomodello;
         public string Tipomodello { get { return tipomodello; } set { tipomodello = value; } }
 
-        Font oFontNormal_4 = FontFactory.GetFont("verdana", 4, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontMonoSpaced_4 = FontFactory.GetFont("courier", 4, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontBold_4 = FontFactory.GetFont("verdana", 4, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontNormal_5 = FontFactory.GetFont("verdana", 5, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontMonoSpaced_5 = FontFactory.GetFont("courier", 5, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontBold_5 = FontFactory.GetFont("verdana", 5, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontNormal_6 = FontFactory.GetFont("verdana", 6, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontMonoSpaced_6 = FontFactory.GetFont("courier", 6, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontBold_6 = FontFactory.GetFont("verdana", 6, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontNormal_8 = FontFactory.GetFont("verdana", 8, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontMonoSpaced_8 = FontFactory.GetFont("courier", 8, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontBold_8 = FontFactory.GetFont("verdana", 8, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontNormal_10 = FontFactory.GetFont("verdana", 10, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontBold_10 = FontFactory.GetFont("verdana", 10, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontMonoSpaced_10 = FontFactory.GetFont("courier", 11, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontNormal_12 = FontFactory.GetFont("verdana", 12, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontNormal_11Blue = FontFactory.GetFont("verdana", 11, Font.NORMAL, new iTextSharp.text.Color(0, 0, 255));
-        Font oFontItalic_11 = FontFactory.GetFont("verdana", 11, Font.ITALIC, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontNormal_12Blue = FontFactory.GetFont("verdana", 12, Font.NORMAL, new iTextSharp.text.Color(0, 0, 255));
-        Font oFontNormal_10Blue = FontFactory.GetFont("verdana", 10, Font.NORMAL, new iTextSharp.text.Color(0, 0, 255));
-        Font oFontItalic_12 = FontFactory.GetFont("verdana", 12, Font.ITALIC, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontBold_14Blue = FontFactory.GetFont("verdana", 14, Font.BOLD, new iTextSharp.text.Color(0, 0, 240));
-        Font oFontBold_14 = FontFactory.GetFont("verdana", 14, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontBold_12 = FontFactory.GetFont("verdana", 12, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-        Font oFontBold_12Blue = FontFactory.GetFont("verdana", 12, Font.BOLD, new iTextSharp.text.Color(3, 122, 187));
+        Font oFontNormal_4 = FontFactory.GetFont("verdana", 4, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontMonoSpaced_4 = FontFactory.GetFont("courier", 4, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontBold_4 = FontFactory.GetFont("verdana", 4, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontNormal_5 = FontFactory.GetFont("verdana", 5, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontMonoSpaced_5 = FontFactory.GetFont("courier", 5, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontBold_5 = FontFactory.GetFont("verdana", 5, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontNormal_6 = FontFactory.GetFont("verdana", 6, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontMonoSpaced_6 = FontFactory.GetFont("courier", 6, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontBold_6 = FontFactory.GetFont("verdana", 6, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontNormal_8 = FontFactory.GetFont("verdana", 8, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontMonoSpaced_8 = FontFactory.GetFont("courier", 8, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontBold_8 = FontFactory.GetFont("verdana", 8, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontNormal_10 = FontFactory.GetFont("verdana", 10, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontBold_10 = FontFactory.GetFont("verdana", 10, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontMonoSpaced_10 = FontFactory.GetFont("courier", 11, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontNormal_12 = FontFactory.GetFont("verdana", 12, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontNormal_11Blue = FontFactory.GetFont("verdana", 11, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 255));
+        Font oFontItalic_11 = FontFactory.GetFont("verdana", 11, Font.ITALIC, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontNormal_12Blue = FontFactory.GetFont("verdana", 12, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 255));
+        Font oFontNormal_10Blue = FontFactory.GetFont("verdana", 10, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 255));
+        Font oFontItalic_12 = FontFactory.GetFont("verdana", 12, Font.ITALIC, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontBold_14Blue = FontFactory.GetFont("verdana", 14, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 240));
+        Font oFontBold_14 = FontFactory.GetFont("verdana", 14, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontBold_12 = FontFactory.GetFont("verdana", 12, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+        Font oFontBold_12Blue = FontFactory.GetFont("verdana", 12, Font.BOLD, new iTextSharp.text.BaseColor(3, 122, 187));
 
         public HeaderPdfPageEventHandler(string tpModello, DichiarazioneReddituale Dich, string sModello)
         {
@@ -84,9 +84,9 @@ namespace DichiarazioniReddituali.Report
         /// </summary>
         public Table IntestazionePagina()
         {
-            Font oFontNormal_10 = FontFactory.GetFont("verdana", 8, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-            Font oFontBold_14 = FontFactory.GetFont("verdana", 10, Font.BOLD, new iTextSharp.text.Color(0, 0, 230));
-            Font oFontBold_12 = FontFactory.GetFont("verdana", 12, Font.BOLD, new iTextSharp.text.Color(230, 0, 0));
+            Font oFontNormal_10 = FontFactory.GetFont("verdana", 8, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+            Font oFontBold_14 = FontFactory.GetFont("verdana", 10, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 230));
+            Font oFontBold_12 = FontFactory.GetFont("verdana", 12, Font.BOLD, new iTextSharp.text.BaseColor(230, 0, 0));
             
             Table Intestazione = new Table(3);
             Intestazione.Border = 0;

@@ -1,4 +1,5 @@
 using iTextSharp.text;
+using Color = iTextSharp.text.BaseColor;
 using iTextSharp.text.pdf;
 using DichiarazioniReddituali.BusinessEntityLayer;
 using System;
@@ -141,7 +142,7 @@ namespace DichiarazioniReddituali.Report
 
                     Cell cellDatiPersonali = new Cell();
 
-                    cellDatiPersonali.BackgroundColor = Color.LIGHT_GRAY;
+                    cellDatiPersonali.BackgroundColor = Color.LightGray;
                     cellDatiPersonali.Border = 1;
                     cellDatiPersonali.HorizontalAlignment = Element.ALIGN_LEFT;
                     cellDatiPersonali.VerticalAlignment = Element.ALIGN_TOP;
@@ -196,7 +197,7 @@ namespace DichiarazioniReddituali.Report
 
                     Cell cellDatiPersonali = new Cell();
 
-                    cellDatiPersonali.BackgroundColor = Color.LIGHT_GRAY;
+                    cellDatiPersonali.BackgroundColor = Color.LightGray;
                     cellDatiPersonali.Border = 1;
                     cellDatiPersonali.HorizontalAlignment = Element.ALIGN_LEFT;
                     cellDatiPersonali.VerticalAlignment = Element.ALIGN_TOP;
@@ -242,7 +243,7 @@ namespace DichiarazioniReddituali.Report
 
                     Cell cellDatiPersonali = new Cell();
 
-                    cellDatiPersonali.BackgroundColor = Color.LIGHT_GRAY;
+                    cellDatiPersonali.BackgroundColor = Color.LightGray;
                     cellDatiPersonali.Border = 1;
                     cellDatiPersonali.HorizontalAlignment = Element.ALIGN_LEFT;
                     cellDatiPersonali.VerticalAlignment = Element.ALIGN_TOP;

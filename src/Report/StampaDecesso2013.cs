@@ -15,21 +15,21 @@ namespace DichiarazioniReddituali.Report
 {
     public class StampaDecesso2013
     {
-        protected Font oFontNormal_8 = FontFactory.GetFont("verdana", 8, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        protected Font oFontMonoSpaced_8 = FontFactory.GetFont("courier", 8, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        protected Font oFontBold_8 = FontFactory.GetFont("verdana", 8, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
+        protected Font oFontNormal_8 = FontFactory.GetFont("verdana", 8, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected Font oFontMonoSpaced_8 = FontFactory.GetFont("courier", 8, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected Font oFontBold_8 = FontFactory.GetFont("verdana", 8, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
 
-        protected Font oFontNormal_10 = FontFactory.GetFont("verdana", 10, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        protected Font oFontBold_10 = FontFactory.GetFont("verdana", 10, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-        protected Font oFontMonoSpaced_10 = FontFactory.GetFont("courier", 11, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
+        protected Font oFontNormal_10 = FontFactory.GetFont("verdana", 10, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected Font oFontBold_10 = FontFactory.GetFont("verdana", 10, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected Font oFontMonoSpaced_10 = FontFactory.GetFont("courier", 11, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
 
-        protected Font oFontNormal_12 = FontFactory.GetFont("verdana", 12, Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        protected Font oFontItalic_12 = FontFactory.GetFont("verdana", 12, Font.ITALIC, new iTextSharp.text.Color(0, 0, 0));
-        protected Font oFontBold_12 = FontFactory.GetFont("verdana", 12, Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-        protected Font oFontBold_12_Blue = FontFactory.GetFont("verdana", 12, Font.BOLD, new iTextSharp.text.Color(0, 0, 230));
-        protected Font oFontBold_12_RED = FontFactory.GetFont("verdana", 12, Font.BOLD, new iTextSharp.text.Color(230, 0, 0));
-        protected Font oFontBold_14_Red = FontFactory.GetFont("verdana", 14, Font.BOLD, new iTextSharp.text.Color(230, 0, 0));
-        private Font oFontNormal_12Blue = FontFactory.GetFont("verdana", 12, Font.NORMAL, new iTextSharp.text.Color(0, 0, 255));
+        protected Font oFontNormal_12 = FontFactory.GetFont("verdana", 12, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected Font oFontItalic_12 = FontFactory.GetFont("verdana", 12, Font.ITALIC, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected Font oFontBold_12 = FontFactory.GetFont("verdana", 12, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected Font oFontBold_12_Blue = FontFactory.GetFont("verdana", 12, Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 230));
+        protected Font oFontBold_12_RED = FontFactory.GetFont("verdana", 12, Font.BOLD, new iTextSharp.text.BaseColor(230, 0, 0));
+        protected Font oFontBold_14_Red = FontFactory.GetFont("verdana", 14, Font.BOLD, new iTextSharp.text.BaseColor(230, 0, 0));
+        private Font oFontNormal_12Blue = FontFactory.GetFont("verdana", 12, Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 255));
 
 
         public string TipoUtente = string.Empty;
@@ -219,7 +219,7 @@ namespace DichiarazioniReddituali.Report
                     oTable.Cellspacing = .5f;
 
                     oCell = new Cell();
-                    oCell.BackgroundColor = iTextSharp.text.Color.LIGHT_GRAY;
+                    oCell.BackgroundColor = iTextSharp.text.BaseColor.LightGray;
                     oCell.Border = 1;
                     oCell.HorizontalAlignment = Element.ALIGN_LEFT;
                     oCell.VerticalAlignment = Element.ALIGN_TOP;

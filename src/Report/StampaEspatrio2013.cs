@@ -21,20 +21,20 @@ namespace DichiarazioniReddituali.Report
 
         // Font del documento PDF
         public string TipoUtente = string.Empty;
-        protected iTextSharp.text.Font oFontNormal_8 = iTextSharp.text.FontFactory.GetFont("verdana", 8f, iTextSharp.text.Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        protected iTextSharp.text.Font oFontMonoSpaced_8 = iTextSharp.text.FontFactory.GetFont("courier", 8f, iTextSharp.text.Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        protected iTextSharp.text.Font oFontBold_8 = iTextSharp.text.FontFactory.GetFont("verdana", 8f, iTextSharp.text.Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-        protected iTextSharp.text.Font oFontNormal_10 = iTextSharp.text.FontFactory.GetFont("verdana", 10f, iTextSharp.text.Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        protected iTextSharp.text.Font oFontBold_10 = iTextSharp.text.FontFactory.GetFont("verdana", 10f, iTextSharp.text.Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-        protected iTextSharp.text.Font oFontMonoSpaced_10 = iTextSharp.text.FontFactory.GetFont("courier", 11f, iTextSharp.text.Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-        protected iTextSharp.text.Font oFontNormal_12 = iTextSharp.text.FontFactory.GetFont("verdana", 12f, iTextSharp.text.Font.NORMAL, new iTextSharp.text.Color(0, 0, 0));
-        protected iTextSharp.text.Font oFontItalic_12 = iTextSharp.text.FontFactory.GetFont("verdana", 12f, iTextSharp.text.Font.ITALIC, new iTextSharp.text.Color(0, 0, 0));
-        protected iTextSharp.text.Font oFontBold_12 = iTextSharp.text.FontFactory.GetFont("verdana", 12f, iTextSharp.text.Font.BOLD, new iTextSharp.text.Color(0, 0, 0));
-        protected iTextSharp.text.Font oFontBold_12_Blue = iTextSharp.text.FontFactory.GetFont("verdana", 12f, iTextSharp.text.Font.BOLD, new iTextSharp.text.Color(0, 0, 230));
-        protected iTextSharp.text.Font oFontBold_12_RED = iTextSharp.text.FontFactory.GetFont("verdana", 12f, iTextSharp.text.Font.BOLD, new iTextSharp.text.Color(230, 0, 0));
-        protected iTextSharp.text.Font oFontBold_14_Red = iTextSharp.text.FontFactory.GetFont("verdana", 14f, iTextSharp.text.Font.BOLD, new iTextSharp.text.Color(230, 0, 0));
+        protected iTextSharp.text.Font oFontNormal_8 = iTextSharp.text.FontFactory.GetFont("verdana", 8f, iTextSharp.text.Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected iTextSharp.text.Font oFontMonoSpaced_8 = iTextSharp.text.FontFactory.GetFont("courier", 8f, iTextSharp.text.Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected iTextSharp.text.Font oFontBold_8 = iTextSharp.text.FontFactory.GetFont("verdana", 8f, iTextSharp.text.Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected iTextSharp.text.Font oFontNormal_10 = iTextSharp.text.FontFactory.GetFont("verdana", 10f, iTextSharp.text.Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected iTextSharp.text.Font oFontBold_10 = iTextSharp.text.FontFactory.GetFont("verdana", 10f, iTextSharp.text.Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected iTextSharp.text.Font oFontMonoSpaced_10 = iTextSharp.text.FontFactory.GetFont("courier", 11f, iTextSharp.text.Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected iTextSharp.text.Font oFontNormal_12 = iTextSharp.text.FontFactory.GetFont("verdana", 12f, iTextSharp.text.Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected iTextSharp.text.Font oFontItalic_12 = iTextSharp.text.FontFactory.GetFont("verdana", 12f, iTextSharp.text.Font.ITALIC, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected iTextSharp.text.Font oFontBold_12 = iTextSharp.text.FontFactory.GetFont("verdana", 12f, iTextSharp.text.Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 0));
+        protected iTextSharp.text.Font oFontBold_12_Blue = iTextSharp.text.FontFactory.GetFont("verdana", 12f, iTextSharp.text.Font.BOLD, new iTextSharp.text.BaseColor(0, 0, 230));
+        protected iTextSharp.text.Font oFontBold_12_RED = iTextSharp.text.FontFactory.GetFont("verdana", 12f, iTextSharp.text.Font.BOLD, new iTextSharp.text.BaseColor(230, 0, 0));
+        protected iTextSharp.text.Font oFontBold_14_Red = iTextSharp.text.FontFactory.GetFont("verdana", 14f, iTextSharp.text.Font.BOLD, new iTextSharp.text.BaseColor(230, 0, 0));
 
-        private iTextSharp.text.Font oFontNormal_12Blue = iTextSharp.text.FontFactory.GetFont("verdana", 12f, iTextSharp.text.Font.NORMAL, new iTextSharp.text.Color(0, 0, 0xff));
+        private iTextSharp.text.Font oFontNormal_12Blue = iTextSharp.text.FontFactory.GetFont("verdana", 12f, iTextSharp.text.Font.NORMAL, new iTextSharp.text.BaseColor(0, 0, 0xff));
 
         /// <summary>
         /// Only the holder of the household is printed. When getTitolare returns null, the document
@@ -201,7 +201,7 @@ namespace DichiarazioniReddituali.Report
                     tab_studente.Cellspacing = 0.5f;
 
                     Cell range_studente = new Cell();
-                    range_studente.BackgroundColor = iTextSharp.text.Color.LIGHT_GRAY;
+                    range_studente.BackgroundColor = iTextSharp.text.BaseColor.LightGray;
                     range_studente.Border = Rectangle.TOP_BORDER;
                     range_studente.HorizontalAlignment = Element.ALIGN_LEFT;
                     range_studente.VerticalAlignment = Element.ALIGN_TOP;

@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Reflection;
 using iTextSharp.text;
+using Color = iTextSharp.text.BaseColor;
 using iTextSharp.text.pdf;
 using DichiarazioniReddituali.BusinessEntityLayer;
 
@@ -157,7 +158,7 @@ namespace DichiarazioniReddituali.Report
                     Phrase Intestazione = new Phrase();
 
                     Intestazione.Add(new Chunk("RINUNCIA", oFontBold_12_RED));
-                    Intestazione.Add("\n");
+                    Intestazione.Add(new Chunk("\n"));
                     // The year comes from the "ANNORICHIESTA" system parameter for this campaign
                     // type and year, not from the declaration itself.
                     Intestazione.Add(new Chunk("a comunicare i redditi richiesti per l'anno " + Program.DATISISTEMA.GetParametro(dichiarazioneRED.TIPOCAMPAGNA, dichiarazioneRED.ANNOCAMPAGNA, "ANNORICHIESTA").Valore + ", nella consapevolezza che ciò determina la cessazione delle prestazioni ad essi collegate.", oFontNormal_10));
@@ -215,7 +216,7 @@ namespace DichiarazioniReddituali.Report
                     tableBordo.Cellspacing = 0.5f;
 
                     Cell cella = new Cell();
-                    cella.BackgroundColor = Color.LIGHT_GRAY;
+                    cella.BackgroundColor = Color.LightGray;
                     cella.Border = Rectangle.BOX;
                     cella.HorizontalAlignment = Element.ALIGN_LEFT;
                     cella.VerticalAlignment = Element.ALIGN_TOP;

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 
 using iTextSharp.text;
+using Color = iTextSharp.text.BaseColor;
 using iTextSharp.text.pdf;
 using DichiarazioniReddituali.DataAccessLayer;
 using System.Windows.Forms;
@@ -222,7 +223,7 @@ namespace DichiarazioniReddituali.Report
                 layout2.Cellspacing = 0.5f;
 
                 Cell layout2_r2_c1 = new Cell();
-                layout2_r2_c1.BackgroundColor = Color.LIGHT_GRAY;
+                layout2_r2_c1.BackgroundColor = Color.LightGray;
                 layout2_r2_c1.Border = 1;
                 layout2_r2_c1.HorizontalAlignment = Cell.ALIGN_LEFT;
                 layout2_r2_c1.VerticalAlignment = Cell.ALIGN_TOP;

@@ -4,9 +4,9 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using DichiarazioniReddituali.BusinessEntityLayer;
-using DichiarazioniReddituali.UserInterfaceLayer.DichiarazioniNEW;
+using DichiarazioniReddituali.UserInterfaceLayer.Solleciti.DataPacketDir;
 
-namespace DichiarazioniReddituali.UserInterfaceLayer
+namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
 {
     public partial class UC1_Matricola : UC_Step
     {
@@ -28,12 +28,29 @@ namespace DichiarazioniReddituali.UserInterfaceLayer
             InitializeComponent();
         }
 
-        public UC1_Matricola(Dichiarazione dichiarazione)
+        public UC1_Matricola(DataPacket dataPacket)
             : this()
         {
-            this.Dichiarazione = dichiarazione;
+            this.DataPacket = dataPacket;
             this.form = form;
             listeners = new List<UC_MatricolaListener>();
+        }
+
+        /// <summary>
+        /// La dichiarazione del pacchetto dati condiviso dagli step.
+        /// </summary>
+        private Dichiarazione Dichiarazione
+        {
+            get { return DataPacket.Dichiarazione; }
+            set { DataPacket.Dichiarazione = value; }
+        }
+
+        public void resetDichiarazione()
+        {
+        }
+
+        public void impostaDicDaRicerca(string matricola, string tipoCampagna, string annoCampagna)
+        {
         }
 
         public void addUC_MatricolaListener(UC_MatricolaListener lis)
@@ -61,7 +78,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer
         /// </summary>
         /// <returns>Ritorna valore sempre vero, solo allo scopo di implementare il template pattern.</returns>
         /// <remarks>La validazione risulta superflua, in quanto la procedura di check della matricola viene scatenata da evento TextChanged della textbox stessa.</remarks>
-        public override bool validaEsalva()
+        public override bool validaEsalva(bool finestraErrori, TipoSalva tipoSalva)
         {
             return true;
         }

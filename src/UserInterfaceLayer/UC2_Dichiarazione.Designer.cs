@@ -1,4 +1,4 @@
-namespace DichiarazioniReddituali.UserInterfaceLayer
+namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
 {
     partial class UC2_Dichiarazione
     {

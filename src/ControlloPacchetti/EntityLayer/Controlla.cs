@@ -6,7 +6,6 @@ using DichiarazioniReddituali.BusinessEntityLayer;
 using DichiarazioniReddituali.BusinessLogicLayer;
 using System.Windows.Forms;
 using DichiarazioniReddituali.ReadTxtPacket;
-using DichiarazioniReddituali.PacchettoSpostamentoFile;
 
 
 namespace DichiarazioniReddituali.ControlloPacchetti.EntityLayer
@@ -267,7 +266,7 @@ namespace DichiarazioniReddituali.ControlloPacchetti.EntityLayer
                         LeggiPacchettoTxt.EsitoCreazioneEntityPacket Result
                             = PacchettoLetto.Esito;
 
-                        if (Result != LeggiPacchettoTxt.EsitoCreazioneEntityPacket.letturaOK)
+                        if (Result != LeggiPacchettoTxt.EsitoCreazioneEntityPacket.OK)
                         {
                             Program.Errori = " X001 ";
                             scriviFileLog(nomeFileLog, Program.ErroriEsiti.ListaEsiti["X001"
@@ -789,7 +788,7 @@ namespace DichiarazioniReddituali.ControlloPacchetti.EntityLayer
             // Trailing backslashes are trimmed and exactly one is added back, so pathPacchetti
             // always ends with a single separator.
             char[] car = { '\\' };
-            string pathPac = DichiarazioniReddituali.Default.PATHFILE.TrimEnd(car) + "\\";
+            string pathPac = Properties.Settings.Default.PATHFILE.TrimEnd(car) + "\\";
             pathPacchetti = pathPac;
         }
     }

@@ -1,5 +1,4 @@
 using DichiarazioniReddituali.BusinessEntityLayer;
-using DichiarazioniReddituali.CommonLayer;
 using DichiarazioniReddituali.Properties;
 using System;
 using System.Collections.Generic;

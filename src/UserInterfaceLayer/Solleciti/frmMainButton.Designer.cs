@@ -270,6 +270,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti
             this.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
             this.ClientSize = new System.Drawing.Size(1121, 597);
             this.Controls.Add(this.tableLayoutPanel1);
+            this.ContextMenuStrip = this.contextMenuStrip1;
             this.Font = new System.Drawing.Font("Verdana", 10F);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Margin = new System.Windows.Forms.Padding(4);

@@ -1,4 +1,3 @@
-using DichiarazioniReddituali.UserInterfaceLayer.Controls;
 namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti
 {
     partial class frmSollecitoTree

@@ -55,5 +55,10 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.DataPacketDir
             this.DichiarazioneReddituale = dichiarazioneReddituale;
 
         }
+
+        public static DataPacket creaDatapacketConMatricola(string matricola)
+        {
+            return null;
+        }
     }
 }

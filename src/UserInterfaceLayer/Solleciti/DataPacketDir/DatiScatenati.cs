@@ -1,5 +1,4 @@
 using DichiarazioniReddituali.UserInterfaceLayer.Solleciti.DataPacketDir;
-using LeggiPacchettoTxt;
 
 namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.DataPacketDir
 {

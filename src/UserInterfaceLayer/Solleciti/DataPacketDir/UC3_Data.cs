@@ -1,4 +1,3 @@
-using DichiarazioniReddituali.UserInterfaceLayer.Solleciti.SollVarNotifier;
 
 namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.DataPacketDir
 {

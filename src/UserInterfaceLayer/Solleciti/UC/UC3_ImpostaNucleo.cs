@@ -773,7 +773,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             {
                 // The success message appears only for an explicit save. Other save types proceed
                 // silently.
-                if (tipoSalva == TipoSalva.Salva)
+                if (tipoSalva == TipoSalva.SALVA)
                 {
                     MessageBox.Show("Salvataggio Riuscito!", "ATTENZIONE",
                             MessageBoxButtons.OK, MessageBoxIcon.Information);

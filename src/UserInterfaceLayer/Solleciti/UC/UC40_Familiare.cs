@@ -1,7 +1,7 @@
 using DichiarazioniReddituali.BusinessEntityLayer;
 using DichiarazioniReddituali.BusinessLogicLayer;
 using DichiarazioniReddituali.UserInterfaceLayer.Solleciti.DataPacketDir;
-using DichiarazioniReddituali.UserInterfaceLayer.Solleciti.GestoreDati;
+using GestioneTreeView = DichiarazioniReddituali.BusinessEntityLayer.GestioneTreeView;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -1225,7 +1225,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             int esito = DataPacket.DichiarazioneReddituale.SalvaDichiarazioneConSoggettoERedditi(sog, true);
             if (esito != 1)
             {
-                if (tipoSalva == TipoSalva.UtenteDaButtonAvanti)
+                if (tipoSalva == TipoSalva.SALVA_E_CONTINUA)
                 {
                     System.Windows.Forms.MessageBox.Show("Salvataggio Riuscito!", "ATTENZIONE", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                 }

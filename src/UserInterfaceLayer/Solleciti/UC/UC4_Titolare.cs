@@ -6,11 +6,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DichiarazioniReddituali.DataAccessLayer;
-using DichiarazioniReddituali.LogicalLayer;
 using DichiarazioniReddituali.BusinessEntityLayer;
 using DichiarazioniReddituali.BusinessEntityLayer.GestioneTreeView;
 using DichiarazioniReddituali.BusinessLogicLayer;
-using DichiarazioniReddituali.UserInterfaceLayer.ControlliCustom;
 using DichiarazioniReddituali.UserInterfaceLayer.Solleciti.DataPacketDir;
 
 namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
@@ -1061,7 +1059,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             // appears only for a manual save.
             int res = DataPacket.DichiarazioneReddituale.SalvaDichiarazioneConSoggettoERedditi(Titolare, true);
             if(res != 1){
-                if (tipoSalva == TipoSalva.salvaManuale)
+                if (tipoSalva == TipoSalva.SALVA)
                 {
                     MessageBox.Show("Salvataggio Riuscito!", "ATTENZIONE", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }

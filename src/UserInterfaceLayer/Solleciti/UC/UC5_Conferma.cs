@@ -4,12 +4,8 @@ using System.Data.SqlServerCe;
 using System.Linq;
 using System.Windows.Forms;
 using DichiarazioniReddituali.BusinessEntityLayer;
-using DichiarazioniReddituali.BusinessEntityLayer.Invio_Elettronico;
 using DichiarazioniReddituali.BusinessEntityLayer.GestioneTreeView;
-using DichiarazioniReddituali.UserInterfaceLayer.UserControl;
-using DichiarazioniReddituali.BusinessEntityLayer.EntityType;
-using DichiarazioniReddituali.BusinessEntityLayer.EseguiControlli;
-using DichiarazioniReddituali.DichiarazioniReddituali.DataLayer.AccessDeInitTables;
+using static DichiarazioniReddituali.BusinessEntityLayer.EseguiControlli;
 
 namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
 {
@@ -400,7 +396,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             // SalvaDichiarazione returning 1 is the failure case. Every other value, including 0
             // and negatives, counts as a successful save.
             if (esitoSave != 1) {
-                if (tipoSalva == TipoSalva.salvataggioManuale)
+                if (tipoSalva == TipoSalva.SALVA)
                 {
                     MessageBox.Show("Salvataggio Riuscito!", "ATTENZIONE", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }

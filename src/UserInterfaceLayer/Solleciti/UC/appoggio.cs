@@ -1,4 +1,3 @@
-using DichiarazioniReddituali.AccessDataLayer;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

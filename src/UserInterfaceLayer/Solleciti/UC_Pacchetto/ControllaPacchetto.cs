@@ -10,7 +10,6 @@ using System.Linq;
 using DichiarazioniReddituali.BusinessEntityLayer;
 using DichiarazioniReddituali.BusinessLogicLayer;
 using DichiarazioniReddituali.ReadTxtPacket;
-using DichiarazioniReddituali.UserInterfaceLayer.Common;
 
 
 namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
@@ -338,7 +337,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
                 }
 
                 esito = entityPac.Esito;
-                if (esito != LeggiPacchettoTxt.EsitoCreazioneEntityPacket.ESITO_OK)
+                if (esito != LeggiPacchettoTxt.EsitoCreazioneEntityPacket.OK)
                 {
                     // The error texts are looked up by code in Program.ErroriEsiti.ListaEsiti and
                     // prefixed with the same code.
@@ -1237,7 +1236,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
 
             // TrimEnd followed by a single backslash normalises the setting, so "C:\p\\" and
             // "C:\p" both become "C:\p\".
-            string pathTmpPacchetti = DichiarazioniReddituali.Default.PATHFILE.TrimEnd(charToTrim) + "\\";
+            string pathTmpPacchetti = Properties.Settings.Default.PATHFILE.TrimEnd(charToTrim) + "\\";
             this.pathPacchetti = pathTmpPacchetti;
         }
 

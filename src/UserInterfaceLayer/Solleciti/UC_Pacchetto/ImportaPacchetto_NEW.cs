@@ -14,7 +14,6 @@ using DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC;
 using System.Data.SqlServerCe;
 using System.Data.Common;
 using DichiarazioniReddituali.ReadTxtPacket;
-using DichiarazioniReddituali.BusinessLogicLayer.Classi_XML;
 
 namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
 {

@@ -1,4 +1,5 @@
 using System;
+using static DichiarazioniReddituali.Properties.Settings;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;

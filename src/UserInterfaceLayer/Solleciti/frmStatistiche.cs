@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti
+{
+    public partial class frmStatistiche : Form
+    {
+    }
+}
