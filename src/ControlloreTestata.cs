@@ -118,19 +118,63 @@ namespace DichiarazioniReddituali
             }
             return string.Empty;
         }
-            public static void ControllaTipoRecord(string tipoRecord, System.Collections.Generic.List<ControlloPacchetti.EntityLayer.ErroreRed> listaErrori, ref bool valida)
-        { throw new System.NotImplementedException(); }
 
+        // Le forme con la lista degli errori, usate da TestataRecordRed per il record di testa
+        // (A) dei pacchetti TXT: applicano i controlli qui sopra e le regole di ScompattaRighe;
+        // ogni controllo fallito aggiunge un ErroreRed con il messaggio, accoda il messaggio a
+        // Program.Errori per il log e pone valida a false.
+
+        public static void ControllaTipoRecord(string tipoRecord, System.Collections.Generic.List<ControlloPacchetti.EntityLayer.ErroreRed> listaErrori, ref bool valida)
+        {
+            AggiungiSeErrato("X001", ControllaTipoRecord(tipoRecord ?? string.Empty), listaErrori, ref valida);
+        }
+
+        /// <summary>
+        /// Data ggmmaaaa non anteriore al 01/01/2012 (K001) e non anteriore all'anno della
+        /// campagna (K002).
+        /// </summary>
         public static void ControllaDataGenerazioneFile_NEW(string dataGenerazioneFile, System.Collections.Generic.List<ControlloPacchetti.EntityLayer.ErroreRed> listaErrori, ref bool valida, string tipoCampagna, string annoCampagna)
-        { throw new System.NotImplementedException(); }
+        {
+            System.DateTime data;
+            int anno;
+            if (!System.DateTime.TryParseExact((dataGenerazioneFile ?? string.Empty).Trim(), "ddMMyyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out data) ||
+                data < new System.DateTime(2012, 1, 1))
+                AggiungiSeErrato("K001", "Data generazione file (" + dataGenerazioneFile + ") non valida.", listaErrori, ref valida);
+            else if (int.TryParse(annoCampagna, out anno) && data.Year < anno)
+                AggiungiSeErrato("K002", "Data generazione file (" + dataGenerazioneFile + ") non valida per la campagna " + annoCampagna + ".", listaErrori, ref valida);
+        }
 
         public static void ControllaTipologiaDichiarazione(string tipologiaDichiarazione, System.Collections.Generic.List<ControlloPacchetti.EntityLayer.ErroreRed> listaErrori, ref bool valida)
-        { throw new System.NotImplementedException(); }
+        {
+            if (tipologiaDichiarazione == null || !tipologiaDichiarazione.Contains("RED"))
+                AggiungiSeErrato("X001", "Tipologia dichiarazione (" + tipologiaDichiarazione + ") non valida.", listaErrori, ref valida);
+        }
 
         public static void ControllaCodiceFornitura(string codiceFornitura, System.Collections.Generic.List<ControlloPacchetti.EntityLayer.ErroreRed> listaErrori, ref bool valida)
-        { throw new System.NotImplementedException(); }
+        {
+            string codice = (codiceFornitura ?? string.Empty).Trim();
+            if (codice != "A1" && codice != "R2" && codice != "A2")
+                AggiungiSeErrato("X001", "Codice fornitura (" + codiceFornitura + ") non valido.", listaErrori, ref valida);
+        }
 
+        /// <summary>
+        /// Codice fiscale o partita IVA del fornitore; il codice periferico del CAF può seguire
+        /// dopo un '-' (LeggiPacchettoTxt).
+        /// </summary>
         public static void ControllaCodiceFiscaleFornitore(string codiceFiscaleFornitore, System.Collections.Generic.List<ControlloPacchetti.EntityLayer.ErroreRed> listaErrori, ref bool valida)
-        { throw new System.NotImplementedException(); }
+        {
+            string codice = (codiceFiscaleFornitore ?? string.Empty).Split('-')[0];
+            if (!Funzioni.ControllaUtente(codice, false, null))
+                AggiungiSeErrato("T001", "Codice fiscale fornitore (" + codiceFiscaleFornitore + ") non valido.", listaErrori, ref valida);
+        }
+
+        private static void AggiungiSeErrato(string codice, string messaggio, System.Collections.Generic.List<ControlloPacchetti.EntityLayer.ErroreRed> listaErrori, ref bool valida)
+        {
+            if (messaggio == string.Empty)
+                return;
+            listaErrori.Add(new ControlloPacchetti.EntityLayer.ErroreRed(codice, messaggio));
+            Program.Errori += " " + messaggio;
+            valida = false;
+        }
     }
 }

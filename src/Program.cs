@@ -128,7 +128,7 @@ namespace DichiarazioniReddituali
             #region Storzaggio del percorso del logo dell'INPS
             // The logo path is based on the folder of the assembly itself, not on the trimmed
             // working path, so it still points inside the build folder when running from BIN.
-            PercorsoLogoPdf = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location).ToUpper() + @"\img\Logo_Inps2.bmp";
+            PercorsoLogoPdf = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\img\Logo_Inps2.bmp";
             #endregion
             #endregion
 
@@ -479,13 +479,13 @@ namespace DichiarazioniReddituali
         {
             try
             {
-                string s = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location).ToUpper();
+                string s = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
-                // Finds the first "BIN" anywhere in the upper-cased path and cuts the path there.
+                // Finds the first "BIN", in any letter case, anywhere in the path and cuts the path there.
                 // When run from a build folder this gives the project folder, and the result keeps
                 // its trailing backslash. A folder name that merely contains "BIN" earlier in the
                 // path is cut there too.
-                int IndicePath = s.IndexOf("BIN", 0);
+                int IndicePath = s.ToUpper().IndexOf("BIN", 0);
                 if (IndicePath >= 0)
                     s = s.Substring(0, IndicePath);
 

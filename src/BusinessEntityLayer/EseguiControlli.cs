@@ -280,7 +280,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                 string ufficio = Testo(fornitore.CODICEUFFICIOFORNITORE);
 
                 // Codice fiscale o partita IVA formalmente corretti.
-                if (!Funzioni.ControllaUtente(codice, false, ufficio))
+                if (!Funzioni.ControllaUtente(codice, false, null))
                     AGGIUNGIERRORE("T001", errori);
                 if (tipo != "CAF" && tipo != "LPR")
                     AGGIUNGIERRORE("T002", errori);
@@ -335,8 +335,10 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
             /// o da un pacchetto TXT): matricola, date, tipo dichiarazione, soggetti e, per la
             /// dichiarazione normale, i redditi. Ogni anomalia è aggiunta a errori; gli avvisi
             /// (DichiarazioneReddituale.ControllaAvvisiNucleo) vanno in dich._listaAvvisi. Gli
-            /// attributi assenti (null) sono anomalie, mai eccezioni. versione ed erroreFatale
-            /// sono quelli del chiamante: le regole sono le stesse per tutti.
+            /// attributi assenti (null) sono anomalie, mai eccezioni. formato "TXT" è la
+            /// dichiarazione costruita da LeggiPacchettoTxt, che ha codici dichiarazione propri,
+            /// date facoltative a DateTime.MinValue e importi senza periodi; versione ed
+            /// erroreFatale non cambiano le regole.
             /// </summary>
             public static void controlloFormanleDichiarazione(List<Entry> errori, DichiarazioneReddituale dich, string versione, bool erroreFatale, string formato)
             {
@@ -352,7 +354,9 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                     AGGIUNGIERRORE("D004", errori);
                 if (Testo(dich.DATAACQUISIZIONE).Length > 0 && ImpostaData(dich.DATAACQUISIZIONE, 3) == DATA_NON_VALIDA)
                     AGGIUNGIERRORE("D005", errori);
-                if (Testo(dich.DATAVARSTATOCIVILE).Length > 0 && ImpostaData(dich.DATAVARSTATOCIVILE, 2) == DATA_NON_VALIDA)
+                // Nelle dichiarazioni lette da un TXT (LeggiPacchettoTxt) una data facoltativa non
+                // indicata vale DateTime.MinValue, cioè proprio "00010101": lì non è un errore.
+                if (Testo(dich.DATAVARSTATOCIVILE).Length > 0 && ImpostaData(dich.DATAVARSTATOCIVILE, 2) == DATA_NON_VALIDA && formato != "TXT")
                     AGGIUNGIERRORE("D038", errori);
 
                 // Acquisitore: se indicato, completo, con codice fiscale valido e congruente.
@@ -401,7 +405,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                 {
                     ControllaSoggetto(errori, soggetto);
                     if (tipoDichiarazione == "1" && soggetto.TIPODICHIARAZIONE == "1" && !soggetto.ESCLUSODICHIARAZIONE)
-                        controllaImportiSoggetto(errori, soggetto, dich);
+                        ControllaImporti(errori, soggetto, dich, formato);
                 }
 
                 Soggetto coniuge = dich.Nucleo.getConiuge();
@@ -480,6 +484,15 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
             /// </summary>
             public static void controllaImportiSoggetto(List<Entry> errori, Soggetto soggetto, DichiarazioneReddituale dich)
             {
+                ControllaImporti(errori, soggetto, dich, "XML");
+            }
+
+            /// <summary>
+            /// Un TXT porta un solo importo per reddito, senza periodi: per il titolare con lavoro
+            /// autonomo LeggiPacchettoTxt riempie solo A2, e A3 e A4 non vi hanno periodi attesi.
+            /// </summary>
+            private static void ControllaImporti(List<Entry> errori, Soggetto soggetto, DichiarazioneReddituale dich, string formato)
+            {
                 if (soggetto == null || soggetto.ElencoRedditi == null)
                     return;
 
@@ -494,10 +507,14 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                     foreach (IMPORTIPERIODO periodo in periodi)
                         totale += periodo.IMPORTO;
 
-                    if (reddito.OBBLIGATORIO == "1" && periodi.Count == 0)
+                    // Importo è il totale di A2-A4 del titolare che il pacchetto porta senza periodi.
+                    if (reddito.OBBLIGATORIO == "1" && periodi.Count == 0 && reddito.Importo == 0)
                     {
                         if (Testo(soggetto.TIPOSOGGETTO) == "T" && flagAutonomo != "0" && (rigo == "A2" || rigo == "A3" || rigo == "A4"))
-                            AGGIUNGIERRORE(rigo == "A2" ? "R111" : rigo == "A3" ? "R112" : "R113", errori);
+                        {
+                            if (formato != "TXT")
+                                AGGIUNGIERRORE(rigo == "A2" ? "R111" : rigo == "A3" ? "R112" : "R113", errori);
+                        }
                         else
                             AGGIUNGIERRORE(TabellaCodificaEsiti.getCodiceErroreReddito(rigo, TabellaCodificaEsiti.TipoErroreReddito.OBBLIGATORIO), errori);
                     }

@@ -78,7 +78,7 @@ namespace DichiarazioniReddituali.ReadTxtPacket
             // Fixed default request parameters. Readers that do not overwrite them send these
             // values unchanged.
             ProceduraAcquisizione = "N";
-            Versione = "9";
+            Versione = "4";
             AnnoCampagna = "2012";
             AnnoReddito = "2011";
             TipoCampagna = "2";

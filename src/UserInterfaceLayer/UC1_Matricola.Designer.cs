@@ -26,6 +26,8 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             this.btnAzzera = new System.Windows.Forms.Button();
             this.txtMatricola = new System.Windows.Forms.TextBox();
             this.lblMatricola = new System.Windows.Forms.Label();
+            this.lblCampagna = new System.Windows.Forms.Label();
+            this.cmbCampagna = new System.Windows.Forms.ComboBox();
             this.lstViewMatricola = new System.Windows.Forms.ListView();
             this.columnCheck = new System.Windows.Forms.ColumnHeader();
             this.columnCampo = new System.Windows.Forms.ColumnHeader();
@@ -48,6 +50,8 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             this.panel1.Controls.Add(this.btnAzzera);
             this.panel1.Controls.Add(this.txtMatricola);
             this.panel1.Controls.Add(this.lblMatricola);
+            this.panel1.Controls.Add(this.lblCampagna);
+            this.panel1.Controls.Add(this.cmbCampagna);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
@@ -64,6 +68,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             this.imgPresentazione.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.imgPresentazione.TabIndex = 43;
             this.imgPresentazione.TabStop = false;
+            this.imgPresentazione.Click += new System.EventHandler(this.imgPresentazione_Click);
             // 
             // dtpPresentasione
             // 
@@ -72,6 +77,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             this.dtpPresentasione.Name = "dtpPresentasione";
             this.dtpPresentasione.TabIndex = 42;
             this.dtpPresentasione.Visible = false;
+            this.dtpPresentasione.DateSelected += new System.Windows.Forms.DateRangeEventHandler(this.dtpPresentasione_DateSelected);
             // 
             // txtdatapresentazione
             // 
@@ -105,6 +111,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             this.chk_Acquisizione.TabIndex = 39;
             this.chk_Acquisizione.Text = "Il CAF/libero professionista dichiara di essere in possesso della richiesta sottoscritta dal pensionato ad effettuare l’acquisizione e trasmissione dei dati";
             this.chk_Acquisizione.UseVisualStyleBackColor = true;
+            this.chk_Acquisizione.CheckedChanged += new System.EventHandler(this.chk_Acquisizione_CheckedChanged);
             // 
             // btnOggi
             // 
@@ -117,6 +124,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             this.btnOggi.TabIndex = 38;
             this.btnOggi.Text = "Imposta ad oggi";
             this.btnOggi.UseVisualStyleBackColor = true;
+            this.btnOggi.Click += new System.EventHandler(this.btnOggi_Click);
             // 
             // label2
             // 
@@ -139,6 +147,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             this.btnAzzera.TabIndex = 4;
             this.btnAzzera.Text = "Nuova matricola";
             this.btnAzzera.UseVisualStyleBackColor = true;
+            this.btnAzzera.Click += new System.EventHandler(this.btnAzzera_Click);
             // 
             // txtMatricola
             // 
@@ -161,6 +170,26 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             this.lblMatricola.TabIndex = 0;
             this.lblMatricola.Text = "Matricola";
             this.lblMatricola.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // lblCampagna
+            // 
+            this.lblCampagna.Font = new System.Drawing.Font("Verdana", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblCampagna.Location = new System.Drawing.Point(19, 148);
+            this.lblCampagna.Name = "lblCampagna";
+            this.lblCampagna.Size = new System.Drawing.Size(182, 20);
+            this.lblCampagna.TabIndex = 44;
+            this.lblCampagna.Text = "Campagna";
+            this.lblCampagna.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // cmbCampagna
+            // 
+            this.cmbCampagna.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbCampagna.Font = new System.Drawing.Font("Verdana", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cmbCampagna.Location = new System.Drawing.Point(207, 145);
+            this.cmbCampagna.Name = "cmbCampagna";
+            this.cmbCampagna.Size = new System.Drawing.Size(266, 24);
+            this.cmbCampagna.TabIndex = 0;
+            this.cmbCampagna.SelectedIndexChanged += new System.EventHandler(this.cmbCampagna_SelectedIndexChanged);
             // 
             // lstViewMatricola
             // 
@@ -227,6 +256,8 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
         private System.Windows.Forms.Button btnAzzera;
         private System.Windows.Forms.TextBox txtMatricola;
         private System.Windows.Forms.Label lblMatricola;
+        private System.Windows.Forms.Label lblCampagna;
+        private System.Windows.Forms.ComboBox cmbCampagna;
         private System.Windows.Forms.ListView lstViewMatricola;
         private System.Windows.Forms.ColumnHeader columnCheck;
         private System.Windows.Forms.ColumnHeader columnCampo;

@@ -66,6 +66,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             this.cmbTipoDichDichiarante.Name = "cmbTipoDichDichiarante";
             this.cmbTipoDichDichiarante.Size = new System.Drawing.Size(297, 24);
             this.cmbTipoDichDichiarante.TabIndex = 13;
+            this.cmbTipoDichDichiarante.SelectedIndexChanged += new System.EventHandler(this.cmbTipoDichDichiarante_SelectedIndexChanged);
             // 
             // lblInfoTipoDich
             // 
@@ -148,6 +149,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             this.cmbTipoSoggDichiarante.Name = "cmbTipoSoggDichiarante";
             this.cmbTipoSoggDichiarante.Size = new System.Drawing.Size(239, 24);
             this.cmbTipoSoggDichiarante.TabIndex = 17;
+            this.cmbTipoSoggDichiarante.SelectedIndexChanged += new System.EventHandler(this.cmbTipoSoggDichiarante_SelectedIndexChanged);
             // 
             // lblCFSoggDichiarante
             // 

@@ -1,6 +1,7 @@
 // Stand-in for SQL Server Compact (System.Data.SqlServerCe) over SQLite (Mono.Data.Sqlite):
 // the connection to the database file named by "Data Source = <path>".
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Mono.Data.Sqlite;
 
@@ -53,32 +54,45 @@ namespace System.Data.SqlServerCe
         /// The program builds Windows paths with its folder upper-cased, e.g.
         /// /WORK/MAIN/DB\DichiarazioniReddituali.SDF. As Mono's IO does under MONO_IOMAP=all,
         /// '\' becomes '/' and each component is matched without regard to case against what
-        /// exists on disk; a component that exists under no spelling is kept as written.
+        /// exists on disk. When nothing matches, the path is kept as written.
         /// </summary>
         private static string RisolviPercorso(string percorso)
         {
             percorso = percorso.Replace('\\', '/');
-            string risolto = percorso.StartsWith("/") ? "/" : "";
-            foreach (string parte in percorso.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            string[] parti = percorso.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+            string radice = percorso.StartsWith("/") ? "/" : "";
+            return Cerca(radice, parti, 0) ?? Path.Combine(radice, string.Join("/", parti));
+        }
+
+        /// <summary>
+        /// The first existing spelling of parti[i..] inside cartella, the exact spelling tried
+        /// first (e.g. /WORK and /work may both exist, and only one holds the rest), or null.
+        /// </summary>
+        private static string Cerca(string cartella, string[] parti, int i)
+        {
+            if (i == parti.Length)
+                return cartella;
+            string dir = cartella == "" ? "." : cartella;
+            if (!Directory.Exists(dir))
+                return null;
+            List<string> nomi = new List<string>();
+            if (parti[i] == "." || parti[i] == "..")
+                nomi.Add(parti[i]);
+            foreach (string voce in Directory.GetFileSystemEntries(dir))
             {
-                string trovato = null;
-                if (Directory.Exists(risolto == "" ? "." : risolto))
-                {
-                    foreach (string voce in Directory.GetFileSystemEntries(risolto == "" ? "." : risolto))
-                    {
-                        string nome = Path.GetFileName(voce);
-                        if (nome == parte)
-                        {
-                            trovato = nome;
-                            break;
-                        }
-                        if (trovato == null && string.Equals(nome, parte, StringComparison.OrdinalIgnoreCase))
-                            trovato = nome;
-                    }
-                }
-                risolto = Path.Combine(risolto, trovato ?? parte);
+                string nome = Path.GetFileName(voce);
+                if (nome == parti[i])
+                    nomi.Insert(0, nome);
+                else if (string.Equals(nome, parti[i], StringComparison.OrdinalIgnoreCase))
+                    nomi.Add(nome);
             }
-            return risolto;
+            foreach (string nome in nomi)
+            {
+                string trovato = Cerca(Path.Combine(cartella, nome), parti, i + 1);
+                if (trovato != null)
+                    return trovato;
+            }
+            return null;
         }
     }
 }

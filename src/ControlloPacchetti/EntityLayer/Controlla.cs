@@ -638,7 +638,7 @@ namespace DichiarazioniReddituali.ControlloPacchetti.EntityLayer
                         scriviFileLog(nomeFileLog, "Dichiarazione: " + dich.MATRICOLA.MatricolaCompleta);
                         foreach (Entry voceErrore in dich._listaAvvisi)
                         {
-                            scriviFileLog(nomeFileLog, voceErrore.Key.ToString() + " " + voceErrore.Valore);
+                            scriviFileLog(nomeFileLog, voceErrore.Valore + " " + voceErrore.err);
                         }
                     }
                 }

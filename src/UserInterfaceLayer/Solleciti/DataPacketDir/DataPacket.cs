@@ -56,9 +56,20 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.DataPacketDir
 
         }
 
+        /// <summary>
+        /// A new packet for the given matricola: both declarations carry it, every other part is
+        /// empty. Null when no matricola is given.
+        /// </summary>
         public static DataPacket creaDatapacketConMatricola(string matricola)
         {
-            return null;
+            if (string.IsNullOrEmpty(matricola))
+            {
+                return null;
+            }
+            DataPacket dataPacket = new DataPacket(new global::DichiarazioniReddituali.BusinessEntityLayer.Dichiarazione(), new DatiComuni(), new DatiScatenati(), new global::DichiarazioniReddituali.BusinessEntityLayer.DichiarazioneReddituale());
+            dataPacket.Dichiarazione.MATRICOLA.MatricolaCompleta = matricola;
+            dataPacket.DichiarazioneReddituale.MATRICOLA = dataPacket.Dichiarazione.MATRICOLA;
+            return dataPacket;
         }
     }
 }

@@ -1,0 +1,123 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using DichiarazioniReddituali.BusinessEntityLayer;
+using DichiarazioniReddituali.ControlloPacchetti.EntityLayer;
+using Xunit;
+
+namespace DichiarazioniReddituali.Tests
+{
+    // Programma avviato con argomenti: Controlla.LeggiParametri controlla i pacchetti della cartella
+    // (o il solo file) indicata. Da eseguire con MONO_IOMAP=all e LANG=it_IT.UTF-8, come da README.
+    [Collection("DB")]
+    public class RigaDiComandoTests : IDisposable
+    {
+        private const string MATRICOLA = "RSSMRA80A01H501U12100001000A"; // campagna 2/2013, anni "2"
+        private readonly string radice = Path.Combine(Path.GetTempPath(), "rigacomando_" + Guid.NewGuid().ToString("N"));
+        private readonly string cartella;
+
+        // Database da DB/DichiarazioniReddituali.sql, caricato come fa Program.Main prima dei controlli.
+        public RigaDiComandoTests()
+        {
+            cartella = Path.Combine(radice, "pacchetti");
+            Directory.CreateDirectory(cartella);
+            string db = Path.Combine(radice, "red.sdf");
+            ProcessStartInfo psi = new ProcessStartInfo("sqlite3", db) { RedirectStandardInput = true, UseShellExecute = false };
+            using (Process p = Process.Start(psi))
+            {
+                p.StandardInput.Write(File.ReadAllText(Path.Combine(Radice(), "DB", "DichiarazioniReddituali.sql")));
+                p.StandardInput.Close();
+                p.WaitForExit();
+            }
+            Program.Global_ConnectionString = "Data Source = " + db;
+            Assert.True(Program.caricaCampagne_New());
+            new Tipologiche();
+            lock (Program.ErroriEsiti)
+            {
+                if (Program.ErroriEsiti.ListaEsiti.Count == 0)
+                    Program.ErroriEsiti.CaricaErroriEsiti();
+            }
+            string hash = new FunzioniHash().Cifra(MATRICOLA + MATRICOLA);
+            File.WriteAllText(Path.Combine(cartella, "buono.xml"), Pacchetto(hash, "2012"));
+            File.WriteAllText(Path.Combine(cartella, "errato.xml"), Pacchetto(hash, "2011")); // K006
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(radice, true);
+        }
+
+        private static string Radice([CallerFilePath] string file = "")
+        {
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "..", ".."));
+        }
+
+        private static string Pacchetto(string hash, string annoReddito)
+        {
+            string redditi = string.Concat("A1 A2 A3 A4 B1 B2 C1 D1 E1 E2 E3 F1 F2 F3 F4 G1 G2 H1 H2 H3 H4 H5".Split(' ')
+                .Select(c => "<TipoRigo CodiceReddito=\"" + c + "\" Importo=\"0\" Facoltativo=\"0\" />"));
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?>"
+                + "<Pacchetto ProceduraAcquisizione=\"" + hash + "\" Versione=\"4\" AnnoCampagna=\"2013\" AnnoReddito=\"" + annoReddito + "\" TipoCampagna=\"2\" FlagPresaVisione=\"1\">"
+                + "<Fornitore CodiceFornitore=\"01234567897\" TipoFornitore=\"CAF\" CodiceUfficioFornitore=\"001\" Denominazione=\"CAF PROVA\" DomiciliazioneCAF_LPR=\"1\" Cognome=\"BIANCHI\" Nome=\"LUCA\">"
+                + "<ContattoFornitore E-Mail=\"caf@prova.it\" PEC=\"\" Telefono=\"0612345678\" Cellulare=\"\" Fax=\"\" />"
+                + "<Sede Indirizzo=\"VIA ROMA 1\" CAP=\"00100\" Luogo=\"ROMA\" Provincia=\"RM\" /></Fornitore>"
+                + "<Dichiarazioni><Dichiarazione Stringa=\"" + MATRICOLA + "\" NumerofigliDichiarati=\"00\" DichiarazioneConiuge=\"0\" DataPresentazione=\"20130315\" DataAcquisizione=\"20130315\" FlagDelega=\"1\" StatoCivileRientrato=\"1\" TipoDichiarante=\"T\" CFSoggettoDichiarante=\"RSSMRA80A01H501U\" NomeDichiarante=\"MARIO\" CognomeDichiarante=\"ROSSI\" TipoDichiarazione=\"1\" PresentatoDa=\"RSSMRA80A01H501U\" TipoSoggPresentazione=\"T\" NomePresentazione=\"MARIO\" CognomePresentazione=\"ROSSI\" E-Mail=\"mario.rossi@prova.it\" Telefono=\"0612345678\">"
+                + "<Soggetto CF_rientrato=\"RSSMRA80A01H501U\" CF_emesso=\"RSSMRA80A01H501U\" TipoSoggetto=\"T\" Cognome=\"ROSSI\" Nome=\"MARIO\" DataNascita=\"19800101\" TipoVarCF=\"0\" Asseverato=\"0\" FlagRinuncia=\"0\">"
+                + "<RedditiSoggetto Facoltativi=\"0\">" + redditi + "</RedditiSoggetto></Soggetto></Dichiarazione></Dichiarazioni></Pacchetto>";
+        }
+
+        private static void Avvia(params string[] argomenti)
+        {
+            // Come Program.Main quando riceve argomenti.
+            typeof(Program).GetField("mArguments", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, argomenti);
+            new Controlla().LeggiParametri();
+        }
+
+        private string Log()
+        {
+            return File.ReadAllText(Directory.GetFiles(Path.Combine(cartella, "Controllo", "Esito"), "*.rc").Single());
+        }
+
+        [Fact]
+        public void Cartella_IlBuonoCompressoInTrasmLErratoInElabConErrore()
+        {
+            // Un pacchetto TXT (.inps) valido di campagna 2/2012, convertito in XML prima del controllo.
+            string a = ("A15032012RED A10" + "01234567897-001".PadRight(16) + "BIANCHI".PadRight(32) + "LUCA".PadRight(32)
+                + "CAF PROVA".PadRight(36) + "caf@prova.it".PadRight(50) + "ROMA".PadRight(36) + "RM ".PadRight(3)
+                + "VIA ROMA 1".PadRight(40) + "001001").PadRight(358);
+            string s = "SRSSMRA80A01H501U11100001000ITRSSMRA80A01H501U" + "ROSSI".PadRight(32) + "MARIO".PadRight(32)
+                + "01011980101" + "1" + new string(' ', 8) + "0000" + "01" + new string(' ', 8) + "1503201215032012"
+                + string.Concat(Enumerable.Repeat("000000000", 22));
+            File.WriteAllText(Path.Combine(cartella, "testo.inps"), a + "\r\n" + s + "\r\n");
+
+            Avvia(cartella);
+
+            string controllo = Path.Combine(cartella, "Controllo");
+            Assert.True(File.Exists(Path.Combine(controllo, "Elab", "buono.xml")));
+            Assert.True(File.Exists(Path.Combine(controllo, "Elab", "testo.xml")));
+            Assert.True(File.Exists(Path.Combine(controllo, "ElabConErrore", "errato.xml")));
+            Assert.Equal(new[] { "_buono.rCc", "_testo.r2c" },
+                Directory.GetFiles(Path.Combine(controllo, "Trasm")).Select(f => Path.GetFileName(f).Substring(15)).OrderBy(f => f));
+            byte[] trasmesso = File.ReadAllBytes(Directory.GetFiles(Path.Combine(controllo, "Trasm"), "*.rCc").Single());
+            Assert.Equal("<###>", System.Text.Encoding.Unicode.GetString(trasmesso, 0, 10));
+            Assert.Empty(Directory.GetFiles(cartella, "*.xml"));
+            string log = Log();
+            Assert.Contains("K006 " + Program.ErroriEsiti.ListaEsiti["K006"] + Environment.NewLine, log);
+            Assert.Contains("TitolareTOTREDLD Il Titolare", log); // avvisi: codice e testo
+            Assert.EndsWith("FINE" + Environment.NewLine, log);
+        }
+
+        [Fact]
+        public void File_SoloIlFileIndicatoEControllato()
+        {
+            Avvia(Path.Combine(cartella, "errato.xml"));
+
+            Assert.True(File.Exists(Path.Combine(cartella, "Controllo", "ElabConErrore", "errato.xml")));
+            Assert.True(File.Exists(Path.Combine(cartella, "buono.xml")));
+            Assert.StartsWith("K006 ", Log());
+        }
+    }
+}
