@@ -8,6 +8,7 @@ namespace DichiarazioniReddituali.Properties
     {
         public Settings()
         {
+            this.SettingsSaving += this.SettingsSavingEventHandler;
         }
 
         private void SettingChangingEventHandler(object sender, System.Configuration.SettingChangingEventArgs e)
@@ -16,6 +17,12 @@ namespace DichiarazioniReddituali.Properties
 
         private void SettingsSavingEventHandler(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            // Mono saves a setting still at its default as an empty value, which then hides the
+            // default: every setting is set to its own value before saving.
+            foreach (SettingsProperty proprieta in this.Properties)
+            {
+                this[proprieta.Name] = this[proprieta.Name];
+            }
         }
     }
 }

@@ -119,5 +119,19 @@ namespace DichiarazioniReddituali.Tests
             Assert.True(File.Exists(Path.Combine(cartella, "buono.xml")));
             Assert.StartsWith("K006 ", Log());
         }
+
+        [Fact]
+        public void File_UnErroreDelLettoreScartaIlPacchetto()
+        {
+            // Due redditi A1 nella stessa dichiarazione: R115 lo trova la lettura dell'XML.
+            string buono = Path.Combine(cartella, "buono.xml");
+            File.WriteAllText(buono, File.ReadAllText(buono).Replace("<RedditiSoggetto Facoltativi=\"0\">",
+                "<RedditiSoggetto Facoltativi=\"0\"><TipoRigo CodiceReddito=\"A1\" Importo=\"5\" Facoltativo=\"0\" />"));
+
+            Avvia(buono);
+
+            Assert.True(File.Exists(Path.Combine(cartella, "Controllo", "ElabConErrore", "buono.xml")));
+            Assert.Contains("R115 ", Log());
+        }
     }
 }

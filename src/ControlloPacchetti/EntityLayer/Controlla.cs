@@ -600,10 +600,11 @@ namespace DichiarazioniReddituali.ControlloPacchetti.EntityLayer
             foreach (DichiarazioneReddituale dich in GestXml.Pack.DichiarazioniPacchetto)
             {
                 Program.Errori = "";
+                // A declaration the reader found invalid keeps the reader's errors; a valid one
+                // is checked on a cleared list.
+                if (dich.dichiarazioneValida)
                 try
                 {
-                    // The list is cleared before each check so that errors from an earlier run on
-                    // the same object are not counted again.
                     dich._listaErroricontrolli.Clear();
                     // Text packages were converted to XML in preProcessaPacchetto, so tipoFile
                     // still records the original format of this package.

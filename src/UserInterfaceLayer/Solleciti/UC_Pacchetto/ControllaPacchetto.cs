@@ -536,8 +536,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
             #region CONTROLLO V2013
             int controlloV = 0;
             // Each Controlla* call returns 0 when the field passes. Nonzero results are turned
-            // into K-coded entries in ListaErrori. Cases 1 and 2 often map to the same code, and
-            // K006 can come from both the campaign year and the campaign type.
+            // into K-coded entries in ListaErrori. Cases 1 and 2 often map to the same code.
             int controlloV2 = 0;
             int controlloV3 = 0;
             int controlloV4 = 0;
@@ -566,8 +565,8 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
                 case 3:
                     Entry errM3;
                     errM3 = new Entry();
-                    errM3.Valore = "K006";
-                    errM3.err = Program.ErroriEsiti.ListaEsiti["K006"].ToString();
+                    errM3.Valore = "K005";
+                    errM3.err = Program.ErroriEsiti.ListaEsiti["K005"].ToString();
                     gestFile.Pack.ListaErrori.Add(errM3);
                     break;
             }
@@ -605,15 +604,15 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
                 case 1:
                     Entry err4;
                     err4 = new Entry();
-                    err4.Valore = "K003";
-                    err4.err = Program.ErroriEsiti.ListaEsiti["K003"].ToString();
+                    err4.Valore = "K006";
+                    err4.err = Program.ErroriEsiti.ListaEsiti["K006"].ToString();
                     gestFile.Pack.ListaErrori.Add(err4);
                     break;
                 case 2:
                     Entry err5;
                     err5 = new Entry();
-                    err5.Valore = "K003";
-                    err5.err = Program.ErroriEsiti.ListaEsiti["K003"].ToString();
+                    err5.Valore = "K006";
+                    err5.err = Program.ErroriEsiti.ListaEsiti["K006"].ToString();
                     gestFile.Pack.ListaErrori.Add(err5);
                     break;
             }
@@ -627,14 +626,14 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
             {
                 case 1:
                     Entry errT1 = new Entry();
-                    errT1.Valore = "K006";
-                    errT1.err = Program.ErroriEsiti.ListaEsiti["K006"].ToString();
+                    errT1.Valore = "K007";
+                    errT1.err = Program.ErroriEsiti.ListaEsiti["K007"].ToString();
                     gestFile.Pack.ListaErrori.Add(errT1);
                     break;
                 case 2:
                     Entry errT2 = new Entry();
-                    errT2.Valore = "K006";
-                    errT2.err = Program.ErroriEsiti.ListaEsiti["K006"].ToString();
+                    errT2.Valore = "K007";
+                    errT2.err = Program.ErroriEsiti.ListaEsiti["K007"].ToString();
                     gestFile.Pack.ListaErrori.Add(errT2);
                     break;
             }
@@ -648,14 +647,14 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
                 case 1:
                     Entry errPre = new Entry();
                     errPre = new Entry();
-                    errPre.Valore = "K007";
-                    errPre.err = Program.ErroriEsiti.ListaEsiti["K007"].ToString();
+                    errPre.Valore = "K008";
+                    errPre.err = Program.ErroriEsiti.ListaEsiti["K008"].ToString();
                     gestFile.Pack.ListaErrori.Add(errPre);
                     break;
                 case 2:
                     Entry errPre2 = new Entry();
-                    errPre2.Valore = "K007";
-                    errPre2.err = Program.ErroriEsiti.ListaEsiti["K007"].ToString();
+                    errPre2.Valore = "K008";
+                    errPre2.err = Program.ErroriEsiti.ListaEsiti["K008"].ToString();
                     gestFile.Pack.ListaErrori.Add(errPre2);
                     break;
             }
@@ -671,14 +670,14 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
                 {
                     case 1:
                         Entry errV = new Entry();
-                        errV.Valore = "K008";
-                        errV.err = Program.ErroriEsiti.ListaEsiti["K008"].ToString();
+                        errV.Valore = "K003";
+                        errV.err = Program.ErroriEsiti.ListaEsiti["K003"].ToString();
                         gestFile.Pack.ListaErrori.Add(errV);
                         break;
                     case 2:
                         Entry errV2 = new Entry();
-                        errV2.Valore = "K008";
-                        errV2.err = Program.ErroriEsiti.ListaEsiti["K008"].ToString();
+                        errV2.Valore = "K003";
+                        errV2.err = Program.ErroriEsiti.ListaEsiti["K003"].ToString();
                         gestFile.Pack.ListaErrori.Add(errV2);
                         break;
                 }
@@ -695,12 +694,12 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
                 string stampaErr = "";
                 foreach (Entry car in gestFile.Pack.ListaErrori)
                 {
-                    // Entries are picked by the first letter of their code: P here, T in the
+                    // Entries are picked by the first letter of their code: K here, T in the
                     // supplier check below. Each pick is appended to the message as "code: text".
                     string codicecampo = car.Valore;
                     coderr = "";
                     fErr = false;
-                    if (codicecampo.StartsWith("P"))
+                    if (codicecampo.StartsWith("K"))
                     {
                         fErr = true;
                         coderr = car.err;

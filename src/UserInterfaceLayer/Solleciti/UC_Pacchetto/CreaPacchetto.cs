@@ -120,7 +120,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
             }
             if (cmbAnnoCampagna.Items.Count > 0)
             {
-                cmbAnnoCampagna.SelectedIndex = cmbAnnoCampagna.Items.Count - 1;
+                cmbAnnoCampagna.SelectedIndex = 0;
             }
             notifyAll(LBL_TIPO_CAMPAGNA, cmbTipoCampagna.Text);
         }

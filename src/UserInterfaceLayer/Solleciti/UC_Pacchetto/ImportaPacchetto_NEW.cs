@@ -508,8 +508,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
 
 
 
-            // The K codes added above do not start with P, so this loop never lists them; they
-            // stay in ListaErrori.
+            // Any K code added above stops the read, listed with its text.
             if (gestFile.Pack.ListaErrori.Count > 0)
             {
                 string err = "ERRORI NEI CAMPI DEL PACCHETTO";
@@ -523,7 +522,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
                     strErr = "";
                     trovaErrori = false;
 
-                    if (sval.StartsWith("P"))
+                    if (sval.StartsWith("K"))
                     {
                         trovaErrori = true;
                         strErr = item.err;
