@@ -1,9 +1,7 @@
 using System;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using DichiarazioniReddituali.UserInterfaceLayer.Solleciti;
 using Xunit;
 
@@ -18,30 +16,16 @@ namespace DichiarazioniReddituali.Tests
         // one acquisita (holder RSSMRA80A01H501U), one bozza (holder VRDGPP70A01H501X).
         public RicercaStatisticheTests()
         {
-            string sql = File.ReadAllText(Path.Combine(Radice(), "DB", "DichiarazioniReddituali.sql"))
-                + "INSERT INTO DICHIARAZIONI (MATRICOLA,ANNOCAMPAGNA,TIPOCAMPAGNA,FLAGSTATOLAVORAZIONE,FLAGANNULLATA,TIPODICHIARAZIONE,PACCHETTO,DATAACQUISIZIONE) VALUES ('MAT1','2014','1','A','N','1','','2014-05-02 10:00:00');\n"
+            string sql = "INSERT INTO DICHIARAZIONI (MATRICOLA,ANNOCAMPAGNA,TIPOCAMPAGNA,FLAGSTATOLAVORAZIONE,FLAGANNULLATA,TIPODICHIARAZIONE,PACCHETTO,DATAACQUISIZIONE) VALUES ('MAT1','2014','1','A','N','1','','2014-05-02 10:00:00');\n"
                 + "INSERT INTO DICHIARAZIONI (MATRICOLA,ANNOCAMPAGNA,TIPOCAMPAGNA,FLAGSTATOLAVORAZIONE,FLAGANNULLATA,TIPODICHIARAZIONE,PACCHETTO,DATAACQUISIZIONE) VALUES ('MAT2','2014','1','B','N','1','','2014-05-03 10:00:00');\n"
                 + "INSERT INTO ANAGRAFICASOGGETTI (MATRICOLA,CODICEFISCALE,ANNOCAMPAGNA,TIPOCAMPAGNA,COGNOME,NOME,TIPOSOGGETTO,DOCUMENTATO,DICHIARATO,TIPODICHIARAZIONE,CF_RIENTRATO) VALUES ('MAT1','RSSMRA80A01H501U','2014','1','ROSSI','MARIO','T','N','S','1','RSSMRA80A01H501U');\n"
                 + "INSERT INTO ANAGRAFICASOGGETTI (MATRICOLA,CODICEFISCALE,ANNOCAMPAGNA,TIPOCAMPAGNA,COGNOME,NOME,TIPOSOGGETTO,DOCUMENTATO,DICHIARATO,TIPODICHIARAZIONE,CF_RIENTRATO) VALUES ('MAT2','VRDGPP70A01H501X','2014','1','VERDI','GIUSEPPE','T','N','S','1','VRDGPP70A01H501X');\n";
-            ProcessStartInfo psi = new ProcessStartInfo("sqlite3", db) { RedirectStandardInput = true, UseShellExecute = false };
-            using (Process p = Process.Start(psi))
-            {
-                p.StandardInput.Write(sql);
-                p.StandardInput.Close();
-                p.WaitForExit();
-                Assert.Equal(0, p.ExitCode);
-            }
-            Program.Global_ConnectionString = "Data Source = " + db;
+            DatabaseDiProva.Crea(db, sql);
         }
 
         public void Dispose()
         {
             File.Delete(db);
-        }
-
-        private static string Radice([CallerFilePath] string file = "")
-        {
-            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "..", ".."));
         }
 
         [Fact]

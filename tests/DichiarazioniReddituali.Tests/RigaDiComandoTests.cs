@@ -1,9 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using DichiarazioniReddituali.BusinessEntityLayer;
 using DichiarazioniReddituali.ControlloPacchetti.EntityLayer;
 using Xunit;
@@ -24,15 +22,7 @@ namespace DichiarazioniReddituali.Tests
         {
             cartella = Path.Combine(radice, "pacchetti");
             Directory.CreateDirectory(cartella);
-            string db = Path.Combine(radice, "red.sdf");
-            ProcessStartInfo psi = new ProcessStartInfo("sqlite3", db) { RedirectStandardInput = true, UseShellExecute = false };
-            using (Process p = Process.Start(psi))
-            {
-                p.StandardInput.Write(File.ReadAllText(Path.Combine(Radice(), "DB", "DichiarazioniReddituali.sql")));
-                p.StandardInput.Close();
-                p.WaitForExit();
-            }
-            Program.Global_ConnectionString = "Data Source = " + db;
+            DatabaseDiProva.Crea(Path.Combine(radice, "red.sdf"));
             Assert.True(Program.caricaCampagne_New());
             new Tipologiche();
             lock (Program.ErroriEsiti)
@@ -48,11 +38,6 @@ namespace DichiarazioniReddituali.Tests
         public void Dispose()
         {
             Directory.Delete(radice, true);
-        }
-
-        private static string Radice([CallerFilePath] string file = "")
-        {
-            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "..", ".."));
         }
 
         private static string Pacchetto(string hash, string annoReddito)

@@ -2198,7 +2198,8 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti
                     staPdf.CreaStampa();
                 }
             }
-            catch
+            catch (Exception exDbg) { Console.WriteLine("DBG " + exDbg); }
+            finally
             {
             }
         }
