@@ -326,11 +326,11 @@ INSERT INTO TipoRigo (ID, DESCRIZIONE) VALUES ('H4','Reddito H4');
 INSERT INTO TipoRigo (ID, DESCRIZIONE) VALUES ('H5','Reddito H5');
 
 -- Tipo righi '01'..'49' (the 2-digit code of the matricola). The code states no flag values:
--- every income is marked compulsory ('1') for every tipo righi, the plainest setting that works,
--- so every income of every subject is asked for and written into the packages.
+-- for every tipo righi only A1 is compulsory ('1'), the plainest setting that works; the other
+-- incomes are optional ('0') and are declared when the subject declares optional incomes.
 WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 49)
 INSERT INTO TipoRighi
-SELECT printf('%02d', i), '1','1','1','1', '1','1', '1', '1', '1','1','1', '1','1','1','1', '1','1', '1','1','1','1','1'
+SELECT printf('%02d', i), '1','0','0','0', '0','0', '0', '0', '0','0','0', '0','0','0','0', '0','0', '0','0','0','0','0'
 FROM n;
 
 -- Emission codes the code names: 1 INPS and 2 INPDAP (ControlloPacchetti/EntityLayer/RecordRed.cs),

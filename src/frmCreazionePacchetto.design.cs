@@ -40,6 +40,10 @@ namespace DichiarazioniReddituali
         /// </summary>
         private int _iRecordPerPacchetto=3000;
         public string sPrefissoFileName = string.Empty;
+        /// <summary>
+        /// Campagna dei pacchetti in creazione, impostata da btnAvvia_Click per ogni campagna.
+        /// </summary>
+        private string sAnnoCampagna, sTipoCampagna;
 
         protected override void Dispose(bool disposing)
         {
@@ -269,14 +273,15 @@ namespace DichiarazioniReddituali
             string sSQL = string.Empty;
                                      
             sSQL = "SELECT COUNT(*) AS TOT FROM DICHIARAZIONI WHERE ";
-            sSQL += " FLAGSTATOLAVORAZIONE IN( 'A','M','S') OR (FLAGANNULLATA = 'S' AND FLAGSTATOLAVORAZIONE != 'C')";
-            sSQL += " AND ANNO = @ANNO";            
+            sSQL += " (FLAGSTATOLAVORAZIONE IN( 'A','M','S') OR (FLAGANNULLATA = 'S' AND FLAGSTATOLAVORAZIONE != 'C'))";
+            sSQL += " AND ANNOCAMPAGNA = @ANNO AND TIPOCAMPAGNA = @TIPO";
 
             using (SqlCeConnection cn = new SqlCeConnection(Program.Global_ConnectionString))
             {
                 using (SqlCeCommand cmd = new SqlCeCommand(sSQL, cn))
                 {
-                    cmd.Parameters.AddWithValue("@ANNO", Convert.ToString(Program.IMPOSTAZIONI.ANNORICHIESTAREDDITI));
+                    cmd.Parameters.AddWithValue("@ANNO", this.sAnnoCampagna);
+                    cmd.Parameters.AddWithValue("@TIPO", this.sTipoCampagna);
                     SqlCeDataReader dr = null;
                     try
                     {
@@ -330,7 +335,33 @@ namespace DichiarazioniReddituali
             }
         }
 
+        /// <summary>
+        /// Il form non sceglie la campagna: crea i pacchetti di ogni campagna caricata che ha
+        /// dichiarazioni da inviare.
+        /// </summary>
         private void btnAvvia_Click(object sender, System.EventArgs e)
+        {
+            bool bTrovate = false;
+            foreach (ImpostazioniGlobali oTipo in new ImpostazioniGlobali[] { Program.DATISISTEMA.Ordinaria, Program.DATISISTEMA.Solleciti })
+            {
+                foreach (EntitaImpostazioni oCampagna in oTipo.Figlio)
+                {
+                    this.sTipoCampagna = oTipo.ParametroPadre.Key.ToString();
+                    this.sAnnoCampagna = oCampagna.Parametro.Valore.ToString();
+                    if (this.ContaNumeroPacchetti() > 0)
+                    {
+                        bTrovate = true;
+                        this.CreaPacchettiCampagna();
+                    }
+                }
+            }
+            if (!bTrovate)
+            {
+                MessageBox.Show("Non ci sono dichiarazioni per la creazione dei pacchetti .", "Attenzione! ", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+        }
+
+        private void CreaPacchettiCampagna()
         {
             this.lbltotDichiarazioni.Text = "0";
 
@@ -373,6 +404,8 @@ namespace DichiarazioniReddituali
 
                     GestioneXML gestioneXML = new GestioneXML();
                     gestioneXML.Pack = new PACCHETTO();
+                    gestioneXML.Pack.ANNOCAMPAGNA = gestioneXML.ANNOCAMPAGNA = this.sAnnoCampagna;
+                    gestioneXML.Pack.TIPOCAMPAGNA = gestioneXML.TIPOCAMPAGNA = this.sTipoCampagna;
                     string sNomeFile = Program.FORNITORE.DENOMINAZIONE + System.DateTime.Now.ToString("yyyyMMddhhmmssffff");
                     // NomeFileXML has no extension. The .xml, .cmp and .r3c names below are all
                     // built from it.
@@ -386,7 +419,7 @@ namespace DichiarazioniReddituali
                         return;
                     }
 
-                    if(!gestioneXML.CreaPacchetto(this.lbltotDichiarazioni))
+                    if(!gestioneXML.CreaPacchetto(this.lbltotDichiarazioni, null, null))
                     {
                         MessageBox.Show("Si è verificato un errore durante la creazione del pacchetto.", "ATTENZIONE", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return;

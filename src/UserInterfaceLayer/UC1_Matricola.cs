@@ -73,6 +73,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             txtdatapresentazione.Text = string.Empty;
             btnAzzera.Enabled = false;
             cmbCampagna.Enabled = true;
+            abilitaControlli(true);
             impostaNavigazioneDefault();
 
             notifyAll(UC1_Matricola.LBL_VALORE_TIPO_CAMPAGNA, string.Empty);
@@ -331,8 +332,12 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
                 string data = EseguiControlli.ImpostaData(dic.DATAPRESENTAZIONE, 3);
                 txtdatapresentazione.Text = dic.DATAPRESENTAZIONE.Trim().Length == 0 ? string.Empty : data.Substring(6, 2) + "/" + data.Substring(4, 2) + "/" + data.Substring(0, 4);
                 Program.GestoreNav_ACQ.impostaNavigazione(dic, GestoreAcquisizione.ImpostaNavMod.IMPOSTA_NAV_MOD_MAT_IN_DB);
+                // Members the navigation shows but the database does not hold yet (declaration
+                // saved before its subjects) are created, so their steps have a subject to load.
+                Program.GestoreNav_ACQ.creaNucleoFromNav(dic);
 
                 bool bloccata = dic.FLAGSTATOLAVORAZIONE == "A" || dic.FLAGSTATOLAVORAZIONE == "T" || dic.FLAGSTATOLAVORAZIONE == "C";
+                abilitaControlli(!bloccata || dic.ModificaDic);
                 if (dic.FLAGSTATOLAVORAZIONE == "A")
                     notifyAll(UC1_Matricola.LBL_FASE, "Dichiarazione Acquisita");
                 else if (bloccata)

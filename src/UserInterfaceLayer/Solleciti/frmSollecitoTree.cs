@@ -2198,8 +2198,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti
                     staPdf.CreaStampa();
                 }
             }
-            catch (Exception exDbg) { Console.WriteLine("DBG " + exDbg); }
-            finally
+            catch
             {
             }
         }

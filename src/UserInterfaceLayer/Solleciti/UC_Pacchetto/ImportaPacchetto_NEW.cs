@@ -227,8 +227,17 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
             if ((new FileInfo(nomePacchetto)).Extension.ToUpper() == ".R3C")// bug 2937,2936
             {
                 tipoPacchettoLetto = TipoFilePacchetto.XML_COMPRESSO;
-                HeadAndTailMaker.RemoveHeaderTailFileStream(nomePacchetto, nomeFileTaC3, "<###>", "<#+#>");
-                GZipCompressor.Decompress(nomeFileTaC3, nomeFileXML);
+                try
+                {
+                    HeadAndTailMaker.RemoveHeaderTailFileStream(nomePacchetto, nomeFileTaC3, "<###>", "<#+#>");
+                    GZipCompressor.Decompress(nomeFileTaC3, nomeFileXML);
+                }
+                catch
+                {
+                    // A damaged package cannot be unwrapped or decompressed.
+                    MessageBox.Show("X002: " + Program.ErroriEsiti.ListaEsiti["X002"], "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
             }
             else if ((new FileInfo(nomePacchetto)).Extension.ToUpper() == ".TXT" || 
                      (new FileInfo(nomePacchetto)).Extension.ToUpper() == ".INPS")

@@ -214,8 +214,17 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
                 // The header and tail delimited by "<###>" and "<#+#>" are stripped into pathTemp
                 // first, so that only what lies between them reaches Decompress, which writes
                 // pathTempXML.
-                HeadAndTailMaker.RemoveHeaderTailFileStream(nomePacchetto, pathTemp, "<###>", "<#+#>");
-                GZipCompressor.Decompress(pathTemp, pathTempXML);
+                try
+                {
+                    HeadAndTailMaker.RemoveHeaderTailFileStream(nomePacchetto, pathTemp, "<###>", "<#+#>");
+                    GZipCompressor.Decompress(pathTemp, pathTempXML);
+                }
+                catch
+                {
+                    // A damaged package cannot be unwrapped or decompressed.
+                    MessageBox.Show("X002: " + Program.ErroriEsiti.ListaEsiti["X002"].ToString(), "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    return;
+                }
             }
             else
             {
