@@ -131,6 +131,10 @@ namespace DichiarazioniReddituali
             // Carico deserializzo il file in un obj Pacchetto per poterlo elaborare successivamente dalla classe di controllo
             gest = new GestioneXML();
             gest.NomeFileXML = txtFile.Text;
+            // The reader checks the incomes against the campaign written in the package header.
+            ParametriMatricola parCampagna = gest.getAnnoCampagnaTipoCampagnaFromPacket(txtFile.Text);
+            gest.ANNOCAMPAGNA = parCampagna.ANNOCAMPAGNA;
+            gest.TIPOCAMPAGNA = parCampagna.TIPOCAMPAGNA;
             // On failure, the only row written has an empty code column.
             if (!gest.ValorizzaClasseDaXML())
             {

@@ -67,8 +67,17 @@ namespace DichiarazioniReddituali
             if (fInfo.Extension.ToUpper() == ".R3C")
             {
                 // Must run before Decompress, which reads the file written here.
-                HeadAndTailMaker.RemoveHeaderTailFileStream(nomePacchetto, nomeFileCmp, "<###>", "<#+#>");
-                GZipCompressor.Decompress(nomeFileCmp, nomeFileXml);
+                try
+                {
+                    HeadAndTailMaker.RemoveHeaderTailFileStream(nomePacchetto, nomeFileCmp, "<###>", "<#+#>");
+                    GZipCompressor.Decompress(nomeFileCmp, nomeFileXml);
+                }
+                catch
+                {
+                    // A damaged package cannot be unwrapped or decompressed.
+                    MessageBox.Show("X002: " + Program.ErroriEsiti.ListaEsiti["X002"], "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
             }
             else
             {
@@ -208,6 +217,10 @@ namespace DichiarazioniReddituali
                 pgbImportaPacchetti.PerformStep();
                 dich.FLAGSTATOLAVORAZIONE = statoLavorazione;
                 int salvata = dich.SalvaDichiarazione("I");
+                // The subjects and their incomes are saved with the declaration: 2 for the titolare, 4 for a familiare.
+                foreach (Soggetto sogg in dich.Nucleo.COMPONENTIFAMIGLIA)
+                    if (salvata <= 0 && dich.SalvaDichiarazioneConSoggettoERedditi(sogg, true) != 0)
+                        salvata = sogg.TIPOSOGGETTO == "T" ? 2 : 4;
                 // Zero or less counts as saved. A positive code outside 1 to 5 is still recorded
                 // as a failure, but with an empty message.
                 if (salvata > 0)

@@ -412,10 +412,9 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
             // campaign year and type.
             string query = " SELECT TOP(" + TotaleRecordPacchetto + ") MATRICOLA FROM " + NomiTabelle.Dichiarazioni + " WHERE ANNOCAMPAGNA ='" + EscapeSql(this.ANNOCAMPAGNA) +
                            "'  AND TIPOCAMPAGNA ='" + EscapeSql(this.TIPOCAMPAGNA) + "'";
-            // SQL binds AND more tightly than OR, so the part after OR is not limited by
-            // ANNOCAMPAGNA and TIPOCAMPAGNA; AggiornaDichiarazioniPAcchetto repeats the same
-            // condition so that both pick the same rows.
-            query += " AND FLAGSTATOLAVORAZIONE IN('A') OR (FLAGANNULLATA = 'S' AND FLAGSTATOLAVORAZIONE != 'C')";
+            // Acquired or annulled-not-yet-sent declarations of this campaign only;
+            // AggiornaDichiarazioniPAcchetto repeats the same condition so that both pick the same rows.
+            query += " AND (FLAGSTATOLAVORAZIONE IN('A') OR (FLAGANNULLATA = 'S' AND FLAGSTATOLAVORAZIONE != 'C'))";
 
             GestioneQuery ges = new GestioneQuery();
             DataSet ds = ges.EseguiRicerca(query);
@@ -475,7 +474,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
             // that were loaded.
             query += " AND MATRICOLA IN ( SELECT TOP(" + TotaleRecordPacchetto + ") MATRICOLA FROM " + NomiTabelle.Dichiarazioni + " WHERE ANNOCAMPAGNA ='" +
               EscapeSql(this.ANNOCAMPAGNA) + "' AND TIPOCAMPAGNA ='" + EscapeSql(this.TIPOCAMPAGNA) + "'";
-            query += " AND FLAGSTATOLAVORAZIONE IN('A') OR (FLAGANNULLATA = 'S' AND FLAGSTATOLAVORAZIONE != 'C'))";
+            query += " AND (FLAGSTATOLAVORAZIONE IN('A') OR (FLAGANNULLATA = 'S' AND FLAGSTATOLAVORAZIONE != 'C')))";
 
             GestioneQuery ges = new GestioneQuery();
             return ges.AggiornaTabelle(query);

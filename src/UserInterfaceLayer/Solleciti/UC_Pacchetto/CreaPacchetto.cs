@@ -169,7 +169,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
         /// Ritorna il percorso del file .r3c creato, oppure null dopo aver mostrato il codice Z
         /// dell'errore.
         /// </summary>
-        private string eseguiCreazione(string tipoCampagna, string annoCampagna)
+        internal string eseguiCreazione(string tipoCampagna, string annoCampagna)
         {
             notifyAll(LBL_CURRENT_FASE, "Ricerca dichiarazioni");
             GestioneXML gestioneXML = new GestioneXML();

@@ -1,0 +1,253 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using DichiarazioniReddituali.BusinessEntityLayer;
+using DichiarazioniReddituali.DataAccessLayer;
+using DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto;
+using Xunit;
+
+namespace DichiarazioniReddituali.Tests
+{
+    // Pacchetto: Crea, Controlla, Importa, Sblocca con i controlli utente di frmPacchetto, su un
+    // database temporaneo e una cartella pacchetti temporanea. Da eseguire con MONO_IOMAP=all e
+    // LANG=it_IT.UTF-8, come da README.
+    [Collection("DB")]
+    public class PacchettiTests : IDisposable
+    {
+        private const string MATRICOLA = "RSSMRA80A01H501U12100001000A"; // campagna 2/2013, anni "2"
+        private const string FORNITORE = "INSERT INTO ANAGRAFICAFORNITORE VALUES ('CAF','01234567897','001','BIANCHI','LUCA','CAF PROVA','caf@prova.it','ROMA','RM','VIA ROMA 1','00100',1,'0612345678','','','');\n";
+        private readonly string radice = Path.Combine(Path.GetTempPath(), "pacchetti_" + Guid.NewGuid().ToString("N"));
+        private readonly string pacchetti;
+
+        public PacchettiTests()
+        {
+            pacchetti = Path.Combine(radice, "PACCHETTI") + "/";
+            Directory.CreateDirectory(pacchetti);
+            DatabaseDiProva.Crea(Path.Combine(radice, "red.sdf"), FORNITORE);
+            if (Program.DATISISTEMA.GetParametro("2", "2013", "ANNORICHIESTA") == null)
+                Assert.True(Program.caricaCampagne_New());
+            new Tipologiche();
+            if (Program.ErroriEsiti.ListaEsiti.Count == 0)
+                Program.ErroriEsiti.CaricaErroriEsiti();
+            Program.Global_AppPath = radice + "/";
+            Properties.Settings.Default.PATHFILE = pacchetti;
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(radice, true);
+        }
+
+        private string Pacchetto(string nome, string annoReddito = "2012", string dataPresentazione = "20130315")
+        {
+            string redditi = string.Concat("A1 A2 A3 A4 B1 B2 C1 D1 E1 E2 E3 F1 F2 F3 F4 G1 G2 H1 H2 H3 H4 H5".Split(' ')
+                .Select(c => "<TipoRigo CodiceReddito=\"" + c + "\" Importo=\"0\" Facoltativo=\"0\" />"));
+            string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?>"
+                + "<Pacchetto ProceduraAcquisizione=\"" + new FunzioniHash().Cifra(MATRICOLA + MATRICOLA) + "\" Versione=\"4\" AnnoCampagna=\"2013\" AnnoReddito=\"" + annoReddito + "\" TipoCampagna=\"2\" FlagPresaVisione=\"1\">"
+                + "<Fornitore CodiceFornitore=\"01234567897\" TipoFornitore=\"CAF\" CodiceUfficioFornitore=\"001\" Denominazione=\"CAF PROVA\" DomiciliazioneCAF_LPR=\"1\" Cognome=\"BIANCHI\" Nome=\"LUCA\">"
+                + "<ContattoFornitore E-Mail=\"caf@prova.it\" PEC=\"\" Telefono=\"0612345678\" Cellulare=\"\" Fax=\"\" />"
+                + "<Sede Indirizzo=\"VIA ROMA 1\" CAP=\"00100\" Luogo=\"ROMA\" Provincia=\"RM\" /></Fornitore>"
+                + "<Dichiarazioni><Dichiarazione Stringa=\"" + MATRICOLA + "\" NumerofigliDichiarati=\"00\" DichiarazioneConiuge=\"0\" DataPresentazione=\"" + dataPresentazione + "\" DataAcquisizione=\"20130315\" FlagDelega=\"1\" StatoCivileRientrato=\"1\" TipoDichiarante=\"T\" CFSoggettoDichiarante=\"RSSMRA80A01H501U\" NomeDichiarante=\"MARIO\" CognomeDichiarante=\"ROSSI\" TipoDichiarazione=\"1\" PresentatoDa=\"RSSMRA80A01H501U\" TipoSoggPresentazione=\"T\" NomePresentazione=\"MARIO\" CognomePresentazione=\"ROSSI\" E-Mail=\"mario.rossi@prova.it\" Telefono=\"0612345678\">"
+                + "<Soggetto CF_rientrato=\"RSSMRA80A01H501U\" CF_emesso=\"RSSMRA80A01H501U\" TipoSoggetto=\"T\" Cognome=\"ROSSI\" Nome=\"MARIO\" DataNascita=\"19800101\" TipoVarCF=\"0\" Asseverato=\"0\" FlagRinuncia=\"0\">"
+                + "<RedditiSoggetto Facoltativi=\"0\">" + redditi + "</RedditiSoggetto></Soggetto></Dichiarazione></Dichiarazioni></Pacchetto>";
+            string percorso = Path.Combine(radice, nome);
+            File.WriteAllText(percorso, xml);
+            return percorso;
+        }
+
+        private static GestioneXML Leggi(string xml)
+        {
+            GestioneXML g = new GestioneXML();
+            ParametriMatricola par = g.getAnnoCampagnaTipoCampagnaFromPacket(xml);
+            g.ANNOCAMPAGNA = g.Pack.ANNOCAMPAGNA = par.ANNOCAMPAGNA;
+            g.TIPOCAMPAGNA = g.Pack.TIPOCAMPAGNA = par.TIPOCAMPAGNA;
+            g.NomeFileXML = xml;
+            g.ValorizzaClasseDaXML();
+            return g;
+        }
+
+        // Una dichiarazione acquisita (stato A) salvata come la salva l'importazione.
+        private void SalvaDichiarazioneAcquisita()
+        {
+            DichiarazioneReddituale d = Leggi(Pacchetto("acquisita.xml")).Pack.DichiarazioniPacchetto.Single();
+            d.FLAGSTATOLAVORAZIONE = "A";
+            Assert.Equal(0, d.SalvaDichiarazione("I"));
+            foreach (Soggetto s in d.Nucleo.COMPONENTIFAMIGLIA)
+                Assert.Equal(0, d.SalvaDichiarazioneConSoggettoERedditi(s, true));
+        }
+
+        private static DataRow Riga(string query)
+        {
+            return new GestioneQuery().EseguiRicerca(query).Tables[0].Rows.Cast<DataRow>().Single();
+        }
+
+        private static T Campo<T>(object uc, string nome)
+        {
+            return (T)uc.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(uc);
+        }
+
+        private static List<string> Premi(object uc, string gestore)
+        {
+            return Messaggi(() => uc.GetType().GetMethod(gestore, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(uc, new object[] { null, EventArgs.Empty }));
+        }
+
+        // Esegue l'azione e restituisce i testi dei MessageBox che mostra, chiusi appena aperti.
+        private static List<string> Messaggi(Action azione)
+        {
+            List<string> testi = new List<string>();
+            Type tipoMessaggio = typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm");
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType() == tipoMessaggio).ToList())
+                    {
+                        testi.Add((string)tipoMessaggio.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                azione();
+            }
+            return testi;
+        }
+
+        private string Crea()
+        {
+            CreaPacchetto crea = new CreaPacchetto();
+            crea.pathPacchetti = pacchetti;
+            return crea.eseguiCreazione("2", "2013");
+        }
+
+        [Fact]
+        public void Crea_PacchettoDelleDichiarazioniAcquisiteRiletto()
+        {
+            SalvaDichiarazioneAcquisita();
+
+            string r3c = Crea();
+
+            Assert.True(File.Exists(r3c));
+            DataRow pacchetto = Riga("SELECT * FROM PACCHETTI");
+            Assert.Equal(new[] { Path.GetFileName(r3c), "T", "N", "1" },
+                new[] { pacchetto["NOMEFILECOMPRESSO"], pacchetto["FASE"], pacchetto["SBLOCCATO"], pacchetto["TOTALEDICHIARAZIONI"] }.Select(v => v.ToString()));
+            Assert.Equal("T", Riga("SELECT FLAGSTATOLAVORAZIONE FROM DICHIARAZIONI")[0].ToString());
+
+            string cmp = Path.Combine(radice, "letto.cmp"), xml = Path.Combine(radice, "letto.xml");
+            HeadAndTailMaker.RemoveHeaderTailFileStream(r3c, cmp, "<###>", "<#+#>");
+            GZipCompressor.Decompress(cmp, xml);
+            GestioneXML letto = Leggi(xml);
+            Assert.Empty(letto.Pack.ListaErrori);
+            Assert.Equal(new[] { MATRICOLA }, letto.Pack.DichiarazioniPacchetto.Select(d => d.MATRICOLA.MatricolaCompleta));
+            Assert.Equal(new[] { "4", "2013", "2012", "2", "1" },
+                new[] { letto.Pack.VERSIONE, letto.Pack.ANNOCAMPAGNA, letto.Pack.ANNOREDDITO, letto.Pack.TIPOCAMPAGNA, letto.Pack.PRESAVISIONE });
+
+            // Nessuna dichiarazione acquisita rimasta: Z004.
+            Assert.Equal("Z004: " + Program.ErroriEsiti.ListaEsiti["Z004"], Messaggi(() => Assert.Null(Crea())).Single());
+        }
+
+        [Fact]
+        public void Crea_SoloLaCampagnaScelta()
+        {
+            // Un'annullata non ancora trasmessa di un'altra campagna non entra nel pacchetto 2/2013.
+            new GestioneQuery().AggiornaTabelle("INSERT INTO DICHIARAZIONI (MATRICOLA,ANNOCAMPAGNA,TIPOCAMPAGNA,FLAGSTATOLAVORAZIONE,FLAGANNULLATA) VALUES ('VRDGPP70A01H501X13100001000A','2014','1','A','S')");
+            SalvaDichiarazioneAcquisita();
+
+            PACCHETTO pacchetto = new PACCHETTO { ANNOCAMPAGNA = "2013", TIPOCAMPAGNA = "2" };
+            Assert.Equal(1, pacchetto.RicercaDichiarazioni());
+            Assert.Equal(MATRICOLA, pacchetto.DichiarazioniPacchetto.Single().MATRICOLA.MatricolaCompleta);
+        }
+
+        [Fact]
+        public void FormatoCompresso_IntestazioneCodaEGzip()
+        {
+            string xml = Pacchetto("p.xml"), cmp = xml + ".cmp", r3c = xml + ".r3c", riletto = xml + ".riletto";
+            GZipCompressor.Compress(xml, cmp);
+            HeadAndTailMaker.AddHeaderTailFileStream(cmp, r3c, "<###>", "<#+#>");
+
+            byte[] dati = File.ReadAllBytes(r3c);
+            Assert.Equal(Encoding.Unicode.GetBytes("<###>"), dati.Take(10));
+            Assert.Equal(Encoding.Unicode.GetBytes("<#+#>"), dati.Skip(dati.Length - 10));
+            Assert.Equal(new byte[] { 0x1f, 0x8b }, dati.Skip(10).Take(2));
+
+            HeadAndTailMaker.RemoveHeaderTailFileStream(r3c, cmp, "<###>", "<#+#>");
+            GZipCompressor.Decompress(cmp, riletto);
+            Assert.Equal(File.ReadAllBytes(xml), File.ReadAllBytes(riletto));
+        }
+
+        [Fact]
+        public void Controlla_PacchettoBuonoECopieConErrori()
+        {
+            ControllaPacchetto controlla = new ControllaPacchetto();
+            controlla.inizializza();
+            TextBox file = Campo<TextBox>(controlla, "txtFile");
+
+            file.Text = Pacchetto("buono.xml");
+            Assert.Empty(Premi(controlla, "btnAcquisisci_Click"));
+            Assert.Single(Campo<List<DichiarazioneReddituale>>(controlla, "LISTA_DIC_VALIDE"));
+            Assert.Empty(Campo<List<DichiarazioneReddituale>>(controlla, "LISTA_DIC_ERRATE"));
+
+            // Errore nella testata: il codice della tabella esiti, che blocca il controllo.
+            file.Text = Pacchetto("annoreddito.xml", annoReddito: "2011");
+            Assert.Equal("ERRORI NEI CAMPI DEL PACCHETTO\nK006: " + Program.ErroriEsiti.ListaEsiti["K006"] + "\n", Premi(controlla, "btnAcquisisci_Click").Single());
+
+            // Errore in una dichiarazione: la dichiarazione è tra le errate con il suo codice.
+            file.Text = Pacchetto("data.xml", dataPresentazione: "20139999");
+            Assert.Empty(Premi(controlla, "btnAcquisisci_Click"));
+            DichiarazioneReddituale errata = Campo<List<DichiarazioneReddituale>>(controlla, "LISTA_DIC_ERRATE").Single();
+            Assert.Contains("D004", errata._listaErroricontrolli.Select(e => e.Valore));
+        }
+
+        [Fact]
+        public void Importa_PacchettoCompressoDiAltroDatabaseERifiutaQuelloDanneggiato()
+        {
+            string xml = Pacchetto("altro.xml"), cmp = xml + ".cmp", r3c = Path.Combine(radice, "altro.r3c");
+            GZipCompressor.Compress(xml, cmp);
+            HeadAndTailMaker.AddHeaderTailFileStream(cmp, r3c, "<###>", "<#+#>");
+            byte[] dati = File.ReadAllBytes(r3c);
+            dati[40] ^= 0xFF;
+            string danneggiato = Path.Combine(radice, "danneggiato.r3c");
+            File.WriteAllBytes(danneggiato, dati);
+
+            ImportaPacchetto importa = new ImportaPacchetto();
+            importa.inizializza();
+            TextBox percorso = Campo<TextBox>(importa, "txtPathPacchetto");
+
+            percorso.Text = danneggiato;
+            Assert.Equal("X002: " + Program.ErroriEsiti.ListaEsiti["X002"], Premi(importa, "btnApriPacchetto_Click").Single());
+
+            percorso.Text = r3c;
+            Assert.Empty(Premi(importa, "btnApriPacchetto_Click"));
+            Assert.Equal("Pacchetto importato con successo", Premi(importa, "btnImportaPacchetto_Click").Single());
+
+            Assert.Equal(MATRICOLA, Riga("SELECT MATRICOLA FROM DICHIARAZIONI WHERE ANNOCAMPAGNA = '2013' AND TIPOCAMPAGNA = '2'")[0].ToString());
+            Assert.Equal("ROSSI", Riga("SELECT COGNOME FROM ANAGRAFICASOGGETTI WHERE TIPOSOGGETTO = 'T'")[0].ToString());
+            Assert.Equal(new[] { "altro.r3c", "I" }, new[] { Riga("SELECT * FROM PACCHETTI")["NOMEFILECOMPRESSO"], Riga("SELECT * FROM PACCHETTI")["FASE"] }.Select(v => v.ToString()));
+        }
+
+        [Fact]
+        public void Sblocca_PacchettoCreatoRendeModificabiliLeDichiarazioni()
+        {
+            SalvaDichiarazioneAcquisita();
+            string r3c = Crea();
+
+            SbloccaPacchetto sblocca = new SbloccaPacchetto();
+            sblocca.inizializza();
+            Campo<TextBox>(sblocca, "txtPathPacchetto").Text = r3c;
+            Assert.Empty(Premi(sblocca, "btnApriPacchetto_Click"));
+            Assert.Equal("Paccheto sbloccato con successo.", Premi(sblocca, "btnSbloccaPacchetto_Click").Single());
+
+            Assert.Equal(new[] { "A", "" }, new[] { Riga("SELECT * FROM DICHIARAZIONI")["FLAGSTATOLAVORAZIONE"], Riga("SELECT * FROM DICHIARAZIONI")["PACCHETTO"] }.Select(v => v.ToString()));
+            Assert.Equal("S", Riga("SELECT SBLOCCATO FROM PACCHETTI")[0].ToString());
+            Assert.True(File.Exists(Path.Combine(pacchetti, "Pacchetti sbloccati", Path.GetFileName(r3c))));
+
+            // Lo stesso pacchetto non si sblocca due volte: Z012.
+            Campo<TextBox>(sblocca, "txtPathPacchetto").Text = Path.Combine(pacchetti, "Pacchetti sbloccati", Path.GetFileName(r3c));
+            Assert.Equal("Z012: " + Program.ErroriEsiti.ListaEsiti["Z012"], Premi(sblocca, "btnSbloccaPacchetto_Click").Single());
+        }
+    }
+}
