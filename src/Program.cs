@@ -25,7 +25,7 @@ namespace DichiarazioniReddituali
 
         //nomi di base dei percorsi dei DB
         public static string Global_DefaultDBPATH = @"DB\DichiarazioniReddituali.SDF";
-        public static string Global_DefaultPACCHETTI = @"PACCHETTI\";
+        public static string Global_DefaultPACCHETTI = @"Pacchetti\";
 
         public static string Global_ConnectionString = string.Empty;
         public static ArrayList Global_ListaErrori = new ArrayList();

@@ -554,9 +554,8 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
             }
 
             /// <summary>
-            /// Gli importi di un reddito: quelli caricati dal database o dalla maschera
-            /// (IMPORTIRED, IMPORTIPREVENTIVO, fino al primo vuoto) e quelli letti dal pacchetto
-            /// (ImportiPeriodoTotali).
+            /// Gli importi di un reddito (IMPORTIRED, IMPORTIPREVENTIVO, fino al primo vuoto),
+            /// caricati dal database, dalla maschera o dal pacchetto.
             /// </summary>
             private static List<IMPORTIPERIODO> PeriodiDichiarati(TIPOREDDITO reddito)
             {
@@ -572,8 +571,6 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                         periodi.Add(periodo);
                     }
                 }
-                if (reddito.ImportiPeriodoTotali != null)
-                    periodi.AddRange(reddito.ImportiPeriodoTotali);
                 return periodi;
             }
 

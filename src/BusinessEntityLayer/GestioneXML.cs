@@ -1738,6 +1738,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                                     pr.MESEFINE = "12";
                                                     pr.MESEINIZIO = "01";
                                                     TipoRedditoCorrente.ImportiPeriodoTotali.Add(pr);
+                                                    TipoRedditoCorrente.IMPORTIRED[0] = pr;
                                                     continue;
                                                 }
                                                 TipoRedditoCorrente.Importo = int.Parse(_DD);
@@ -1772,6 +1773,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                     per.MESEFINE = "12";
                                     per.MESEINIZIO = "01";
                                     TipoRedditoCorrente.ImportiPeriodoTotali.Add(per);
+                                    TipoRedditoCorrente.IMPORTIRED[0] = per;
                                 }
                             }
                             catch
@@ -1891,6 +1893,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                             continue;
                                         }
                                         TipoRedditoCorrente.ImportiPeriodoTotali.Add(per);
+                                        TipoRedditoCorrente.IMPORTIRED[c1] = per;
                                         c1++;
                                     }
                                     else
@@ -1902,6 +1905,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                             continue;
                                         }
                                         TipoRedditoCorrente.ImportiPeriodoTotali.Add(per);
+                                        TipoRedditoCorrente.IMPORTIPREVENTIVO[c2] = per;
                                         c2++;
                                     }
 

@@ -46,7 +46,7 @@ namespace DichiarazioniReddituali.Tests
         private string Pacchetto(string nome, string annoReddito = "2012", string dataPresentazione = "20130315")
         {
             string redditi = string.Concat("A1 A2 A3 A4 B1 B2 C1 D1 E1 E2 E3 F1 F2 F3 F4 G1 G2 H1 H2 H3 H4 H5".Split(' ')
-                .Select(c => "<TipoRigo CodiceReddito=\"" + c + "\" Importo=\"0\" Facoltativo=\"0\" />"));
+                .Select(c => "<TipoRigo CodiceReddito=\"" + c + "\" Importo=\"" + (c == "A1" ? "15000" : "0") + "\" Facoltativo=\"0\" />"));
             string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?>"
                 + "<Pacchetto ProceduraAcquisizione=\"" + new FunzioniHash().Cifra(MATRICOLA + MATRICOLA) + "\" Versione=\"4\" AnnoCampagna=\"2013\" AnnoReddito=\"" + annoReddito + "\" TipoCampagna=\"2\" FlagPresaVisione=\"1\">"
                 + "<Fornitore CodiceFornitore=\"01234567897\" TipoFornitore=\"CAF\" CodiceUfficioFornitore=\"001\" Denominazione=\"CAF PROVA\" DomiciliazioneCAF_LPR=\"1\" Cognome=\"BIANCHI\" Nome=\"LUCA\">"
@@ -226,6 +226,7 @@ namespace DichiarazioniReddituali.Tests
 
             Assert.Equal(MATRICOLA, Riga("SELECT MATRICOLA FROM DICHIARAZIONI WHERE ANNOCAMPAGNA = '2013' AND TIPOCAMPAGNA = '2'")[0].ToString());
             Assert.Equal("ROSSI", Riga("SELECT COGNOME FROM ANAGRAFICASOGGETTI WHERE TIPOSOGGETTO = 'T'")[0].ToString());
+            Assert.Equal("15000", Riga("SELECT IMPORTO FROM IMPORTIPERIODI WHERE TIPORIGO = 'A1'")[0].ToString());
             Assert.Equal(new[] { "altro.r3c", "I" }, new[] { Riga("SELECT * FROM PACCHETTI")["NOMEFILECOMPRESSO"], Riga("SELECT * FROM PACCHETTI")["FASE"] }.Select(v => v.ToString()));
         }
 
