@@ -56,6 +56,25 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
              return oEntry;
          }
 
+         /// <summary>
+         /// Le campagne caricate, prima le ordinarie e poi i solleciti, come coppie { tipo, anno }.
+         /// </summary>
+         public List<string[]> CampagneAttive()
+         {
+             List<string[]> campagne = new List<string[]>();
+             foreach (ImpostazioniGlobali tipo in new ImpostazioniGlobali[] { Ordinaria, Solleciti })
+             {
+                 if (tipo.bPresente)
+                 {
+                     foreach (EntitaImpostazioni anno in tipo.Figlio)
+                     {
+                         campagne.Add(new string[] { tipo.ParametroPadre.Key.ToString(), anno.Parametro.Valore });
+                     }
+                 }
+             }
+             return campagne;
+         }
+
 
         public ImpostazioniGlobali Ordinaria = new ImpostazioniGlobali();
         public ImpostazioniGlobali Solleciti = new ImpostazioniGlobali();

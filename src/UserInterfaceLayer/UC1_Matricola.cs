@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DichiarazioniReddituali.BusinessEntityLayer;
 using DichiarazioniReddituali.BusinessEntityLayer.GestioneTreeView;
+using DichiarazioniReddituali.BusinessLogicLayer;
 using DichiarazioniReddituali.UserInterfaceLayer.Solleciti.DataPacketDir;
 
 namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
@@ -146,18 +147,11 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
         /// </summary>
         private void caricaCampagne()
         {
-            campagne.Clear();
+            campagne = Program.DATISISTEMA.CampagneAttive();
             cmbCampagna.Items.Clear();
-            foreach (ImpostazioniGlobali tipo in new ImpostazioniGlobali[] { Program.DATISISTEMA.Ordinaria, Program.DATISISTEMA.Solleciti })
+            foreach (string[] campagna in campagne)
             {
-                if (tipo.bPresente)
-                {
-                    foreach (EntitaImpostazioni anno in tipo.Figlio)
-                    {
-                        campagne.Add(new string[] { tipo.ParametroPadre.Key.ToString(), anno.Parametro.Valore });
-                        cmbCampagna.Items.Add(tipo.ParametroPadre.Valore + " " + anno.Parametro.Valore);
-                    }
-                }
+                cmbCampagna.Items.Add(FunzioniUC.undecodeTipoCampagna(campagna[0]) + " " + campagna[1]);
             }
             if (cmbCampagna.Items.Count > 0)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
@@ -14,6 +15,11 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti
     /// </summary>
     public partial class frmRicerca : Form
     {
+        /// <summary>
+        /// Campagne attive nell'ordine delle voci della combo: { TIPOCAMPAGNA, ANNOCAMPAGNA }.
+        /// </summary>
+        private List<string[]> campagne;
+
         public frmRicerca()
         {
             InitializeComponent();
@@ -24,15 +30,10 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti
         {
             // Only active campaigns are offered: loading a declaration of an inactive year fails
             // on its settings (DichiarazioneReddituale.CaricaDichiarazione).
-            foreach (ImpostazioniGlobali tipo in new ImpostazioniGlobali[] { Program.DATISISTEMA.Ordinaria, Program.DATISISTEMA.Solleciti })
+            campagne = Program.DATISISTEMA.CampagneAttive();
+            foreach (string[] campagna in campagne)
             {
-                if (tipo.bPresente)
-                {
-                    foreach (EntitaImpostazioni anno in tipo.Figlio)
-                    {
-                        cmbCampagna.Items.Add(tipo.ParametroPadre.Valore + " " + anno.Parametro.Valore);
-                    }
-                }
+                cmbCampagna.Items.Add(FunzioniUC.undecodeTipoCampagna(campagna[0]) + " " + campagna[1]);
             }
             if (cmbCampagna.Items.Count > 0)
             {
@@ -96,15 +97,14 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti
 
         private void btnCerca_Click(object sender, EventArgs e)
         {
-            if (cmbCampagna.SelectedItem == null)
+            if (cmbCampagna.SelectedIndex < 0)
             {
                 MessageBox.Show("Nessuna campagna attiva.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            // Items read "<Ordinaria|Sollecito> <anno>".
-            string[] campagna = cmbCampagna.SelectedItem.ToString().Split(' ');
+            string[] campagna = campagne[cmbCampagna.SelectedIndex];
 
-            DataTable risultati = CercaDichiarazioni(FunzioniUC.decodeTipoCampagna(campagna[0]), campagna[1], txtMatricola.Text.Trim(), txtCodiceFiscale.Text.Trim());
+            DataTable risultati = CercaDichiarazioni(campagna[0], campagna[1], txtMatricola.Text.Trim(), txtCodiceFiscale.Text.Trim());
             dgvRisultati.DataSource = null;
             if (risultati == null)
             {

@@ -24,24 +24,18 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti
         private void frmStatistiche_Load(object sender, EventArgs e)
         {
             DataTable tabella = null;
-            foreach (ImpostazioniGlobali tipo in new ImpostazioniGlobali[] { Program.DATISISTEMA.Ordinaria, Program.DATISISTEMA.Solleciti })
+            foreach (string[] campagna in Program.DATISISTEMA.CampagneAttive())
             {
-                if (tipo.bPresente)
+                DataTable conteggi = CalcolaStatistiche(campagna[0], campagna[1]);
+                if (conteggi == null)
                 {
-                    foreach (EntitaImpostazioni anno in tipo.Figlio)
-                    {
-                        DataTable conteggi = CalcolaStatistiche(tipo.ParametroPadre.Key.ToString(), anno.Parametro.Valore.ToString());
-                        if (conteggi == null)
-                        {
-                            MessageBox.Show("ATTENZIONE! Errore durante la lettura delle dichiarazioni.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            return;
-                        }
-                        if (tabella == null)
-                            tabella = conteggi;
-                        else
-                            tabella.Merge(conteggi);
-                    }
+                    MessageBox.Show("ATTENZIONE! Errore durante la lettura delle dichiarazioni.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
                 }
+                if (tabella == null)
+                    tabella = conteggi;
+                else
+                    tabella.Merge(conteggi);
             }
             dgvStatistiche.DataSource = tabella;
         }
