@@ -342,17 +342,14 @@ namespace DichiarazioniReddituali
         private void btnAvvia_Click(object sender, System.EventArgs e)
         {
             bool bTrovate = false;
-            foreach (ImpostazioniGlobali oTipo in new ImpostazioniGlobali[] { Program.DATISISTEMA.Ordinaria, Program.DATISISTEMA.Solleciti })
+            foreach (string[] campagna in Program.DATISISTEMA.CampagneAttive())
             {
-                foreach (EntitaImpostazioni oCampagna in oTipo.Figlio)
+                this.sTipoCampagna = campagna[0];
+                this.sAnnoCampagna = campagna[1];
+                if (this.ContaNumeroPacchetti() > 0)
                 {
-                    this.sTipoCampagna = oTipo.ParametroPadre.Key.ToString();
-                    this.sAnnoCampagna = oCampagna.Parametro.Valore.ToString();
-                    if (this.ContaNumeroPacchetti() > 0)
-                    {
-                        bTrovate = true;
-                        this.CreaPacchettiCampagna();
-                    }
+                    bTrovate = true;
+                    this.CreaPacchettiCampagna();
                 }
             }
             if (!bTrovate)
