@@ -59,6 +59,9 @@ namespace System.Data.SqlServerCe
         private static string RisolviPercorso(string percorso)
         {
             percorso = percorso.Replace('\\', '/');
+            // The spelling as written, when it exists, is the one the search below finds first.
+            if (File.Exists(percorso))
+                return percorso;
             string[] parti = percorso.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
             string radice = percorso.StartsWith("/") ? "/" : "";
             return Cerca(radice, parti, 0) ?? Path.Combine(radice, string.Join("/", parti));
