@@ -33,8 +33,7 @@ namespace DichiarazioniReddituali.Tests
             DatabaseDiProva.Crea(db);
             if (Program.DATISISTEMA.GetParametro("1", "2014", "ANNORICHIESTA") == null)
                 Assert.True(Program.caricaCampagne_New());
-            if (Program.ErroriEsiti.ListaEsiti.Count == 0)
-                Program.ErroriEsiti.CaricaErroriEsiti();
+            DatabaseDiProva.CaricaEsiti();
             Program.GestoreNav_ACQ = new GestoreAcquisizione(new TreeView());
             Program.ACQUISITORE = new Acquisitore { Cognome = "VERDI", Nome = "GIOVANNI", CF = "VRDGNN55C10F205R", DataNascita = "19550310" };
             DataPacket dp = new DataPacket(new Dichiarazione(), new DatiComuni(), new DatiScatenati(), new DichiarazioneReddituale());

@@ -12,12 +12,8 @@ namespace DichiarazioniReddituali.Tests
 
         public ControlliTests()
         {
-            // Gli esiti sono riportati con il testo della tabella, che va caricata una volta sola.
-            lock (Program.ErroriEsiti)
-            {
-                if (Program.ErroriEsiti.ListaEsiti.Count == 0)
-                    Program.ErroriEsiti.CaricaErroriEsiti();
-            }
+            // Gli esiti sono riportati con il testo della tabella.
+            DatabaseDiProva.CaricaEsiti();
         }
 
         [Theory]

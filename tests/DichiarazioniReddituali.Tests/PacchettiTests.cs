@@ -19,7 +19,7 @@ namespace DichiarazioniReddituali.Tests
     [Collection("DB")]
     public class PacchettiTests : IDisposable
     {
-        private const string MATRICOLA = "RSSMRA80A01H501U12100001000A"; // campagna 2/2013, anni "2"
+        private const string MATRICOLA = DatabaseDiProva.MATRICOLA_PACCHETTO;
         private const string FORNITORE = "INSERT INTO ANAGRAFICAFORNITORE VALUES ('CAF','01234567897','001','BIANCHI','LUCA','CAF PROVA','caf@prova.it','ROMA','RM','VIA ROMA 1','00100',1,'0612345678','','','');\n";
         private readonly string radice = Path.Combine(Path.GetTempPath(), "pacchetti_" + Guid.NewGuid().ToString("N"));
         private readonly string pacchetti;
@@ -29,11 +29,7 @@ namespace DichiarazioniReddituali.Tests
             pacchetti = Path.Combine(radice, "PACCHETTI") + "/";
             Directory.CreateDirectory(pacchetti);
             DatabaseDiProva.Crea(Path.Combine(radice, "red.sdf"), FORNITORE);
-            if (Program.DATISISTEMA.GetParametro("2", "2013", "ANNORICHIESTA") == null)
-                Assert.True(Program.caricaCampagne_New());
-            new Tipologiche();
-            if (Program.ErroriEsiti.ListaEsiti.Count == 0)
-                Program.ErroriEsiti.CaricaErroriEsiti();
+            DatabaseDiProva.CaricaImpostazioni();
             Program.Global_AppPath = radice + "/";
             Properties.Settings.Default.PATHFILE = pacchetti;
         }
@@ -45,16 +41,7 @@ namespace DichiarazioniReddituali.Tests
 
         private string Pacchetto(string nome, string annoReddito = "2012", string dataPresentazione = "20130315")
         {
-            string redditi = string.Concat("A1 A2 A3 A4 B1 B2 C1 D1 E1 E2 E3 F1 F2 F3 F4 G1 G2 H1 H2 H3 H4 H5".Split(' ')
-                .Select(c => "<TipoRigo CodiceReddito=\"" + c + "\" Importo=\"" + (c == "A1" ? "15000" : "0") + "\" Facoltativo=\"0\" />"));
-            string xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?>"
-                + "<Pacchetto ProceduraAcquisizione=\"" + new FunzioniHash().Cifra(MATRICOLA + MATRICOLA) + "\" Versione=\"4\" AnnoCampagna=\"2013\" AnnoReddito=\"" + annoReddito + "\" TipoCampagna=\"2\" FlagPresaVisione=\"1\">"
-                + "<Fornitore CodiceFornitore=\"01234567897\" TipoFornitore=\"CAF\" CodiceUfficioFornitore=\"001\" Denominazione=\"CAF PROVA\" DomiciliazioneCAF_LPR=\"1\" Cognome=\"BIANCHI\" Nome=\"LUCA\">"
-                + "<ContattoFornitore E-Mail=\"caf@prova.it\" PEC=\"\" Telefono=\"0612345678\" Cellulare=\"\" Fax=\"\" />"
-                + "<Sede Indirizzo=\"VIA ROMA 1\" CAP=\"00100\" Luogo=\"ROMA\" Provincia=\"RM\" /></Fornitore>"
-                + "<Dichiarazioni><Dichiarazione Stringa=\"" + MATRICOLA + "\" NumerofigliDichiarati=\"00\" DichiarazioneConiuge=\"0\" DataPresentazione=\"" + dataPresentazione + "\" DataAcquisizione=\"20130315\" FlagDelega=\"1\" StatoCivileRientrato=\"1\" TipoDichiarante=\"T\" CFSoggettoDichiarante=\"RSSMRA80A01H501U\" NomeDichiarante=\"MARIO\" CognomeDichiarante=\"ROSSI\" TipoDichiarazione=\"1\" PresentatoDa=\"RSSMRA80A01H501U\" TipoSoggPresentazione=\"T\" NomePresentazione=\"MARIO\" CognomePresentazione=\"ROSSI\" E-Mail=\"mario.rossi@prova.it\" Telefono=\"0612345678\">"
-                + "<Soggetto CF_rientrato=\"RSSMRA80A01H501U\" CF_emesso=\"RSSMRA80A01H501U\" TipoSoggetto=\"T\" Cognome=\"ROSSI\" Nome=\"MARIO\" DataNascita=\"19800101\" TipoVarCF=\"0\" Asseverato=\"0\" FlagRinuncia=\"0\">"
-                + "<RedditiSoggetto Facoltativi=\"0\">" + redditi + "</RedditiSoggetto></Soggetto></Dichiarazione></Dichiarazioni></Pacchetto>";
+            string xml = DatabaseDiProva.PacchettoXml(annoReddito, dataPresentazione, "15000");
             string percorso = Path.Combine(radice, nome);
             File.WriteAllText(percorso, xml);
             return percorso;

@@ -13,7 +13,6 @@ namespace DichiarazioniReddituali.Tests
     [Collection("DB")]
     public class RigaDiComandoTests : IDisposable
     {
-        private const string MATRICOLA = "RSSMRA80A01H501U12100001000A"; // campagna 2/2013, anni "2"
         private readonly string radice = Path.Combine(Path.GetTempPath(), "rigacomando_" + Guid.NewGuid().ToString("N"));
         private readonly string cartella;
 
@@ -23,35 +22,14 @@ namespace DichiarazioniReddituali.Tests
             cartella = Path.Combine(radice, "pacchetti");
             Directory.CreateDirectory(cartella);
             DatabaseDiProva.Crea(Path.Combine(radice, "red.sdf"));
-            Assert.True(Program.caricaCampagne_New());
-            new Tipologiche();
-            lock (Program.ErroriEsiti)
-            {
-                if (Program.ErroriEsiti.ListaEsiti.Count == 0)
-                    Program.ErroriEsiti.CaricaErroriEsiti();
-            }
-            string hash = new FunzioniHash().Cifra(MATRICOLA + MATRICOLA);
-            File.WriteAllText(Path.Combine(cartella, "buono.xml"), Pacchetto(hash, "2012"));
-            File.WriteAllText(Path.Combine(cartella, "errato.xml"), Pacchetto(hash, "2011")); // K006
+            DatabaseDiProva.CaricaImpostazioni();
+            File.WriteAllText(Path.Combine(cartella, "buono.xml"), DatabaseDiProva.PacchettoXml());
+            File.WriteAllText(Path.Combine(cartella, "errato.xml"), DatabaseDiProva.PacchettoXml("2011")); // K006
         }
 
         public void Dispose()
         {
             Directory.Delete(radice, true);
-        }
-
-        private static string Pacchetto(string hash, string annoReddito)
-        {
-            string redditi = string.Concat("A1 A2 A3 A4 B1 B2 C1 D1 E1 E2 E3 F1 F2 F3 F4 G1 G2 H1 H2 H3 H4 H5".Split(' ')
-                .Select(c => "<TipoRigo CodiceReddito=\"" + c + "\" Importo=\"0\" Facoltativo=\"0\" />"));
-            return "<?xml version=\"1.0\" encoding=\"utf-8\"?>"
-                + "<Pacchetto ProceduraAcquisizione=\"" + hash + "\" Versione=\"4\" AnnoCampagna=\"2013\" AnnoReddito=\"" + annoReddito + "\" TipoCampagna=\"2\" FlagPresaVisione=\"1\">"
-                + "<Fornitore CodiceFornitore=\"01234567897\" TipoFornitore=\"CAF\" CodiceUfficioFornitore=\"001\" Denominazione=\"CAF PROVA\" DomiciliazioneCAF_LPR=\"1\" Cognome=\"BIANCHI\" Nome=\"LUCA\">"
-                + "<ContattoFornitore E-Mail=\"caf@prova.it\" PEC=\"\" Telefono=\"0612345678\" Cellulare=\"\" Fax=\"\" />"
-                + "<Sede Indirizzo=\"VIA ROMA 1\" CAP=\"00100\" Luogo=\"ROMA\" Provincia=\"RM\" /></Fornitore>"
-                + "<Dichiarazioni><Dichiarazione Stringa=\"" + MATRICOLA + "\" NumerofigliDichiarati=\"00\" DichiarazioneConiuge=\"0\" DataPresentazione=\"20130315\" DataAcquisizione=\"20130315\" FlagDelega=\"1\" StatoCivileRientrato=\"1\" TipoDichiarante=\"T\" CFSoggettoDichiarante=\"RSSMRA80A01H501U\" NomeDichiarante=\"MARIO\" CognomeDichiarante=\"ROSSI\" TipoDichiarazione=\"1\" PresentatoDa=\"RSSMRA80A01H501U\" TipoSoggPresentazione=\"T\" NomePresentazione=\"MARIO\" CognomePresentazione=\"ROSSI\" E-Mail=\"mario.rossi@prova.it\" Telefono=\"0612345678\">"
-                + "<Soggetto CF_rientrato=\"RSSMRA80A01H501U\" CF_emesso=\"RSSMRA80A01H501U\" TipoSoggetto=\"T\" Cognome=\"ROSSI\" Nome=\"MARIO\" DataNascita=\"19800101\" TipoVarCF=\"0\" Asseverato=\"0\" FlagRinuncia=\"0\">"
-                + "<RedditiSoggetto Facoltativi=\"0\">" + redditi + "</RedditiSoggetto></Soggetto></Dichiarazione></Dichiarazioni></Pacchetto>";
         }
 
         private static void Avvia(params string[] argomenti)
