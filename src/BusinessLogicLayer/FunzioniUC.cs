@@ -157,9 +157,9 @@ namespace DichiarazioniReddituali.BusinessLogicLayer
 
 
         /// <summary>
-        /// This selects the year taken from the stored birth date, but only when that year is
-        /// already an item in the combo. A date that fails to parse is ignored and the current
-        /// selection is kept.
+        /// This selects the year taken from the birth date, as stored (yyyyMMdd) or as the
+        /// wizard builds it (dd/MM/yyyy), but only when that year is already an item in the
+        /// combo. A date in another form is ignored and the current selection is kept.
         /// </summary>
         public static void carcaAnnoNascitaCorretto(Soggetto soggetto, ComboBox cmbAnnoNascita)
         {
@@ -167,7 +167,7 @@ namespace DichiarazioniReddituali.BusinessLogicLayer
             {
                 try
                 {
-                    DateTime dataNascita = DateTime.Parse(soggetto.DATANASCITA);
+                    DateTime dataNascita = DateTime.ParseExact(soggetto.DATANASCITA.Trim(), new[] { "yyyyMMdd", "dd/MM/yyyy" }, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None);
                     int annoNascita = dataNascita.Year;
                     int index = cmbAnnoNascita.Items.IndexOf(annoNascita + "");
 

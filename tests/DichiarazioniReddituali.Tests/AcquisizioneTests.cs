@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DichiarazioniReddituali.BusinessEntityLayer;
 using DichiarazioniReddituali.BusinessEntityLayer.GestioneTreeView;
+using DichiarazioniReddituali.BusinessLogicLayer;
 using DichiarazioniReddituali.UserInterfaceLayer.Solleciti.DataPacketDir;
 using DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC;
 using Xunit;
@@ -65,6 +66,20 @@ namespace DichiarazioniReddituali.Tests
             Assert.True(letta.CaricaDichiarazione());
             Assert.Equal(new[] { "A", "1", "VRDGNN55C10F205R", DateTime.Today.ToString("yyyyMMdd") },
                 new[] { letta.FLAGSTATOLAVORAZIONE, letta.TIPODICHIARAZIONE, letta.CFACQ, letta.DATAPRESENTAZIONE });
+        }
+
+        // Ricerca > Apri: l'anno del figlio viene dalla data salvata (yyyyMMdd) o composta dal wizard, non dal 19xx proposto.
+        [Fact]
+        public void Riapertura_AnnoDiNascitaDallaDataDelSoggetto()
+        {
+            ComboBox anno = new ComboBox();
+            Label data = new Label();
+            FunzioniUC.SetDataNascitaSessoDaCodiceFiscale("RSSLCU12C41H501B", data, anno, new Label());
+            FunzioniUC.carcaAnnoNascitaCorretto(new Soggetto { DATANASCITA = "20120301" }, anno);
+            Assert.Equal("2012", anno.SelectedItem);
+            anno.SelectedIndex = 0;
+            FunzioniUC.carcaAnnoNascitaCorretto(new Soggetto { DATANASCITA = data.Text + "2012" }, anno);
+            Assert.Equal("2012", anno.SelectedItem);
         }
 
         [Fact]
