@@ -336,6 +336,8 @@ namespace DichiarazioniReddituali
             }
 
             btnSalva.Enabled = true;
+            // As in the package check of the wizard, Genera only when no declaration is in error.
+            btnGenera.Enabled = gest.Pack.DichiarazioniPacchetto.TrueForAll(d => d.dichiarazioneValida);
             cmbFiltro.Visible = true;
             cmbFiltro.Enabled = true;
             // When this actually changes the index, cmbFiltro_SelectedIndexChanged runs and

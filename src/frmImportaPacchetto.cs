@@ -96,6 +96,10 @@ namespace DichiarazioniReddituali
             packInterno.VERSIONE = Program.IMPOSTAZIONI.VERSIONE;
             gestFile.Pack = packInterno;
             gestFile.NomeFileXML = packInterno.NOMEFILEXML;
+            // The reader checks the incomes against the campaign written in the package header.
+            ParametriMatricola parCampagna = gestFile.getAnnoCampagnaTipoCampagnaFromPacket(nomeFileXml);
+            gestFile.ANNOCAMPAGNA = parCampagna.ANNOCAMPAGNA;
+            gestFile.TIPOCAMPAGNA = parCampagna.TIPOCAMPAGNA;
             // Needs Pack and NomeFileXML set first; it fills ListaErrori and
             // DichiarazioniPacchetto.
             gestFile.ValorizzaClasseDaXML();

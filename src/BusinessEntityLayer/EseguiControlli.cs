@@ -342,6 +342,15 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
             /// </summary>
             public static void controlloFormanleDichiarazione(List<Entry> errori, DichiarazioneReddituale dich, string versione, bool erroreFatale, string formato)
             {
+                // Come il lettore del pacchetto, una dichiarazione con un errore non è più valida.
+                int erroriPrima = errori.Count;
+                ControllaDichiarazione(errori, dich, formato);
+                if (errori.Count > erroriPrima)
+                    dich.dichiarazioneValida = false;
+            }
+
+            private static void ControllaDichiarazione(List<Entry> errori, DichiarazioneReddituale dich, string formato)
+            {
                 // Matricola: il suo codice d'errore, oppure D001 quando non si è potuta leggere.
                 if (dich.MATRICOLA == null || !dich.MATRICOLA.fMatricolaValida)
                 {

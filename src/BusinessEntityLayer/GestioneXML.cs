@@ -859,6 +859,9 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
             {
                 pm.ESITO = false;
             }
+            // Closed so that the package can be read again, moved or deleted.
+            if (LettoreXML != null)
+                LettoreXML.Close();
             return pm;
         }
 

@@ -217,6 +217,38 @@ namespace DichiarazioniReddituali.Tests
             Assert.Equal(new[] { "altro.r3c", "I" }, new[] { Riga("SELECT * FROM PACCHETTI")["NOMEFILECOMPRESSO"], Riga("SELECT * FROM PACCHETTI")["FASE"] }.Select(v => v.ToString()));
         }
 
+        // Menu contestuale, Importa pacchetto (frmImportaPacchetto): gli importi letti con la campagna del pacchetto.
+        [Fact]
+        public void MenuImporta_PacchettoXmlConservaGliImporti()
+        {
+            frmImportaPacchetto importa = new frmImportaPacchetto();
+            Campo<TextBox>(importa, "txtPathPacchetto").Text = Pacchetto("menu.xml");
+            Assert.Empty(Premi(importa, "btnApriPacchetto_Click"));
+            Assert.Equal("Pacchetto importato e sbloccato con successo", Premi(importa, "btnImportaPacchetto_Click").Single());
+            Assert.Equal("15000", Riga("SELECT IMPORTO FROM IMPORTIPERIODI WHERE TIPORIGO = 'A1'")[0].ToString());
+        }
+
+        // Menu contestuale, Controlla pacchetto (frmControlloPacchetti): Genera dopo un controllo
+        // pulito; una dichiarazione con errori formali (S002) compare tra i "Solo errati".
+        [Fact]
+        public void MenuControlla_GeneraSeTuttoValidoEFiltroSoloErrati()
+        {
+            frmControlloPacchetti controlla = new frmControlloPacchetti();
+            TextBox file = Campo<TextBox>(controlla, "txtFile");
+            file.Text = Pacchetto("pulito.xml");
+            Assert.Empty(Premi(controlla, "btnAcquisisci_Click"));
+            Assert.True(Campo<Button>(controlla, "btnGenera").Enabled);
+            Assert.StartsWith("Pacchetto generato correttamente", Premi(controlla, "btnGenera_Click").Single());
+            Assert.Single(Directory.GetFiles(pacchetti, "*.r3c"));
+
+            file.Text = Path.Combine(radice, "errato.xml");
+            File.WriteAllText(file.Text, DatabaseDiProva.PacchettoXml().Replace("CF_emesso=\"RSSMRA80A01H501U\"", "CF_emesso=\"RSSMRA80A01H501X\""));
+            Assert.Empty(Premi(controlla, "btnAcquisisci_Click"));
+            Assert.False(Campo<Button>(controlla, "btnGenera").Enabled);
+            Campo<ComboBox>(controlla, "cmbFiltro").SelectedIndex = 1;
+            Assert.Single(Campo<ListView>(controlla, "lsvControllati").Items);
+        }
+
         [Fact]
         public void Sblocca_PacchettoCreatoRendeModificabiliLeDichiarazioni()
         {
