@@ -212,7 +212,7 @@ namespace DichiarazioniReddituali
                 lblInfoTipoInvio.Text = "Ritrasmissione";
                 statoLavorazione = "T";
             }
-            lblDataInvio.Text = this.gestFile.Pack.DATACREAZIONE;
+            lblInfoDataInvio.Text = this.gestFile.Pack.DATACREAZIONE;
             string dichSalvata = string.Empty;
             
             foreach (DichiarazioneReddituale dich in gestFile.Pack.DichiarazioniPacchetto)
