@@ -300,15 +300,20 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
 
                     break;
                 // The update leaves the key columns, STATOCIVILE, DATAVARSTATOCIVILE and
-                // VARIAZIONERED untouched. DATANASCITA and DATAEVENTO are written as they stand,
-                // with no date reformatting.
+                // VARIAZIONERED untouched. DATAEVENTO is written as it stands, with no date
+                // reformatting. DATANASCITA is turned into yyyyMMdd as on insert.
                 case "M": //20160531 anagrafe base
                     StringaQuery = " UPDATE ANAGRAFICASOGGETTI SET  CF_RIENTRATO = '" + RaddoppiaApici(CF_RIENTRATO) + "', COGNOME = '" + RaddoppiaApici(COGNOME) + "', NOME = '" + RaddoppiaApici(NOME) + "',";
 
                     if (DATANASCITA.Trim().Length == 0)
                         StringaQuery = StringaQuery + " DATANASCITA = null,";
                     else
+                    {
+                        if (DATANASCITA.Contains('/') || DATANASCITA.Trim().Length > 8)
+                            DATANASCITA = DATANASCITA.Substring(6, 4) + DATANASCITA.Substring(3, 2) + DATANASCITA.Substring(0, 2);
+
                         StringaQuery = StringaQuery + " DATANASCITA = '" + RaddoppiaApici(DATANASCITA) + "',";
+                    }
                     //fine anagrafe base
                     StringaQuery = StringaQuery + " TIPOSOGGETTO = '" + RaddoppiaApici(TIPOSOGGETTO) + "', TIPOVARCF = '" + RaddoppiaApici(TIPOVARCF) + "',";
                     if (DATAEVENTO.Trim().Length == 0)
