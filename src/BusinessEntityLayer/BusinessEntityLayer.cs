@@ -274,7 +274,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                         strSQL = strSQL + "null,";
                     else
                     {
-                        if (Convert.ToInt32(DATAPRESENTAZIONE.Substring(0, 8)) <= 19000101)
+                        if (Convert.ToDateTime(DATATRASMISSIONE) < new DateTime(1900, 1, 1))
                             strSQL = strSQL + "null,";
                         else
                             strSQL = strSQL + "'" + Apice(DATATRASMISSIONE) + "',";
