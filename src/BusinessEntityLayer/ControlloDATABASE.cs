@@ -1107,10 +1107,15 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                     "[TIPODICHIARAZIONE] nchar(1) NULL, " +
                                     "[TIT] nchar(1) NULL);";
                 // Both the CREATE and the primary key must succeed; a failure in either one
-                // reports Create, and the caller then only renames the _OLD table back.
+                // reports Create. A new table left without its key is dropped here, so the caller
+                // then only renames the _OLD table back.
                 resCreate &= gq.AggiornaTabelle(QCreateTab);
                 string QAddPK = "ALTER TABLE [DICHIARAZIONI] ADD CONSTRAINT [PK_DICHIARAZIONI] PRIMARY KEY ([MATRICOLA],[ANNOCAMPAGNA],[TIPOCAMPAGNA]);";
-                resCreate &= gq.AggiornaTabelle(QAddPK);
+                if (resCreate && !gq.AggiornaTabelle(QAddPK))
+                {
+                    resCreate = false;
+                    roolbackDeleteDic();
+                }
 
                 if (resCreate)
                 {
@@ -1216,7 +1221,11 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                     "[DATANASCITAACQ] nchar(10) NULL);";
                 resCreate &= gq.AggiornaTabelle(QCreateTab);
                 string QAddPK = "ALTER TABLE [DICHIARAZIONI] ADD CONSTRAINT [PK_DICHIARAZIONI] PRIMARY KEY ([MATRICOLA],[ANNOCAMPAGNA],[TIPOCAMPAGNA]);";
-                resCreate &= gq.AggiornaTabelle(QAddPK);
+                if (resCreate && !gq.AggiornaTabelle(QAddPK))
+                {
+                    resCreate = false;
+                    roolbackDeleteDic();
+                }
 
                 if (resCreate)
                 {
@@ -1315,7 +1324,11 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                     "[COGNOMEPRESENTAZIONE] nvarchar(50) NULL);";
                 resCreate &= gq.AggiornaTabelle(QCreateTab);
                 string QAddPK = "ALTER TABLE [DICHIARAZIONI] ADD CONSTRAINT [PK_DICHIARAZIONI] PRIMARY KEY ([MATRICOLA],[ANNOCAMPAGNA],[TIPOCAMPAGNA]);";
-                resCreate &= gq.AggiornaTabelle(QAddPK);
+                if (resCreate && !gq.AggiornaTabelle(QAddPK))
+                {
+                    resCreate = false;
+                    roolbackDeleteDic();
+                }
 
                 if (resCreate)
                 {
@@ -1393,7 +1406,11 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                     "[VARIAZIONERED] nchar(1) NULL);";
                 resCreate &= gq.AggiornaTabelle(QCreateTab);
                 string QAddPK = "ALTER TABLE [ANAGRAFICASOGGETTI] ADD CONSTRAINT [PK_ANAGRAFICASOGGETTI] PRIMARY KEY ([MATRICOLA],[CODICEFISCALE],[ANNOCAMPAGNA],[TIPOCAMPAGNA]);";
-                resCreate &= gq.AggiornaTabelle(QAddPK);
+                if (resCreate && !gq.AggiornaTabelle(QAddPK))
+                {
+                    resCreate = false;
+                    roolbackDeleteAna();
+                }
 
                 if (resCreate)
                 {
@@ -1475,7 +1492,11 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                     "[FLAGRINUNCIA] nchar(1) NULL);";
                 resCreate &= gq.AggiornaTabelle(QCreateTab);
                 string QAddPK = "ALTER TABLE [ANAGRAFICASOGGETTI] ADD CONSTRAINT [PK_ANAGRAFICASOGGETTI] PRIMARY KEY ([MATRICOLA],[CODICEFISCALE],[ANNOCAMPAGNA],[TIPOCAMPAGNA]);";
-                resCreate &= gq.AggiornaTabelle(QAddPK);
+                if (resCreate && !gq.AggiornaTabelle(QAddPK))
+                {
+                    resCreate = false;
+                    roolbackDeleteAna();
+                }
 
                 if (resCreate)
                 {
@@ -1570,7 +1591,11 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                     "[FLAGPRESAVISIONE] nchar(1) NULL);";
                 resCreate &= gq.AggiornaTabelle(QCreateTab);
                 string QAddPK = "ALTER TABLE [PACCHETTI] ADD CONSTRAINT [PK_PACCHETTI] PRIMARY KEY ([ID]);";
-                resCreate &= gq.AggiornaTabelle(QAddPK);
+                if (resCreate && !gq.AggiornaTabelle(QAddPK))
+                {
+                    resCreate = false;
+                    roolbackDeletePac();
+                }
 
                 if (resCreate)
                 {
@@ -1581,7 +1606,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                     string QSetIdenON = "SET IDENTITY_INSERT PACCHETTI ON";
                     string QSetIdenOFF = "SET IDENTITY_INSERT PACCHETTI OFF";
                     string QCopiatabella = "INSERT INTO " +
-                                           "PACCHETTI " +
+                                           "PACCHETTI ([ID], [NOMEFILEXML], [NOMEFILECOMPRESSO], [FASE], [DATACREAZIONE], [TOTALEDICHIARAZIONI], [SBLOCCATO], [DATASBLOCCO], [VERSIONE], [NOTE], [ANNOREDDITO], [TIPOCAMPAGNA], [FLAGPRESAVISIONE]) " +
                                            "SELECT " +
                                                 "[ID], [NOMEFILEXML], [NOMEFILECOMPRESSO], [FASE], [DATACREAZIONE], [TOTALEDICHIARAZIONI], [SBLOCCATO], [DATASBLOCCO], [VERSIONE], [NOTE], [ANNOREDDITO], [TIPOCAMPAGNA], '1' " +
                                            "FROM PACCHETTI_OLD";
@@ -1650,7 +1675,11 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                     "[FACOLTATIVO] nchar(1) NULL);";
                 resCreate &= gq.AggiornaTabelle(QCreateTab);
                 string QAddPK = "ALTER TABLE [IMPORTIPERIODI] ADD CONSTRAINT [PK_IMPORTIPERIODI] PRIMARY KEY ([MATRICOLA],[FISCALE],[TIPORIGO],[ANNOCAMPAGNA],[TIPOCAMPAGNA],[ANNOREDDITO],[MESEINIZIO],[MESEFINE]);";
-                resCreate &= gq.AggiornaTabelle(QAddPK);
+                if (resCreate && !gq.AggiornaTabelle(QAddPK))
+                {
+                    resCreate = false;
+                    roolbackDeleteImporti();
+                }
 
                 if (resCreate)
                 {
