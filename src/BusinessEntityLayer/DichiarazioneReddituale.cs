@@ -536,10 +536,10 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
             Comando = Comando + "PACCHETTO = '" + PACCHETTO + "',";
             Comando = Comando + "FLAGSTATOLAVORAZIONE = '" + FLAGSTATOLAVORAZIONE + "',";
             Comando = Comando + "FLAGDELEGA = '" + FLAGDELEGA + "', ";
-            Comando = Comando + "EMAIL = '" + EMAIL + "', ";
-            Comando = Comando + "PEC = '" + PEC + "', ";
-            Comando = Comando + "TELEFONO = '" + TELEFONO + "', ";
-            Comando = Comando + "CELLULARE = '" + CELLULARE + "', ";
+            Comando = Comando + "EMAIL = '" + FunzioniUC.getStringQuoted(EMAIL) + "', ";
+            Comando = Comando + "PEC = '" + FunzioniUC.getStringQuoted(PEC) + "', ";
+            Comando = Comando + "TELEFONO = '" + FunzioniUC.getStringQuoted(TELEFONO) + "', ";
+            Comando = Comando + "CELLULARE = '" + FunzioniUC.getStringQuoted(CELLULARE) + "', ";
             Comando = Comando + "FLAGANNULLATA = '" + FLAGANNULLATA + "', ";
             Comando = Comando + "TIPOANNULLAMENTO = '" + TIPOANNULLAMENTO + "',";
             if (SOGGETTODICHIARANTE == null)
@@ -618,7 +618,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
             if (string.IsNullOrEmpty(RE_Indirizzo))
                 Comando = Comando + " RE_Indirizzo = null,";
             else
-                Comando = Comando + " RE_Indirizzo = '" + RE_Indirizzo + "',";
+                Comando = Comando + " RE_Indirizzo = '" + FunzioniUC.getStringQuoted(RE_Indirizzo) + "',";
 
             if (string.IsNullOrEmpty(RE_NumeroCivico))
                 Comando = Comando + " RE_NumeroCivico = null,";
@@ -753,10 +753,10 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                         if (string.IsNullOrEmpty(RE_Indirizzo))
                             comando += "null,";
                         else
-                            comando += "'" + RE_Indirizzo + "',";
+                            comando += "'" + FunzioniUC.getStringQuoted(RE_Indirizzo) + "',";
                     }
                     else
-                        comando += "'" + sog.RE_Indirizzo + "',";
+                        comando += "'" + FunzioniUC.getStringQuoted(sog.RE_Indirizzo) + "',";
 
 
                     if (string.IsNullOrEmpty(sog.RE_NumeroCivico))
@@ -863,10 +863,10 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                         if (string.IsNullOrEmpty(RE_Indirizzo))
                             comando += " RE_Indirizzo = null,";
                         else
-                            comando += " RE_Indirizzo = '" + RE_Indirizzo + "',";
+                            comando += " RE_Indirizzo = '" + FunzioniUC.getStringQuoted(RE_Indirizzo) + "',";
                     }
                     else
-                        comando += " RE_Indirizzo = '" + sog.RE_Indirizzo + "',";
+                        comando += " RE_Indirizzo = '" + FunzioniUC.getStringQuoted(sog.RE_Indirizzo) + "',";
 
                     if (string.IsNullOrEmpty(sog.RE_NumeroCivico))
                     {
@@ -1057,10 +1057,10 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                     Comando = Comando + "'" + FLAGSTATOLAVORAZIONE + "',";
                     Comando = Comando + "'" + DATAACQUISIZIONE + "',";
                     Comando = Comando + "'" + FLAGDELEGA + "',";
-                    Comando = Comando + "'" + EMAIL + "',";
-                    Comando = Comando + "'" + PEC + "',";
-                    Comando = Comando + "'" + TELEFONO + "',";
-                    Comando = Comando + "'" + CELLULARE + "',";
+                    Comando = Comando + "'" + FunzioniUC.getStringQuoted(EMAIL) + "',";
+                    Comando = Comando + "'" + FunzioniUC.getStringQuoted(PEC) + "',";
+                    Comando = Comando + "'" + FunzioniUC.getStringQuoted(TELEFONO) + "',";
+                    Comando = Comando + "'" + FunzioniUC.getStringQuoted(CELLULARE) + "',";
                     Comando = Comando + "'" + FLAGANNULLATA + "',";
                     if (SOGGETTODICHIARANTE == null)
                     {
@@ -1139,7 +1139,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                     if (string.IsNullOrEmpty(RE_Indirizzo))
                         Comando = Comando + "null,";
                     else
-                        Comando = Comando + "'" + RE_Indirizzo + "',";
+                        Comando = Comando + "'" + FunzioniUC.getStringQuoted(RE_Indirizzo) + "',";
 
                     if (string.IsNullOrEmpty(RE_NumeroCivico))
                         Comando = Comando + "null,";
@@ -1183,10 +1183,10 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                     Comando = Comando + "PACCHETTO = '" + PACCHETTO + "',";
                     Comando = Comando + "FLAGSTATOLAVORAZIONE = '" + FLAGSTATOLAVORAZIONE + "',";
                     Comando = Comando + "FLAGDELEGA = '" + FLAGDELEGA + "', ";
-                    Comando = Comando + "EMAIL = '" + EMAIL + "', ";
-                    Comando = Comando + "PEC = '" + PEC + "', ";
-                    Comando = Comando + "TELEFONO = '" + TELEFONO + "', ";
-                    Comando = Comando + "CELLULARE = '" + CELLULARE + "', ";
+                    Comando = Comando + "EMAIL = '" + FunzioniUC.getStringQuoted(EMAIL) + "', ";
+                    Comando = Comando + "PEC = '" + FunzioniUC.getStringQuoted(PEC) + "', ";
+                    Comando = Comando + "TELEFONO = '" + FunzioniUC.getStringQuoted(TELEFONO) + "', ";
+                    Comando = Comando + "CELLULARE = '" + FunzioniUC.getStringQuoted(CELLULARE) + "', ";
                     Comando = Comando + "FLAGANNULLATA = '" + FLAGANNULLATA + "', ";
                     Comando = Comando + "TIPOANNULLAMENTO = '" + TIPOANNULLAMENTO + "',";
                     if (SOGGETTODICHIARANTE == null)
@@ -1265,7 +1265,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                     if (string.IsNullOrEmpty(RE_Indirizzo))
                         Comando = Comando + " RE_Indirizzo = null,";
                     else
-                        Comando = Comando + " RE_Indirizzo = '" + RE_Indirizzo + "',";
+                        Comando = Comando + " RE_Indirizzo = '" + FunzioniUC.getStringQuoted(RE_Indirizzo) + "',";
 
                     if (string.IsNullOrEmpty(RE_NumeroCivico))
                         Comando = Comando + " RE_NumeroCivico = null,";
@@ -1344,10 +1344,10 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                     Comando = Comando + "'" + FLAGSTATOLAVORAZIONE + "',";
                     Comando = Comando + "'" + DATAACQUISIZIONE + "',";
                     Comando = Comando + "'" + FLAGDELEGA + "',";
-                    Comando = Comando + "'" + EMAIL + "',";
-                    Comando = Comando + "'" + PEC + "',";
-                    Comando = Comando + "'" + TELEFONO + "',";
-                    Comando = Comando + "'" + CELLULARE + "',";
+                    Comando = Comando + "'" + FunzioniUC.getStringQuoted(EMAIL) + "',";
+                    Comando = Comando + "'" + FunzioniUC.getStringQuoted(PEC) + "',";
+                    Comando = Comando + "'" + FunzioniUC.getStringQuoted(TELEFONO) + "',";
+                    Comando = Comando + "'" + FunzioniUC.getStringQuoted(CELLULARE) + "',";
                     Comando = Comando + "'" + FLAGANNULLATA + "',";
                     if (SOGGETTODICHIARANTE == null)
                     {
@@ -1425,7 +1425,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                     if (string.IsNullOrEmpty(RE_Indirizzo))
                         Comando = Comando + "null,";
                     else
-                        Comando = Comando + "'" + RE_Indirizzo + "',";
+                        Comando = Comando + "'" + FunzioniUC.getStringQuoted(RE_Indirizzo) + "',";
 
                     if (string.IsNullOrEmpty(RE_NumeroCivico))
                         Comando = Comando + "null,";
@@ -1468,10 +1468,10 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                     Comando = Comando + "PACCHETTO = '" + PACCHETTO + "',";
                     Comando = Comando + "FLAGSTATOLAVORAZIONE = '" + FLAGSTATOLAVORAZIONE + "',";
                     Comando = Comando + "FLAGDELEGA = '" + FLAGDELEGA + "', ";
-                    Comando = Comando + "EMAIL = '" + EMAIL + "', ";
-                    Comando = Comando + "PEC = '" + PEC + "', ";
-                    Comando = Comando + "TELEFONO = '" + TELEFONO + "', ";
-                    Comando = Comando + "CELLULARE = '" + CELLULARE + "', ";
+                    Comando = Comando + "EMAIL = '" + FunzioniUC.getStringQuoted(EMAIL) + "', ";
+                    Comando = Comando + "PEC = '" + FunzioniUC.getStringQuoted(PEC) + "', ";
+                    Comando = Comando + "TELEFONO = '" + FunzioniUC.getStringQuoted(TELEFONO) + "', ";
+                    Comando = Comando + "CELLULARE = '" + FunzioniUC.getStringQuoted(CELLULARE) + "', ";
                     Comando = Comando + "FLAGANNULLATA = '" + FLAGANNULLATA + "', ";
                     Comando = Comando + "TIPOANNULLAMENTO = '" + TIPOANNULLAMENTO + "',";
                     if (SOGGETTODICHIARANTE == null)
@@ -1505,7 +1505,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                     if (string.IsNullOrEmpty(RE_Indirizzo))
                         Comando = Comando + " RE_Indirizzo = null,";
                     else
-                        Comando = Comando + " RE_Indirizzo = '" + RE_Indirizzo + "',";
+                        Comando = Comando + " RE_Indirizzo = '" + FunzioniUC.getStringQuoted(RE_Indirizzo) + "',";
 
                     if (string.IsNullOrEmpty(RE_NumeroCivico))
                         Comando = Comando + " RE_NumeroCivico = null,";
