@@ -229,7 +229,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
                         nav.aggiungiSogToNav("T", false, false, GestoreAcquisizione.IMG_LOCK_NODE_IMG_INDEX);
                         if (dic.MATRICOLA.FlagLavoroAutonomo.Key.ToString() != "2")
                         {
-                            if (dic.CON != "0")
+                            if (dic.CON == "1" || dic.CON == "2")
                                 nav.aggiungiSogToNav("C", false, false, GestoreAcquisizione.IMG_LOCK_NODE_IMG_INDEX);
                             for (int i = 0; i < Int32.Parse(dic.FIGLI); i++)
                                 nav.aggiungiSogToNav("F", false, false, GestoreAcquisizione.IMG_LOCK_NODE_IMG_INDEX);

@@ -180,10 +180,12 @@ namespace DichiarazioniReddituali.BusinessEntityLayer.GestioneTreeView
             /**
              * Iterazione NODI PADRI TREEIVEW:
              */
-            foreach (TreeNode nodoFoglia in AcqTree.Nodes)
+            ElencoNavigazione.Clear();
+            List<TreeNode> nodiTree = new List<TreeNode>();
+            visitaNavigazione(AcqTree.Nodes, ref nodiTree);
+            foreach (TreeNode nodoFoglia in nodiTree)
             {
-                // AcqTree.Nodes holds only root nodes, so Level is always 0 here and the level-1
-                // branch is never reached by this loop.
+                // The nodes come in pre-order, so each parent is handled before its children.
                 int Livello = nodoFoglia.Level;
                 switch (Livello)
                 {
@@ -194,6 +196,10 @@ namespace DichiarazioniReddituali.BusinessEntityLayer.GestioneTreeView
                         daPadre = new Navigazione();
                         daPadre.Indice = nodoFoglia.Index;
                         daPadre.FigliNavigabili = nodoFoglia.Nodes.Count > 0 ? true : false;
+                        daPadre.TAGNODO = nodoFoglia.Tag.ToString();
+                        daPadre.Nome = nodoFoglia.Text;
+                        daPadre.ToolTip = nodoFoglia.ToolTipText;
+                        daPadre.image = nodoFoglia.ImageIndex;
 
                         // Tag.ToString() throws if a root node has no Tag; an unknown tag leaves
                         // UserControlAssociato at its default value.
@@ -234,10 +240,18 @@ namespace DichiarazioniReddituali.BusinessEntityLayer.GestioneTreeView
                         #region Nodi a livello 1
                         figlio = new Navigazione();
                         figlio.Indice = nodoFoglia.Index;
+                        figlio.TAGNODO = nodoFoglia.Tag.ToString();
+                        figlio.Nome = nodoFoglia.Text;
+                        figlio.ToolTip = nodoFoglia.ToolTipText;
+                        figlio.image = nodoFoglia.ImageIndex;
+                        figlio.IsFiglio = true;
+                        figlio.Padre = daPadre;
                         // Il nodo non ha figli navigabili.
                         figlio.FigliNavigabili = false;
                         figlio.IsNavigabile = true;
-                        if (nodoFoglia.Tag.ToString() == GestoreAcquisizione.TAG_FAMILIARE)
+                        if (nodoFoglia.Tag.ToString() == GestoreAcquisizione.TAG_FAMILIARE ||
+                            nodoFoglia.Tag.ToString() == GestoreAcquisizione.TAG_CONIUGE ||
+                            nodoFoglia.Tag.ToString() == GestoreAcquisizione.TAG_FIGLIO)
                         {
                             figlio.UserControlAssociato = FormViews.UC40_Familiare;
                         }
@@ -2169,7 +2183,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer.GestioneTreeView
                         bool aggFigli = true;
 
                         // Considero condizione Dic.Con.
-                        bool aggConCon = !(dic.CON == "0");
+                        bool aggConCon = (dic.CON == "1" || dic.CON == "2");
 
                         // Se il coniuge c'è lo aggancio.
                         if (aggConCon)
