@@ -388,7 +388,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                         // declarations with an ESPATRIO event on a dated event. Each value prefers
                         // the subject's non-blank field over the declaration's field. A null
                         // subject field makes Trim throw.
-                        if (sogg.TIPOSOGGETTO == "T" && Dichiarazione.ANNOCAMPAGNA == "2015" && Dichiarazione.TIPOCAMPAGNA == "1")
+                        if (sogg != null && sogg.TIPOSOGGETTO == "T" && Dichiarazione.ANNOCAMPAGNA == "2015" && Dichiarazione.TIPOCAMPAGNA == "1")
                         {
                             if (Dichiarazione.TIPODICHIARAZIONE == "5" || (Dichiarazione.TIPODICHIARAZIONE == "1" && sogg.DATAEVENTO != null && sogg.DATAEVENTO.Trim() != "" && sogg.EVENTO == "ESPATRIO"))
                             {
