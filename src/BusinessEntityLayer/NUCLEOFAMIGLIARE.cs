@@ -77,9 +77,8 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                         a.ValorizzaElencoRedditi(rigo, a.MATRICOLA.Substring(25, 1));
                         NUCLEO[idx] = a;
                         idx++;
-                        // Stops after 14 members, so slot 14 always stays null even though the
-                        // array has 15 slots.
-                        if (idx == 14) { break; }
+                        // Stops after 15 members, when all slots of the array are filled.
+                        if (idx == 15) { break; }
                     }
                 }
                 else
