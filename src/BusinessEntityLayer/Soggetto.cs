@@ -70,6 +70,13 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
             ANNOCAMPAGNA = string.Empty;
             FLAGRINUNCIA = "0";
             FASESOGGETTO = "I";
+            RE_Indirizzo = string.Empty;
+            RE_NumeroCivico = string.Empty;
+            RE_Comune = string.Empty;
+            RE_Stato = string.Empty;
+            RE_DescEstesaStato = string.Empty;
+            IndirizzoCombo_RE_Stato = 0;
+            RE_CAP = string.Empty;
             ElencoRedditi = null;
             RedditiObbligatori = new string[22];
         }
