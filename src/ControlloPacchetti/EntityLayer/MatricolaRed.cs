@@ -203,7 +203,7 @@ namespace DichiarazioniReddituali.ControlloPacchetti.EntityLayer
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ToString().GetHashCode();
         }
     }
 }
