@@ -128,6 +128,7 @@ namespace DichiarazioniReddituali
             catch (IOException ioEx)
             {
                 string er = ioEx.Message;
+                throw;
             }
             finally
             {
@@ -196,6 +197,10 @@ namespace DichiarazioniReddituali
                         k++;
                     }
                 }
+                else
+                {
+                    throw new InvalidDataException("Head or tail not found in the input file.");
+                }
 
                 sourceFile = new FileStream(filePathOut, FileMode.Create, FileAccess.Write);
                 sourceFile.Write(destination, 0, destination.Length);
@@ -205,6 +210,7 @@ namespace DichiarazioniReddituali
             catch (IOException ioEx)
             {
                 string er = ioEx.Message;
+                throw;
             }
             finally
             {
