@@ -115,11 +115,12 @@ namespace DichiarazioniReddituali
                 AnniRichiesti.Key = Int32.Parse(matricola.Substring(17, 1));
 
                 //controllo se l'anno delle richieste matricola è compatibile con l'anno indicato dalla scelta generale red.
-                AnniRichiestiModello = Convert.ToInt16(Program.DATISISTEMA.GetParametro(pm.TIPOCAMPAGNA, pm.ANNOCAMPAGNA, "ANNORICHIESTA").Valore.Substring(3, 1));
+                if (pm != null)
+                    AnniRichiestiModello = Convert.ToInt16(Program.DATISISTEMA.GetParametro(pm.TIPOCAMPAGNA, pm.ANNOCAMPAGNA, "ANNORICHIESTA").Valore.Substring(3, 1));
                 
                 // Both sides are compared as strings, so a mismatch only marks the field invalid
                 // and leaves Valore unset.
-                if (AnniRichiesti.Key.ToString() != AnniRichiestiModello.ToString())
+                if (pm != null && AnniRichiesti.Key.ToString() != AnniRichiestiModello.ToString())
                 {
                     AnniRichiesti.err = VALORE_NON_VALIDO;
                 }
