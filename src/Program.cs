@@ -138,10 +138,10 @@ namespace DichiarazioniReddituali
             // moves.
             if (Default.PRIMAISTANZA == "0" || Default.PATHDB == "")
             {
-                // Global_AppPath ends with a backslash, so the relative names are appended without
-                // a separator. For example, C:\APP\ gives C:\APP\DB\DichiarazioniReddituali.SDF.
-                Default.PATHDB = Global_AppPath + Global_DefaultDBPATH;
-                Default.PATHFILE = Global_AppPath + Global_DefaultPACCHETTI;
+                // The relative names are joined to Global_AppPath with a single separator whether
+                // or not it ends with a backslash. For example, C:\APP gives C:\APP\DB\DichiarazioniReddituali.SDF.
+                Default.PATHDB = Path.Combine(Global_AppPath, Global_DefaultDBPATH);
+                Default.PATHFILE = Path.Combine(Global_AppPath, Global_DefaultPACCHETTI);
 
                 Default.Save();
             }

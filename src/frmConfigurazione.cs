@@ -1736,14 +1736,14 @@ namespace DichiarazioniReddituali
             // backslash. Both default buttons save the setting at once, before any Salva.
             this._fPercorsoReimpostato = true;
             
-            global::DichiarazioniReddituali.Properties.Settings.Default.PATHFILE = Program.Global_AppPath + Program.Global_DefaultPACCHETTI;
+            global::DichiarazioniReddituali.Properties.Settings.Default.PATHFILE = System.IO.Path.Combine(Program.Global_AppPath, Program.Global_DefaultPACCHETTI);
             this.txtPACPath.Text = global::DichiarazioniReddituali.Properties.Settings.Default.PATHFILE;
             global::DichiarazioniReddituali.Properties.Settings.Default.Save();
         }
 
         private void btnDefaultDB_Click(object sender, System.EventArgs e)
         {
-            global::DichiarazioniReddituali.Properties.Settings.Default.PATHDB = Program.Global_AppPath + Program.Global_DefaultDBPATH;
+            global::DichiarazioniReddituali.Properties.Settings.Default.PATHDB = System.IO.Path.Combine(Program.Global_AppPath, Program.Global_DefaultDBPATH);
             // Setting the text enables Salva through _TextChanged.
             this.txtDBPath.Text = global::DichiarazioniReddituali.Properties.Settings.Default.PATHDB;
             global::DichiarazioniReddituali.Properties.Settings.Default.Save();

@@ -109,7 +109,7 @@ namespace DichiarazioniReddituali.ReadTxtPacket
             Directory.CreateDirectory(Program.Global_AppPath + "\\Pacchetti\\Test");
 
             // la directory corrente sarà la sottocartella di test dei pacchetti
-            pathDirCorrente = Program.Global_AppPath + "Pacchetti\\Test\\";
+            pathDirCorrente = Path.Combine(Program.Global_AppPath, "Pacchetti\\Test\\");
             // indovino tramite la configurazione il path della directory base dei pacchetti
             pathPacchetti =    DichiarazioniReddituali.Properties.Settings.Default.PATHFILE.TrimEnd(cchar) + "\\";
         }

@@ -1230,7 +1230,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
             // The Controllo folder is created if missing. CreateDirectory does nothing when the
             // folder already exists.
             Directory.CreateDirectory(Program.Global_AppPath + "\\Pacchetti\\Elenchi\\Controllo");
-            string pathTmpElenchi = Program.Global_AppPath + "Pacchetti\\Elenchi\\Controllo\\";
+            string pathTmpElenchi = Path.Combine(Program.Global_AppPath, "Pacchetti\\Elenchi\\Controllo\\");
             this.pathListati = pathTmpElenchi;
 
             // TrimEnd followed by a single backslash normalises the setting, so "C:\p\\" and

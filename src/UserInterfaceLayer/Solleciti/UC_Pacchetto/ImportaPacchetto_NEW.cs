@@ -1086,7 +1086,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
             char[] pathCh = new char[] { '\\' };
 
             System.IO.Directory.CreateDirectory(Program.Global_AppPath + "\\Pacchetti\\Elenchi\\Importazione");
-            this.pathListati = Program.Global_AppPath + "Pacchetti\\Elenchi\\Importazione\\";
+            this.pathListati = Path.Combine(Program.Global_AppPath, "Pacchetti\\Elenchi\\Importazione\\");
             // TrimEnd followed by one backslash always gives exactly one separator: "dati" and
             // "dati\\" both become "dati\".
             this.pathPacchetti = Properties.Settings.Default.PATHFILE.TrimEnd(pathCh) + "\\";

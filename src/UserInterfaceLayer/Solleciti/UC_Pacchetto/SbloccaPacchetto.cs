@@ -882,7 +882,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
             // CreateDirectory creates every missing level and does nothing when the folder already
             // exists.
             Directory.CreateDirectory(Program.Global_AppPath + "\\Pacchetti\\Elenchi\\Sblocco");
-            string cartelleListatiGlobal = Program.Global_AppPath + "Pacchetti\\Elenchi\\Sblocco\\";
+            string cartelleListatiGlobal = Path.Combine(Program.Global_AppPath, "Pacchetti\\Elenchi\\Sblocco\\");
             pathListati = cartelleListatiGlobal;
             // Trailing backslashes are trimmed and exactly one is added back, so both "dir" and
             // "dir\" become "dir\".
