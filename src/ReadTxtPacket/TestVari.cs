@@ -210,6 +210,7 @@ namespace DichiarazioniReddituali.ReadTxtPacket
             }
             catch (Exception ex)
             {
+                throw new InvalidOperationException("Lettura del foglio Excel non riuscita: " + PathXLS, ex);
             }
             finally
             {
