@@ -56,6 +56,7 @@ namespace DichiarazioniReddituali.Report
             // define new document
             Document doc = new Document(PageSize.A4);
             PdfWriter writer = null;
+            bool stampaRiuscita = true;
             try
             {
                 // get the document writer
@@ -414,32 +415,37 @@ namespace DichiarazioniReddituali.Report
             catch (Exception err)
             {
                 string msg = err.InnerException != null ? err.InnerException.Message : err.Message;
+                stampaRiuscita = false;
+                MessageBox.Show(msg, "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
                 // The document must be closed before its bytes are read, because closing is what
-                // writes the PDF trailer into ms. GetBuffer still works on a MemoryStream after
+                // writes the PDF trailer into ms. ToArray still works on a MemoryStream after
                 // the writer has closed it.
                 doc.Close();
                 
-                // The name has only second resolution and a 12-hour clock, so two prints within
-                // the same second, or twelve hours apart at the same clock time, share a name.
-                // FileMode.Create then overwrites the earlier file.
-                string filepdf_nome = "pdf_" + DateTime.Now.ToString("yyyyMMdd-hh_mm_ss") + ".pdf";
-                System.IO.FileStream fs = new System.IO.FileStream (Program.PercorsoTempPdf +  filepdf_nome  , System.IO.FileMode.Create);
-                // The buffer is read in the finally block, so a failure during layout still
-                // produces a file holding whatever was written before the failure.
-                fs.Write(ms.GetBuffer(), 0, ms.GetBuffer().Length);
-                fs.Close();
-                //Creo un processo e gli passo il file PDF appena creato
-                Process p = new Process();
-                // With a bare file path, the process start hands the file to the shell, which
-                // opens it in the viewer associated with .pdf.
-                p.StartInfo.FileName = Program.PercorsoTempPdf + filepdf_nome;
-                p.Start();
+                // The file is written and opened only when the layout completed without errors.
+                if (stampaRiuscita)
+                {
+                    // The name has only second resolution and a 12-hour clock, so two prints within
+                    // the same second, or twelve hours apart at the same clock time, share a name.
+                    // FileMode.Create then overwrites the earlier file.
+                    string filepdf_nome = "pdf_" + DateTime.Now.ToString("yyyyMMdd-hh_mm_ss") + ".pdf";
+                    System.IO.FileStream fs = new System.IO.FileStream (Program.PercorsoTempPdf +  filepdf_nome  , System.IO.FileMode.Create);
+                    byte[] contenutoPdf = ms.ToArray();
+                    fs.Write(contenutoPdf, 0, contenutoPdf.Length);
+                    fs.Close();
+                    //Creo un processo e gli passo il file PDF appena creato
+                    Process p = new Process();
+                    // With a bare file path, the process start hands the file to the shell, which
+                    // opens it in the viewer associated with .pdf.
+                    p.StartInfo.FileName = Program.PercorsoTempPdf + filepdf_nome;
+                    p.Start();
+                }
 
                 // ms is closed only after the file has been written and the viewer started, since
-                // GetBuffer is read from it just above.
+                // ToArray is read from it just above.
                 ms.Close();
             }
 
