@@ -50,6 +50,7 @@ namespace DichiarazioniReddituali.Report
 
             Table oTable;
             Cell oCell;
+            bool stampaCompleta = false;
             
             try
             {
@@ -157,9 +158,9 @@ namespace DichiarazioniReddituali.Report
 
                     string dataDecesso;
                     // An 8-character date is taken as yyyyMMdd and rewritten as dd/MM/yyyy, for
-                    // example "20130415" becomes "15/04/2013". Any other length is printed as
-                    // stored.
-                    if (titolare.DATAEVENTO.Length == 8 || titolare.DATAEVENTO.Contains('T'))
+                    // example "20130415" becomes "15/04/2013", also when 'T' and a time follow it.
+                    // Anything else is printed as stored.
+                    if (titolare.DATAEVENTO.Length == 8 || titolare.DATAEVENTO.IndexOf('T') == 8)
                         dataDecesso = titolare.DATAEVENTO.Substring(6, 2) + "/" + titolare.DATAEVENTO.Substring(4, 2) + "/" + titolare.DATAEVENTO.Substring(0, 4);
                     else
                         dataDecesso = titolare.DATAEVENTO;
@@ -237,9 +238,13 @@ namespace DichiarazioniReddituali.Report
                     
                 }
 
+                stampaCompleta = true;
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show("Errore durante la produzione della stampa: " + ex.Message, "Attenzione",
+                             MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            }
 
             finally
             {
@@ -249,15 +254,18 @@ namespace DichiarazioniReddituali.Report
 
                 //scrivo il file .pdf e lo passo alla componente pdf viewer
                 string filename = "pdf_" + System.DateTime.Now.ToString("yyyyMMdd-hh_mm_ss") + ".pdf";
-                // This block runs even when building the content threw, so a file is still written
-                // and opened in that case.
-                FileStream fs = new FileStream(Program.PercorsoTempPdf + filename, FileMode.Create);
-                fs.Write(ms.GetBuffer(), 0, ms.GetBuffer().Length);
-                fs.Close();
+                // The file is written and opened only when the content was built without errors.
+                if (stampaCompleta)
+                {
+                    FileStream fs = new FileStream(Program.PercorsoTempPdf + filename, FileMode.Create);
+                    byte[] contenutoPdf = ms.ToArray();
+                    fs.Write(contenutoPdf, 0, contenutoPdf.Length);
+                    fs.Close();
 
-                Process pdfProcess = new Process();
-                pdfProcess.StartInfo.FileName = Program.PercorsoTempPdf + filename;
-                pdfProcess.Start();
+                    Process pdfProcess = new Process();
+                    pdfProcess.StartInfo.FileName = Program.PercorsoTempPdf + filename;
+                    pdfProcess.Start();
+                }
                 
                 //chiudo lo stream in memoria
                 ms.Close();
