@@ -46,6 +46,7 @@ namespace DichiarazioniReddituali.Report
             iTextSharp.text.Document doc = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4);
 
             PdfWriter writer = null;
+            bool stampaCompleta = false;
 
             try
             {
@@ -136,9 +137,9 @@ namespace DichiarazioniReddituali.Report
                     doc.Add(phrase);
 
                     string strData = "";
-                    // An 8-character date in yyyyMMdd form is turned into dd/MM/yyyy, so
-                    // "20130415" becomes "15/04/2013". Any other value is printed as stored.
-                    if (soggetto.DATAEVENTO.Length == 8 || soggetto.DATAEVENTO.Contains('T') == true)
+                    // An 8-character date in yyyyMMdd form, alone or followed by 'T' and a time, is turned
+                    // into dd/MM/yyyy, so "20130415" becomes "15/04/2013". Any other value is printed as stored.
+                    if (soggetto.DATAEVENTO.Length == 8 || soggetto.DATAEVENTO.IndexOf('T') == 8)
                     {
                         strData = soggetto.DATAEVENTO.Substring(6, 2) + "/" + soggetto.DATAEVENTO.Substring(4, 2) + "/" + soggetto.DATAEVENTO.Substring(0, 4);
                     }
@@ -214,24 +215,32 @@ namespace DichiarazioniReddituali.Report
                     tab_studente.AddCell(range_studente);
                     doc.Add(tab_studente);
                 }
+                stampaCompleta = true;
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 doc.Close();
-                // The file name is precise to the second and uses the 12-hour "hh" format, so two
-                // prints in the same second, or twelve hours apart at the same clock time, share a
-                // name. The later one overwrites the earlier.
-                string nomePdf = "pdf_" + DateTime.Now.ToString("yyyyMMdd-hh_mm_ss") + ".pdf";
+                // The file is written and opened only when the document was built without errors.
+                if (stampaCompleta)
+                {
+                    // The file name is precise to the second and uses the 12-hour "hh" format, so two
+                    // prints in the same second, or twelve hours apart at the same clock time, share a
+                    // name. The later one overwrites the earlier.
+                    string nomePdf = "pdf_" + DateTime.Now.ToString("yyyyMMdd-hh_mm_ss") + ".pdf";
 
-                FileStream thumbnailOut = new FileStream(Program.PercorsoTempPdf + nomePdf, FileMode.Create);
-                thumbnailOut.Write(ms.GetBuffer(), 0, ms.GetBuffer().Length);
-                thumbnailOut.Close();
-                Process p = new Process();
-                p.StartInfo.FileName = Program.PercorsoTempPdf + nomePdf;
-                // Opens the PDF with whatever program Windows has associated with the file type.
-                p.Start();
+                    FileStream thumbnailOut = new FileStream(Program.PercorsoTempPdf + nomePdf, FileMode.Create);
+                    byte[] contenutoPdf = ms.ToArray();
+                    thumbnailOut.Write(contenutoPdf, 0, contenutoPdf.Length);
+                    thumbnailOut.Close();
+                    Process p = new Process();
+                    p.StartInfo.FileName = Program.PercorsoTempPdf + nomePdf;
+                    // Opens the PDF with whatever program Windows has associated with the file type.
+                    p.Start();
+                }
                 ms.Close();
             }
         }
@@ -247,9 +256,9 @@ namespace DichiarazioniReddituali.Report
             // code is treated as empty.
             string strQuery1 = "SELECT descrizione FROM RedNazioni where sigla = '" + (SiglaNazione ?? "").Replace("'", "''") + "' order by descrizione ";
             _dstRed = _gestioneQuery.EseguiRicerca(strQuery1);
-            if (_dstRed != null)
+            if (_dstRed != null && _dstRed.Tables.Count > 0 && _dstRed.Tables[0].Rows.Count > 0)
             {
-                // A non-null result is read at row 0, so the query must return at least one row.
+                // A result with at least one row is read at row 0; otherwise the description stays empty.
                 _Return = _dstRed.Tables[0].Rows[0]["descrizione"].ToString();
             }
             return _Return;
