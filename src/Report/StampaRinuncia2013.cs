@@ -59,9 +59,10 @@ namespace DichiarazioniReddituali.Report
         /// </summary>
         public void ScriviDocumento(DichiarazioneReddituale dichiarazioneRED)
         {
-            // Buffering in memory lets the finally block save the bytes even when building the
-            // page throws part way through.
+            // Buffering in memory lets the finally block save the bytes only once the whole page
+            // has been built.
             MemoryStream stampaCert1 = new MemoryStream();
+            bool erroreStampa = false;
 
             Document doc = new Document(PageSize.A4);
             iTextSharp.text.pdf.PdfWriter writer = null;
@@ -234,8 +235,10 @@ namespace DichiarazioniReddituali.Report
                 }
                 #endregion
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                erroreStampa = true;
+                MessageBox.Show("Errore durante la generazione della stampa: " + ex.Message, "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -243,19 +246,22 @@ namespace DichiarazioniReddituali.Report
                 // yet in the stream.
                 doc.Close();
                 #region Da copia TEMP genero PDF temp
-                // With the 12-hour "hh" format, runs at the same clock time in the morning and
-                // afternoon give the same name. FileMode.Create then overwrites the earlier file.
-                string sNameFilePdf = "pdf_" + DateTime.Now.ToString("yyyyMMdd-hh_mm_ss") + ".pdf";
+                if (!erroreStampa)
+                {
+                    // With the 12-hour "hh" format, runs at the same clock time in the morning and
+                    // afternoon give the same name. FileMode.Create then overwrites the earlier file.
+                    string sNameFilePdf = "pdf_" + DateTime.Now.ToString("yyyyMMdd-hh_mm_ss") + ".pdf";
 
-                FileStream stampaMod3 = new FileStream(Program.PercorsoTempPdf + sNameFilePdf, FileMode.Create);
-                byte[] contenutoPdf = stampaCert1.ToArray();
-                stampaMod3.Write(contenutoPdf, 0, contenutoPdf.Length);
-                stampaMod3.Close();
-                System.Diagnostics.Process Proc = new System.Diagnostics.Process();
-                Proc.StartInfo.FileName = Program.PercorsoTempPdf + sNameFilePdf;
-                // The OS opens the file with its registered PDF handler, which needs one to be
-                // installed.
-                Proc.Start();
+                    FileStream stampaMod3 = new FileStream(Program.PercorsoTempPdf + sNameFilePdf, FileMode.Create);
+                    byte[] contenutoPdf = stampaCert1.ToArray();
+                    stampaMod3.Write(contenutoPdf, 0, contenutoPdf.Length);
+                    stampaMod3.Close();
+                    System.Diagnostics.Process Proc = new System.Diagnostics.Process();
+                    Proc.StartInfo.FileName = Program.PercorsoTempPdf + sNameFilePdf;
+                    // The OS opens the file with its registered PDF handler, which needs one to be
+                    // installed.
+                    Proc.Start();
+                }
                 stampaCert1.Close();
                 #endregion
 
