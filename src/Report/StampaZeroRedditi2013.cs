@@ -62,6 +62,7 @@ namespace DichiarazioniReddituali.Report
             MemoryStream outputStream = new MemoryStream();
             Document document = new Document(PageSize.A4);
             PdfWriter writer = null;
+            bool completato = false;
 
             try
             {
@@ -237,24 +238,31 @@ namespace DichiarazioniReddituali.Report
                 layout2.AddCell(layout2_r2_c1);
                 document.Add(layout2);
                 #endregion
+                completato = true;
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Errore durante la produzione della stampa: " + ex.Message, "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 document.Close();
 
-                // Scrivo il flusso in un file.
-                String nomePDF = "pdf_" + DateTime.Now.ToString("yyyyMMdd-hh_mm_ss") + ".pdf";
-                FileStream fsPdf = new FileStream(Program.PercorsoTempPdf + nomePDF, FileMode.Create);
-                byte[] bPdf = outputStream.ToArray();
-                fsPdf.Write(bPdf, 0, bPdf.Length);
-                fsPdf.Close();
+                if (completato)
+                {
+                    // Scrivo il flusso in un file.
+                    String nomePDF = "pdf_" + DateTime.Now.ToString("yyyyMMdd-hh_mm_ss") + ".pdf";
+                    FileStream fsPdf = new FileStream(Program.PercorsoTempPdf + nomePDF, FileMode.Create);
+                    byte[] bPdf = outputStream.ToArray();
+                    fsPdf.Write(bPdf, 0, bPdf.Length);
+                    fsPdf.Close();
 
-                //apri display pdf
-                System.Diagnostics.Process p = new System.Diagnostics.Process();
-                p.StartInfo.FileName = Program.PercorsoTempPdf + nomePDF;
-                // Opens the file with the shell's default handler for .pdf.
-                p.Start();
+                    //apri display pdf
+                    System.Diagnostics.Process p = new System.Diagnostics.Process();
+                    p.StartInfo.FileName = Program.PercorsoTempPdf + nomePDF;
+                    // Opens the file with the shell's default handler for .pdf.
+                    p.Start();
+                }
 
                 // Pulisco il buffer.
                 outputStream.Close();
