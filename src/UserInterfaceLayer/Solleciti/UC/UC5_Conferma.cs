@@ -79,8 +79,10 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
             }
             else
             {
-                // The state is set to "A" before saving, so if the save fails the in-memory
-                // declaration keeps "A" even though the method returns false.
+                // The state is set to "A" before saving and the previous state and date are
+                // restored in memory if the save fails.
+                var statoPrecedente = this.DataPacket.DichiarazioneReddituale.FLAGSTATOLAVORAZIONE;
+                var dataPrecedente = this.DataPacket.DichiarazioneReddituale.DATAACQUISIZIONE;
                 this.DataPacket.DichiarazioneReddituale.FLAGSTATOLAVORAZIONE = "A";
                 this.DataPacket.DichiarazioneReddituale.DATAACQUISIZIONE = DateTime.Now.ToString();
                 ret &= salva(tipoSalva);
@@ -97,6 +99,11 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC
 
                     notifyAll(STAMPA_DIC, "");
                     panPreparazioneStampa.Visible = false;
+                }
+                else
+                {
+                    this.DataPacket.DichiarazioneReddituale.FLAGSTATOLAVORAZIONE = statoPrecedente;
+                    this.DataPacket.DichiarazioneReddituale.DATAACQUISIZIONE = dataPrecedente;
                 }
             }
             // Convalida is disabled after every attempt, so a new formal check is needed before
