@@ -792,7 +792,10 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
                 }
                 catch
                 {
-                    trans.Rollback();
+                    if (trans != null)
+                    {
+                        trans.Rollback();
+                    }
                     RecordAggiornati = 0;
                 }
                 {
