@@ -1048,8 +1048,11 @@ namespace DichiarazioniReddituali
 
         private void btnEsci_Click(object sender, System.EventArgs e)
         {
-            // This runs before Close, so it takes effect even when FormClosing cancels the close.
-            Program.Global_MainButtonForm.enableButton(true);
+            // This runs before Close, and only when FormClosing will not cancel the close.
+            if (Program.ChiudiTutto || Program.FORNITORE.CODICEFORNITORE.Trim().Length != 0)
+            {
+                Program.Global_MainButtonForm.enableButton(true);
+            }
             this.Close();
         }
 
