@@ -11,111 +11,117 @@ namespace DichiarazioniReddituali
         {
             Application.DoEvents();
             SuspendLayout();
-            if (_fbloccatipodichChange) return;
-            if (tabDichiarazione.SelectedTab == tabPagMatricola)
+            try
             {
-                // Leaving the composition tab runs its change handler, so the family data entered
-                // there is collected before moving on.
-                if (UltimoTabDichSelezionato == tabPagCompDich)
-                    tabNucleoFamiliare_SelectedIndexChanged(tabNucleoFamiliare, null);
-                UltimoTabDichSelezionato = tabPagMatricola;
-            }
-            else if (tabDichiarazione.SelectedTab == tabPagTipoDich)
-            {
-                if (UltimoTabDichSelezionato == tabPagCompDich)
-                    tabNucleoFamiliare_SelectedIndexChanged(tabNucleoFamiliare, null);
-                UltimoTabDichSelezionato = tabPagTipoDich;
-                ControllaTabMatricola();
-                // The presentation date text is read as dd/MM/yyyy by fixed positions: day at 0,
-                // month at 3, year at 6. The time is set to 23:59:59 so the whole presentation day
-                // can still be picked as the start of the civil status.
-                if (txtdatapresentazione.Text.Length != 0)
-                    dtpVariazioneStatoCivile.MaxDate = new DateTime(int.Parse(txtdatapresentazione.Text.Substring(6, 4)),
-                        int.Parse(txtdatapresentazione.Text.Substring(3, 2)),
-                        int.Parse(txtdatapresentazione.Text.Substring(0, 2)),
-                        23, 59, 59);
-            }
-            else if (tabDichiarazione.SelectedTab == tabPagCompDich)
-            {
-                // The composition tab is only marked as the last one visited once the registration
-                // and declaration-type tabs both pass their checks. Each check stops at its first
-                // failure.
-                if (!ControllaTabMatricola()) return;
-                if (!ControllaTabTipoDich()) return;
-                UltimoTabDichSelezionato = tabPagCompDich;
-            }
-            else
-            {
-                // A cancelled declaration only adds this line to the summary. The error and
-                // summary lists are not cleared and no checks run, so the confirm button is left
-                // as it was.
-                if (DICH.FLAGANNULLATA == "S")
+                if (_fbloccatipodichChange) return;
+                if (tabDichiarazione.SelectedTab == tabPagMatricola)
                 {
-                    lstBoxRiepilogo.Items.Add("La dichiarazione è stata annullata.");
-                    return;
+                    // Leaving the composition tab runs its change handler, so the family data entered
+                    // there is collected before moving on.
+                    if (UltimoTabDichSelezionato == tabPagCompDich)
+                        tabNucleoFamiliare_SelectedIndexChanged(tabNucleoFamiliare, null);
+                    UltimoTabDichSelezionato = tabPagMatricola;
                 }
-                lstErrori.Items.Clear();
-                lstBoxRiepilogo.Items.Clear();
-
-                // All three tab checks must pass, in this order, before the formal check runs.
-                if (!ControllaTabMatricola()) return;
-                if (!ControllaTabTipoDich()) return;
-                if (!ControllaTabCompoDich()) return;
-                UltimoTabDichSelezionato = tabPagRiepilogo;
-
-                //solo per controlli
-                if (DICH.EsisteConuige())
+                else if (tabDichiarazione.SelectedTab == tabPagTipoDich)
                 {
-                    if (DICH.Nucleo.NUCLEO[0].ESCLUSODICHIARAZIONE)
-                        DICH.CON = "2";
-                    else
-                        DICH.CON = "1";
+                    if (UltimoTabDichSelezionato == tabPagCompDich)
+                        tabNucleoFamiliare_SelectedIndexChanged(tabNucleoFamiliare, null);
+                    UltimoTabDichSelezionato = tabPagTipoDich;
+                    ControllaTabMatricola();
+                    // The presentation date text is read as dd/MM/yyyy by fixed positions: day at 0,
+                    // month at 3, year at 6. The time is set to 23:59:59 so the whole presentation day
+                    // can still be picked as the start of the civil status.
+                    if (txtdatapresentazione.Text.Length != 0)
+                        dtpVariazioneStatoCivile.MaxDate = new DateTime(int.Parse(txtdatapresentazione.Text.Substring(6, 4)),
+                            int.Parse(txtdatapresentazione.Text.Substring(3, 2)),
+                            int.Parse(txtdatapresentazione.Text.Substring(0, 2)),
+                            23, 59, 59);
+                }
+                else if (tabDichiarazione.SelectedTab == tabPagCompDich)
+                {
+                    // The composition tab is only marked as the last one visited once the registration
+                    // and declaration-type tabs both pass their checks. Each check stops at its first
+                    // failure.
+                    if (!ControllaTabMatricola()) return;
+                    if (!ControllaTabTipoDich()) return;
+                    UltimoTabDichSelezionato = tabPagCompDich;
                 }
                 else
-                    DICH.CON = "0";
-
-                //anomalie sui valori reingressati
-                Program.Errori = "";
-                // The formal check adds its findings to this list. Any entry blocks confirmation.
-                var errori = new List<Entry>();
-                BusinessEntityLayer.EseguiControlli.ControllaDichiarazione
-                    .controlloFormanleDichiarazione(errori, DICH);
-
-                CaricaRiepilogo();
-                // Errors disable confirmation and stop here, so the family warnings below are only
-                // listed for a declaration with no errors.
-                if (errori.Count > 0)
                 {
-                    for (var iWhile = 0; iWhile < errori.Count; iWhile++)
+                    // A cancelled declaration only adds this line to the summary. The error and
+                    // summary lists are not cleared and no checks run, so the confirm button is left
+                    // as it was.
+                    if (DICH.FLAGANNULLATA == "S")
+                    {
+                        lstBoxRiepilogo.Items.Add("La dichiarazione è stata annullata.");
+                        return;
+                    }
+                    lstErrori.Items.Clear();
+                    lstBoxRiepilogo.Items.Clear();
+
+                    // All three tab checks must pass, in this order, before the formal check runs.
+                    if (!ControllaTabMatricola()) return;
+                    if (!ControllaTabTipoDich()) return;
+                    if (!ControllaTabCompoDich()) return;
+                    UltimoTabDichSelezionato = tabPagRiepilogo;
+
+                    //solo per controlli
+                    if (DICH.EsisteConuige())
+                    {
+                        if (DICH.Nucleo.NUCLEO[0].ESCLUSODICHIARAZIONE)
+                            DICH.CON = "2";
+                        else
+                            DICH.CON = "1";
+                    }
+                    else
+                        DICH.CON = "0";
+
+                    //anomalie sui valori reingressati
+                    Program.Errori = "";
+                    // The formal check adds its findings to this list. Any entry blocks confirmation.
+                    var errori = new List<Entry>();
+                    BusinessEntityLayer.EseguiControlli.ControllaDichiarazione
+                        .controlloFormanleDichiarazione(errori, DICH);
+
+                    CaricaRiepilogo();
+                    // Errors disable confirmation and stop here, so the family warnings below are only
+                    // listed for a declaration with no errors.
+                    if (errori.Count > 0)
+                    {
+                        for (var iWhile = 0; iWhile < errori.Count; iWhile++)
+                        {
+                            var objItem = new ListViewItem();
+                            objItem.ImageIndex = 0;
+                            objItem.SubItems.Add(errori[iWhile].Valore + " - " + errori[iWhile].err);
+                            lstErrori.Items.Add(objItem);
+                        }
+                        btnConfermaDati.Enabled = false;
+                        return;
+                    }
+
+                    DICH.ControllaAvvisiNucleo();
+                    for (var iWhile = 0; iWhile < DICH._listaAvvisi.Count; iWhile++)
                     {
                         var objItem = new ListViewItem();
                         objItem.ImageIndex = 0;
-                        objItem.SubItems.Add(errori[iWhile].Valore + " - " + errori[iWhile].err);
+                        objItem.SubItems.Add(DICH._listaAvvisi[iWhile].err);
                         lstErrori.Items.Add(objItem);
                     }
-                    btnConfermaDati.Enabled = false;
-                    return;
+
+                    // In correction mode, confirmation is only enabled when the edit button reads
+                    // "ANNULLA", meaning editing is in progress. Otherwise the button keeps its
+                    // current state.
+                    if (_fRettifica && !btnModificaDichiarazione.Text.ToUpper().Contains("ANNULLA")) return;
+
+
+                    btnConfermaDati.Enabled = true;
                 }
 
-                DICH.ControllaAvvisiNucleo();
-                for (var iWhile = 0; iWhile < DICH._listaAvvisi.Count; iWhile++)
-                {
-                    var objItem = new ListViewItem();
-                    objItem.ImageIndex = 0;
-                    objItem.SubItems.Add(DICH._listaAvvisi[iWhile].err);
-                    lstErrori.Items.Add(objItem);
-                }
-
-                // In correction mode, confirmation is only enabled when the edit button reads
-                // "ANNULLA", meaning editing is in progress. Otherwise the button keeps its
-                // current state.
-                if (_fRettifica && !btnModificaDichiarazione.Text.ToUpper().Contains("ANNULLA")) return;
-
-
-                btnConfermaDati.Enabled = true;
             }
-
-            ResumeLayout();
+            finally
+            {
+                ResumeLayout();
+            }
         }
 
         private void ImpostaNucleoFamiliare()
@@ -344,7 +350,7 @@ namespace DichiarazioniReddituali
                         }
                     }
                     // Selecting index 0 needs at least one child entry in the list.
-                    cmbElencoFigli.SelectedIndex = 0;
+                    if (cmbElencoFigli.Items.Count > 0) cmbElencoFigli.SelectedIndex = 0;
                 }
                 else
                 {
@@ -359,7 +365,7 @@ namespace DichiarazioniReddituali
                             field++;
                         }
                     }
-                    cmbElencoFigli.SelectedIndex = 0;
+                    if (cmbElencoFigli.Items.Count > 0) cmbElencoFigli.SelectedIndex = 0;
                 }
 
                 // The tab indexes fix the page order as holder, spouse, children.
