@@ -94,7 +94,15 @@ namespace DichiarazioniReddituali
 					// is the index minus one. Index 2 stores "1". Identical codes always store
 					// "0".
 					if (_Soggetto.CODICEFISCALE != _Soggetto.CF_RIENTRATO )
-						_Soggetto.TIPOVARCF = (cmbVarCFFigli.SelectedIndex-1).ToString();	
+					{
+						if (cmbVarCFFigli.SelectedIndex > 0)
+							_Soggetto.TIPOVARCF = (cmbVarCFFigli.SelectedIndex-1).ToString();	
+						else
+						{
+							MessageBox.Show("Selezionare la tipologia di variazione del codice fiscale nella pagina dei figli", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							return;
+						}
+					}
 					else 
 						_Soggetto.TIPOVARCF = "0";
 					
@@ -697,6 +705,9 @@ namespace DichiarazioniReddituali
             contatore += cmbElencoFigli.SelectedIndex;
 
             ANAGRAFICASOGGETTI _Soggetto = DICH.Nucleo.CercaFiglioByIndex(contatore);
+
+            if (_Soggetto == null)
+                return;
 
             if (rdbFigliAsseverati.Checked )
                 _Soggetto.DOCUMENTATO = "1";
