@@ -868,9 +868,9 @@ namespace DichiarazioniReddituali
         {
             if (txtCodiceFiscaleConiuge.Text != "")
             {
-                // This pattern passes whenever the text contains at least one digit or uppercase
-                // letter anywhere.
-                string _regexCodice = "[0-9]|[A-Z]";
+                // This pattern passes only when the whole text is made of digits and uppercase
+                // letters.
+                string _regexCodice = "^([0-9]|[A-Z])+$";
                 Regex _regex = new Regex(_regexCodice);
                 if (!_regex.IsMatch(txtCodiceFiscaleConiuge.Text))
                 {
@@ -964,7 +964,7 @@ namespace DichiarazioniReddituali
         {
             if (txtcfRientratoDichiarante.Text != "")
             {
-                string _regexCodice = "[0-9]|[A-Z]";
+                string _regexCodice = "^([0-9]|[A-Z])+$";
                 Regex _regex = new Regex(_regexCodice);
                 if (!_regex.IsMatch(txtcfRientratoDichiarante.Text))
                 {

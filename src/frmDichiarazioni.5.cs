@@ -13,9 +13,9 @@ namespace DichiarazioniReddituali
             if (txtcfRientratoConiuge.Text != "")
             {
                 //Controllo carattere codice fiscale
-                string stringa = "[0-9]|[A-Z]";
-                // IsMatch succeeds as soon as one digit or uppercase letter appears anywhere in
-                // the text.
+                string stringa = "^([0-9]|[A-Z])+$";
+                // IsMatch succeeds only when the whole text is made of digits and uppercase
+                // letters.
                 Regex verifica = new Regex(stringa);
 
                 if (!verifica.IsMatch(txtcfRientratoConiuge.Text))
@@ -245,7 +245,7 @@ namespace DichiarazioniReddituali
             // La mia classe restituisce posizione 0 null, 1  e 2 i valori di tipovarcf
             if (cmbVarCFFigli.SelectedIndex != 0)
             {
-                ANAGRAFICASOGGETTI Fglio = DICH.Nucleo.CercaFiglioByIndex(cmbElencoFigli.SelectedIndex);
+                ANAGRAFICASOGGETTI Fglio = DICH.Nucleo.CercaFiglioByIndex(cmbElencoFigli.SelectedIndex + (DICH.EsisteConuige() ? 1 : 0));
                 Fglio.TIPOVARCF = (cmbVarCFFigli.SelectedIndex - 1).ToString();
             }
         }
@@ -469,7 +469,8 @@ namespace DichiarazioniReddituali
             else
             {
                 combo.Items.Add("19" + elementi[2].Substring(2, 2));
-                combo.SelectedIndex = 0;
+                if (elementi[2].Substring(0, 2) == "20") combo.Items.Add("20" + elementi[2].Substring(2, 2));
+                combo.SelectedIndex = combo.Items.Count - 1;
             }
 
             //*************************************************************************
