@@ -185,7 +185,7 @@ namespace DichiarazioniReddituali
             ANAGRAFICASOGGETTI titolare = DICH.Nucleo.SOGGETTO;
             ANAGRAFICASOGGETTI coniuge = null;
             // Count() is checked first, so an empty household never reads position 0 here.
-            if (DICH.Nucleo.NUCLEO.Count() > 0 && DICH.Nucleo.NUCLEO[0].TIPOSOGGETTO == "C")
+            if (DICH.Nucleo.NUCLEO.Count() > 0 && DICH.Nucleo.NUCLEO[0] != null && DICH.Nucleo.NUCLEO[0].TIPOSOGGETTO == "C")
             {
                 coniuge = DICH.Nucleo.NUCLEO[0];
             }
@@ -747,9 +747,10 @@ namespace DichiarazioniReddituali
             }
             if (_sTipoDichiarazione == "8" || _sTipoDichiarazione == "7")
             {
-                // int.Parse throws on an empty or non-numeric field. The number of children may
-                // not exceed the number held for the matricola.
-                if (int.Parse(txtNumeroFigliDichiaranti.Text) > (int)DICH.MATRICOLA.NumeroFigli.Key)
+                // An empty or non-numeric field is treated as a wrong number. The number of
+                // children may not exceed the number held for the matricola.
+                int numeroFigli;
+                if (!int.TryParse(txtNumeroFigliDichiaranti.Text, out numeroFigli) || numeroFigli > (int)DICH.MATRICOLA.NumeroFigli.Key)
                 {
                     MessageBox.Show(this, "ATTENZIONE! Sul pannello 'Scegli la dichiarazione' il numero dei figli è errato.Per procedere con la dichiarazione inserire i valori nei campi richiesti.", "PANNELLO DICHIARAZIONE", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     txtCognomeDichiarante.Select();
