@@ -431,7 +431,7 @@ namespace DichiarazioniReddituali
         /// </summary>
         public void CheckMatricola()
         {
-            // SuspendLayout is not matched by ResumeLayout in this method, on the error path or on
+            // SuspendLayout is matched by ResumeLayout in this method, on the error path and on
             // the normal path.
             SuspendLayout();
             lstViewMatricola.Items.Clear();
@@ -456,6 +456,7 @@ namespace DichiarazioniReddituali
                 MessageBox.Show(this, "Matricola errata",
                     "Attenzione",
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                ResumeLayout();
                 return;
             }
 
@@ -520,6 +521,7 @@ namespace DichiarazioniReddituali
             UltimoTabSelezionato = tabPagTitolare;
             ImpostaPulsantiMaschera();
            #endregion
+             ResumeLayout();
              System.Windows.Forms.Application.DoEvents();
          }
 
