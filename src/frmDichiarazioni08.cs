@@ -97,7 +97,7 @@ namespace DichiarazioniReddituali {
 			this._FBloccaStatocivileIndexChange = true;
 
 			// Stato civile
-			this.cmbStatoCivileDichiarante.SelectedIndex = int.Parse(DICH.Nucleo.SOGGETTO.STATOCIVILE);
+			this.cmbStatoCivileDichiarante.SelectedIndex = Program.Global_dsStatoCivile.Tables[0].Rows.IndexOf(Program.Global_dsStatoCivile.Tables[0].Rows.Cast<DataRow>().FirstOrDefault(r => r["id"].ToString().Trim() == DICH.Nucleo.SOGGETTO.STATOCIVILE));
 
 			// The date-of-change picker is shown only when the stato civile in the declaration
 			// differs from the one held for the registration number. An unparsable saved date is
@@ -155,7 +155,11 @@ namespace DichiarazioniReddituali {
 			// Tipo dichiarazione titolare (C_TIPODICHIARAZIONE)
 			if (DICH.Nucleo.SOGGETTO.TIPODICHIARAZIONE == "1") {
 				// Rappresenta quella che in passato è stata la variazione significativa rispetto all 'anno precedente (40%)
-				this.cmbVariazioneRedTitolare.SelectedIndex = int.Parse(DICH.Nucleo.SOGGETTO.VARIAZIONERED);
+				if (DICH.Nucleo.SOGGETTO.VARIAZIONERED != null && DICH.Nucleo.SOGGETTO.VARIAZIONERED != "") {
+					this.cmbVariazioneRedTitolare.SelectedIndex = int.Parse(DICH.Nucleo.SOGGETTO.VARIAZIONERED);
+				} else {
+					this.cmbVariazioneRedTitolare.SelectedIndex = 0;
+				}
 				this.cmbVariazioneRedTitolare.Enabled = false;
 
 				this.rdbTitolareAsseverati.Enabled = false;
@@ -291,9 +295,13 @@ namespace DichiarazioniReddituali {
 						this.rdbFigliNonAsseverati.Checked = true;
 					}
 
-					// VARIAZIONERED is parsed with no empty check here, unlike the spouse branch,
-					// so an empty or non-numeric value throws.
-					this.cmbVariazioneRedFigli.SelectedIndex = int.Parse(DICH.Nucleo.NUCLEO[ind].VARIAZIONERED);
+					// As in the spouse branch, an empty VARIAZIONERED selects item 0; a
+					// non-numeric value throws.
+					if (DICH.Nucleo.NUCLEO[ind].VARIAZIONERED != null && DICH.Nucleo.NUCLEO[ind].VARIAZIONERED != "") {
+						this.cmbVariazioneRedFigli.SelectedIndex = int.Parse(DICH.Nucleo.NUCLEO[ind].VARIAZIONERED);
+					} else {
+						this.cmbVariazioneRedFigli.SelectedIndex = 0;
+					}
 					this.cmbVariazioneRedFigli.Enabled = false;
 					this.rdbFigliAsseverati.Enabled = false;
 					this.rdbFigliNonAsseverati.Enabled = false;
