@@ -51,6 +51,7 @@ namespace DichiarazioniReddituali
         private void decomprimiPacchetto(string nomePacchetto)
         {
             listaMatricole.Clear();
+            btnImportaPacchetto.Enabled = false;
             // PATHFILE is joined to "temp" with no separator, so the setting must end with one.
             if (!Directory.Exists(Properties.Settings.Default.PATHFILE + TEMP))
             {
@@ -111,8 +112,7 @@ namespace DichiarazioniReddituali
                 {
                     this.lstListaDichiarazioni.Items.Add(this.gestFile.Pack.ListaErrori[i].Valore.ToString());
                 }
-                // Returns before the temp files are deleted and before the import button is
-                // touched.
+                // Returns before the temp files are deleted; the import button stays disabled.
                 return;
             }
             else
@@ -139,9 +139,16 @@ namespace DichiarazioniReddituali
                 lblInfoNumeroDichiarazioni.Text = this.gestFile.Pack.DichiarazioniPacchetto.Count.ToString();
                 foreach (DichiarazioneReddituale dich in gestFile.Pack.DichiarazioniPacchetto)
                 {
-                    // Hashtable.Add throws on a duplicate key, so a package listing the same
-                    // member number twice stops here, with the list and listaMatricole only partly
-                    // filled.
+                    // A package listing the same member number twice is not read: the list and
+                    // listaMatricole are emptied and the import button stays disabled.
+                    if (listaMatricole.ContainsKey(dich.MATRICOLA.MatricolaCompleta))
+                    {
+                        listaMatricole.Clear();
+                        lstListaDichiarazioni.Items.Clear();
+                        panInformazioniTestata.Visible = false;
+                        System.Windows.Forms.MessageBox.Show("Matricola duplicata nel pacchetto: " + dich.MATRICOLA.MatricolaCompleta + ". Impossibile proseguire con lo sblocco.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return;
+                    }
                     listaMatricole.Add(dich.MATRICOLA.MatricolaCompleta, dich.MATRICOLA.MatricolaCompleta);
                     lstListaDichiarazioni.Items.Add(dich.MATRICOLA.MatricolaCompleta);
                 }
