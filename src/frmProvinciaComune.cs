@@ -60,6 +60,7 @@ namespace DichiarazioniReddituali
             catch { }
 
             txtDescrizionePr.Text = ((DataRowView)cmbProvincia.SelectedItem).Row["Descrizione"].ToString();
+            sProvincia = ((DataRowView)cmbProvincia.SelectedItem).Row["id"].ToString();
         }
 
 
