@@ -287,7 +287,7 @@ namespace DichiarazioniReddituali
                 if (Comp.ESCLUSODICHIARAZIONE == false || Comp.TIPOSOGGETTO == "C")
                 {
                     // Same layout as the holder line, built for each included member.
-                    sAnagDati = Comp.COGNOME.Trim() + " " + Comp.NOME.Trim() + ", codice fiscale " + Comp.CODICEFISCALE + ",";
+                    string sAnagComp = Comp.COGNOME.Trim() + " " + Comp.NOME.Trim() + ", codice fiscale " + Comp.CODICEFISCALE + ",";
 
                     if (Comp.TIPOSOGGETTO == "C")
                     {
@@ -316,7 +316,7 @@ namespace DichiarazioniReddituali
                         // The summary reads as pairs of lines, e.g. "- il  figlio  <surname>
                         // <name>, codice fiscale <code>," followed by " POSSIEDE i redditi
                         // riportati nel Mod. CERT. RED/F".
-                        sRiepilogo = sRiepilogo + "- il " + condizione_dichiarata_titolare + " " + sAnagDati + CRLF;
+                        sRiepilogo = sRiepilogo + "- il " + condizione_dichiarata_titolare + " " + sAnagComp + CRLF;
                         // The waiver test comes before the zero-income test, so an excluded spouse
                         // always gets the waiver line whatever the totals are.
                         if (Comp.TIPOSOGGETTO == "C" && Comp.ESCLUSODICHIARAZIONE == true)
@@ -684,7 +684,7 @@ namespace DichiarazioniReddituali
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.InnerException.Message, "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ex.InnerException != null ? ex.InnerException.Message : ex.Message, "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -1060,7 +1060,7 @@ namespace DichiarazioniReddituali
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.InnerException.Message, "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(ex.InnerException != null ? ex.InnerException.Message : ex.Message, "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -1565,7 +1565,7 @@ namespace DichiarazioniReddituali
             }
 
             ReportParameter rParamAnnoA4 = new ReportParameter("rParamAnnoA4", Program.IMPOSTAZIONI.ANNORICHIESTAREDDITI);
-            ReportParameter rParamAnnoA4Pre = new ReportParameter("rParamAnnoA4", Program.IMPOSTAZIONI.ANNOPREVENTIVO);
+            ReportParameter rParamAnnoA4Pre = new ReportParameter("rParamAnnoA4Pre", Program.IMPOSTAZIONI.ANNOPREVENTIVO);
 
 
             TIPOREDDITO A4 = oComp.FindReddito("A4");
@@ -1992,9 +1992,12 @@ namespace DichiarazioniReddituali
         /// </summary>
         private void tollStripFirst_Click(object sender, EventArgs e)
         {
+            HideReports();
+            iCurrentPage = 0;
             aReports[0].Show();
             this.tollStripFirst.Enabled = false;
             this.tollStripPrevious.Enabled = false;
+            this.toolStripNext.Enabled = this.toolStripLast.Enabled = iMaxIndex > 1;
             this.toolStripText.Text = "1 di " + Convert.ToString(iMaxIndex);
         }
 
@@ -2004,6 +2007,11 @@ namespace DichiarazioniReddituali
         /// </summary>
         private void tollStripPrevious_Click(object sender, EventArgs e)
         {
+            if (iCurrentPage <= 0)
+            {
+                return;
+            }
+
             // This check runs before the decrement, so it fires on the move from slot 1 to slot 0
             // and leaves First and Previous disabled on the first page.
             if (iCurrentPage == 1)
@@ -2030,6 +2038,11 @@ namespace DichiarazioniReddituali
         /// </summary>
         private void toolStripNext_Click(object sender, EventArgs e)
         {
+            if (iCurrentPage >= iMaxIndex - 1)
+            {
+                return;
+            }
+
             iCurrentPage++;
 
             // The check comes after the increment, so it fires when the last filled slot
@@ -2056,9 +2069,12 @@ namespace DichiarazioniReddituali
         private void toolStripLast_Click(object sender, EventArgs e)
         {
             // iMaxIndex - 1 is the last filled slot, because iMaxIndex counts the slots.
+            HideReports();
+            iCurrentPage = iMaxIndex - 1;
             aReports[iMaxIndex - 1].Show();
             this.toolStripNext.Enabled = false;
             this.toolStripLast.Enabled = false;
+            this.tollStripPrevious.Enabled = this.tollStripFirst.Enabled = iMaxIndex > 1;
             this.toolStripText.Text = Convert.ToString(iMaxIndex) + " di " + Convert.ToString(iMaxIndex);
         }
 
