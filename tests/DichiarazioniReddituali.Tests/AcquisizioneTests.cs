@@ -59,6 +59,11 @@ namespace DichiarazioniReddituali.Tests
             Assert.True(uc2.validaEsalva(false, UC_Step.TipoSalva.SALVA_E_CONTINUA));
             Assert.Equal(4, dp.DichiarazioneReddituale.TotaleComponentiDichiarazione());
 
+            // Una convalida che non riesce a salvare non lascia la dichiarazione acquisita in memoria.
+            string database = Program.Global_ConnectionString;
+            Program.Global_ConnectionString = "Data Source = " + Path.Combine(db + ".assente", "x.sdf");
+            Assert.NotEmpty(DatabaseDiProva.Messaggi(() => Assert.False(new UC5_Conferma(dp).validaEsalva(false, UC_Step.TipoSalva.SALVA_E_CONTINUA))));
+            Program.Global_ConnectionString = database;
             Assert.True(new UC5_Conferma(dp).validaEsalva(false, UC_Step.TipoSalva.SALVA_E_CONTINUA));
 
             DichiarazioneReddituale letta = new DichiarazioneReddituale { TIPOCAMPAGNA = "1", ANNOCAMPAGNA = "2014" };

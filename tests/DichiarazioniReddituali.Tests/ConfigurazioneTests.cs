@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using DichiarazioniReddituali.BusinessEntityLayer;
+using DichiarazioniReddituali.UserInterfaceLayer.Solleciti;
 using Xunit;
 
 namespace DichiarazioniReddituali.Tests
@@ -36,6 +38,23 @@ namespace DichiarazioniReddituali.Tests
             Assert.Equal("RSSMRA80A01H501U", Program.FORNITORE.CODICEFORNITORE);
             Assert.Equal(1, Program.FORNITORE.DOMICILIAZIONE);
             Assert.True(Program.FORNITORE.controllaDatiFornitore());
+        }
+
+        // Configurazione al primo avvio: Esci senza un fornitore salvato non chiude e non accende i pulsanti principali.
+        [Fact]
+        public void Esci_SenzaFornitoreLasciaSpentiIPulsantiPrincipali()
+        {
+            Program.FORNITORE = new ANAGRAFICAFORNITORE();
+            Program.Global_MainButtonForm = new frmMainButton();
+            Program.Global_MainButtonForm.enableButton(false);
+            frmConfigurazione configurazione = new frmConfigurazione();
+            configurazione.Show();
+            Assert.NotEmpty(DatabaseDiProva.Premi(configurazione, "btnEsci_Click"));
+            Assert.True(configurazione.Visible);
+            Assert.False(Program.Global_MainButtonForm.Controls.Find("btnAcquisizione", true).Single().Enabled);
+            Program.ChiudiTutto = true;
+            configurazione.Close();
+            Program.ChiudiTutto = false;
         }
     }
 }

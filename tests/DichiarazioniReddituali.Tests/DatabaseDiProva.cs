@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using DichiarazioniReddituali.BusinessEntityLayer;
 using System.Runtime.CompilerServices;
 using Xunit;
@@ -16,6 +19,32 @@ namespace DichiarazioniReddituali.Tests
         public static string Radice([CallerFilePath] string file = "")
         {
             return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(file), "..", ".."));
+        }
+
+        public static List<string> Premi(object uc, string gestore)
+        {
+            return Messaggi(() => uc.GetType().GetMethod(gestore, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(uc, new object[] { null, EventArgs.Empty }));
+        }
+
+        // Esegue l'azione e restituisce i testi dei MessageBox che mostra, chiusi appena aperti.
+        public static List<string> Messaggi(Action azione)
+        {
+            List<string> testi = new List<string>();
+            Type tipoMessaggio = typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm");
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType() == tipoMessaggio).ToList())
+                    {
+                        testi.Add((string)tipoMessaggio.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                azione();
+            }
+            return testi;
         }
 
         /// <summary>Crea il database in percorso, con le righe di sqlAggiuntivo, e ci si collega.</summary>

@@ -10,6 +10,7 @@ using DichiarazioniReddituali.BusinessEntityLayer;
 using DichiarazioniReddituali.DataAccessLayer;
 using DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto;
 using Xunit;
+using static DichiarazioniReddituali.Tests.DatabaseDiProva;
 
 namespace DichiarazioniReddituali.Tests
 {
@@ -76,32 +77,6 @@ namespace DichiarazioniReddituali.Tests
         private static T Campo<T>(object uc, string nome)
         {
             return (T)uc.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(uc);
-        }
-
-        private static List<string> Premi(object uc, string gestore)
-        {
-            return Messaggi(() => uc.GetType().GetMethod(gestore, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(uc, new object[] { null, EventArgs.Empty }));
-        }
-
-        // Esegue l'azione e restituisce i testi dei MessageBox che mostra, chiusi appena aperti.
-        private static List<string> Messaggi(Action azione)
-        {
-            List<string> testi = new List<string>();
-            Type tipoMessaggio = typeof(Form).Assembly.GetType("System.Windows.Forms.MessageBox+MessageBoxForm");
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType() == tipoMessaggio).ToList())
-                    {
-                        testi.Add((string)tipoMessaggio.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                        f.Close();
-                    }
-                };
-                timer.Start();
-                azione();
-            }
-            return testi;
         }
 
         private string Crea()
@@ -217,12 +192,27 @@ namespace DichiarazioniReddituali.Tests
             Assert.Equal(new[] { "altro.r3c", "I" }, new[] { Riga("SELECT * FROM PACCHETTI")["NOMEFILECOMPRESSO"], Riga("SELECT * FROM PACCHETTI")["FASE"] }.Select(v => v.ToString()));
         }
 
-        // Menu contestuale, Importa pacchetto (frmImportaPacchetto): gli importi letti con la campagna del pacchetto.
+        // Menu contestuale, Importa pacchetto (frmImportaPacchetto): gli importi letti con la campagna
+        // del pacchetto; uno vuoto aperto dopo uno buono, o con una matricola due volte, non si importa.
         [Fact]
         public void MenuImporta_PacchettoXmlConservaGliImporti()
         {
             frmImportaPacchetto importa = new frmImportaPacchetto();
-            Campo<TextBox>(importa, "txtPathPacchetto").Text = Pacchetto("menu.xml");
+            TextBox percorso = Campo<TextBox>(importa, "txtPathPacchetto");
+            string xml = DatabaseDiProva.PacchettoXml();
+            int inizio = xml.IndexOf("<Dichiarazione "), fine = xml.IndexOf("</Dichiarazioni>");
+            percorso.Text = Pacchetto("menu.xml");
+            Assert.Empty(Premi(importa, "btnApriPacchetto_Click"));
+            percorso.Text = Path.Combine(radice, "vuoto.xml");
+            File.WriteAllText(percorso.Text, xml.Remove(inizio, fine - inizio));
+            Assert.StartsWith("Non sono state trovate dichiarazioni", Premi(importa, "btnApriPacchetto_Click").Single());
+            Assert.False(Campo<Button>(importa, "btnImportaPacchetto").Enabled);
+            percorso.Text = Path.Combine(radice, "doppio.xml");
+            File.WriteAllText(percorso.Text, xml.Insert(fine, xml.Substring(inizio, fine - inizio)));
+            Assert.StartsWith("Matricola duplicata nel pacchetto", Premi(importa, "btnApriPacchetto_Click").Single());
+            Assert.False(Campo<Button>(importa, "btnImportaPacchetto").Enabled);
+
+            percorso.Text = Pacchetto("menu.xml");
             Assert.Empty(Premi(importa, "btnApriPacchetto_Click"));
             Assert.Equal("Pacchetto importato e sbloccato con successo", Premi(importa, "btnImportaPacchetto_Click").Single());
             Assert.Equal("15000", Riga("SELECT IMPORTO FROM IMPORTIPERIODI WHERE TIPORIGO = 'A1'")[0].ToString());
