@@ -78,7 +78,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                         NUCLEO[idx] = a;
                         idx++;
                         // Stops after 15 members, when all slots of the array are filled.
-                        if (idx == 15) { break; }
+                        if (idx == NUCLEO.Length) { break; }
                     }
                 }
                 else
