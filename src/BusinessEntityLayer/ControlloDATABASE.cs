@@ -420,6 +420,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
             switch (tipoErrore)
             {
                 case TipoErroreAggDBSoll.Create:
+                    roolbackDeleteAna();
                     res &= rollbackRenameAna();
                     break;
                 case TipoErroreAggDBSoll.Insert:
@@ -439,6 +440,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
             switch (tipoErrore)
             {
                 case TipoErroreAggDBSoll.Create:
+                    roolbackDeletePac();
                     res &= rollbackRenamePac();
                     break;
                 // The new table is dropped before the old one is renamed back, because the rename
@@ -460,6 +462,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
             switch (tipoErrore)
             {
                 case TipoErroreAggDBSoll.Create:
+                    roolbackDeleteDic();
                     res &= rollbackRenameDic();
                     break;
                 case TipoErroreAggDBSoll.Insert:
@@ -491,6 +494,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                         case TipoErroreAggDBSoll.Rename:
                             break;
                         case TipoErroreAggDBSoll.Create:
+                            roolbackDeleteDic();
                             res &= rollbackRenameDic();
                             break;
                         case TipoErroreAggDBSoll.Insert:
@@ -511,10 +515,12 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                             res &= rollbackRenameDic();
                             break;
                         // A Create error means ANAGRAFICASOGGETTI_OLD exists, but no usable new
-                        // table does, so the old one is only renamed back.
+                        // table does. A new table left without its key is dropped, whatever the
+                        // drop returns since the CREATE may have failed, and the old one renamed back.
                         case TipoErroreAggDBSoll.Create:
                             res &= roolbackDeleteDic();
                             res &= rollbackRenameDic();
+                            roolbackDeleteAna();
                             res &= rollbackRenameAna();
                             break;
                         case TipoErroreAggDBSoll.Insert:
@@ -541,6 +547,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                             res &= rollbackRenameDic();
                             res &= roolbackDeleteAna();
                             res &= rollbackRenameAna();
+                            roolbackDeleteImporti();
                             res &= rollbackRenameImporti();
                             break;
                         case TipoErroreAggDBSoll.Insert:
@@ -1107,15 +1114,11 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                     "[TIPODICHIARAZIONE] nchar(1) NULL, " +
                                     "[TIT] nchar(1) NULL);";
                 // Both the CREATE and the primary key must succeed; a failure in either one
-                // reports Create. A new table left without its key is dropped here, so the caller
-                // then only renames the _OLD table back.
+                // reports Create, and the caller then drops a new table left without its key and
+                // renames the _OLD table back.
                 resCreate &= gq.AggiornaTabelle(QCreateTab);
                 string QAddPK = "ALTER TABLE [DICHIARAZIONI] ADD CONSTRAINT [PK_DICHIARAZIONI] PRIMARY KEY ([MATRICOLA],[ANNOCAMPAGNA],[TIPOCAMPAGNA]);";
-                if (resCreate && !gq.AggiornaTabelle(QAddPK))
-                {
-                    resCreate = false;
-                    roolbackDeleteDic();
-                }
+                resCreate &= gq.AggiornaTabelle(QAddPK);
 
                 if (resCreate)
                 {
@@ -1221,11 +1224,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                     "[DATANASCITAACQ] nchar(10) NULL);";
                 resCreate &= gq.AggiornaTabelle(QCreateTab);
                 string QAddPK = "ALTER TABLE [DICHIARAZIONI] ADD CONSTRAINT [PK_DICHIARAZIONI] PRIMARY KEY ([MATRICOLA],[ANNOCAMPAGNA],[TIPOCAMPAGNA]);";
-                if (resCreate && !gq.AggiornaTabelle(QAddPK))
-                {
-                    resCreate = false;
-                    roolbackDeleteDic();
-                }
+                resCreate &= gq.AggiornaTabelle(QAddPK);
 
                 if (resCreate)
                 {
@@ -1324,11 +1323,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                     "[COGNOMEPRESENTAZIONE] nvarchar(50) NULL);";
                 resCreate &= gq.AggiornaTabelle(QCreateTab);
                 string QAddPK = "ALTER TABLE [DICHIARAZIONI] ADD CONSTRAINT [PK_DICHIARAZIONI] PRIMARY KEY ([MATRICOLA],[ANNOCAMPAGNA],[TIPOCAMPAGNA]);";
-                if (resCreate && !gq.AggiornaTabelle(QAddPK))
-                {
-                    resCreate = false;
-                    roolbackDeleteDic();
-                }
+                resCreate &= gq.AggiornaTabelle(QAddPK);
 
                 if (resCreate)
                 {
@@ -1406,11 +1401,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                     "[VARIAZIONERED] nchar(1) NULL);";
                 resCreate &= gq.AggiornaTabelle(QCreateTab);
                 string QAddPK = "ALTER TABLE [ANAGRAFICASOGGETTI] ADD CONSTRAINT [PK_ANAGRAFICASOGGETTI] PRIMARY KEY ([MATRICOLA],[CODICEFISCALE],[ANNOCAMPAGNA],[TIPOCAMPAGNA]);";
-                if (resCreate && !gq.AggiornaTabelle(QAddPK))
-                {
-                    resCreate = false;
-                    roolbackDeleteAna();
-                }
+                resCreate &= gq.AggiornaTabelle(QAddPK);
 
                 if (resCreate)
                 {
@@ -1492,11 +1483,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                     "[FLAGRINUNCIA] nchar(1) NULL);";
                 resCreate &= gq.AggiornaTabelle(QCreateTab);
                 string QAddPK = "ALTER TABLE [ANAGRAFICASOGGETTI] ADD CONSTRAINT [PK_ANAGRAFICASOGGETTI] PRIMARY KEY ([MATRICOLA],[CODICEFISCALE],[ANNOCAMPAGNA],[TIPOCAMPAGNA]);";
-                if (resCreate && !gq.AggiornaTabelle(QAddPK))
-                {
-                    resCreate = false;
-                    roolbackDeleteAna();
-                }
+                resCreate &= gq.AggiornaTabelle(QAddPK);
 
                 if (resCreate)
                 {
@@ -1591,11 +1578,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                     "[FLAGPRESAVISIONE] nchar(1) NULL);";
                 resCreate &= gq.AggiornaTabelle(QCreateTab);
                 string QAddPK = "ALTER TABLE [PACCHETTI] ADD CONSTRAINT [PK_PACCHETTI] PRIMARY KEY ([ID]);";
-                if (resCreate && !gq.AggiornaTabelle(QAddPK))
-                {
-                    resCreate = false;
-                    roolbackDeletePac();
-                }
+                resCreate &= gq.AggiornaTabelle(QAddPK);
 
                 if (resCreate)
                 {
@@ -1675,11 +1658,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                                     "[FACOLTATIVO] nchar(1) NULL);";
                 resCreate &= gq.AggiornaTabelle(QCreateTab);
                 string QAddPK = "ALTER TABLE [IMPORTIPERIODI] ADD CONSTRAINT [PK_IMPORTIPERIODI] PRIMARY KEY ([MATRICOLA],[FISCALE],[TIPORIGO],[ANNOCAMPAGNA],[TIPOCAMPAGNA],[ANNOREDDITO],[MESEINIZIO],[MESEFINE]);";
-                if (resCreate && !gq.AggiornaTabelle(QAddPK))
-                {
-                    resCreate = false;
-                    roolbackDeleteImporti();
-                }
+                resCreate &= gq.AggiornaTabelle(QAddPK);
 
                 if (resCreate)
                 {
