@@ -364,9 +364,8 @@ namespace DichiarazioniReddituali
 
             this.TotPacchettiPerInvio = this.ContaNumeroPacchetti();
 
-            // Only zero stops here. A negative failure count passes, and the loop below then runs
-            // no iterations.
-            if (this.TotPacchettiPerInvio == 0)
+            // Zero, or the negative count of a failed query, stops here.
+            if (this.TotPacchettiPerInvio <= 0)
             {
                 MessageBox.Show("Non ci sono dichiarazioni per la creazione dei pacchetti .", "Attenzione! ", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
@@ -388,6 +387,7 @@ namespace DichiarazioniReddituali
                 bool bRisultato = true;
                 string sFileCompresso = string.Empty;
                 string sFileCodificato = string.Empty;
+                string sFileNonRegistrato = string.Empty;
                 string sFileXML = string.Empty;                                               
                 
                 this.prgBarPacchetti.PerformStep();
@@ -453,11 +453,12 @@ namespace DichiarazioniReddituali
                     oPacchetto.VERSIONE = Properties.Settings.Default.VERSIONE;
                     oPacchetto.TOTALEDICHIARAZIONI = iContDich;
 
-                    // Because && short-circuits, no batch after the first failed insert is
-                    // recorded in the table, although its files are still written.
-                    if(bRisultato && !oPacchetto.InserisciInTabella())
+                    // Every batch is recorded, also after a failed insert; the .r3c of the last
+                    // batch that could not be recorded is the one removed below.
+                    if(!oPacchetto.InserisciInTabella())
                     {
                         bRisultato = false;
+                        sFileNonRegistrato = sFileCodificato;
                     }                                        
                 }
                 this.lblinfodesc.Text = "";
@@ -471,11 +472,11 @@ namespace DichiarazioniReddituali
                 }
                 else
                 {
-                    // Only the .r3c file of the last batch is removed. Files from earlier batches
-                    // stay on disk.
-                    if (File.Exists(sFileCodificato))
+                    // Only the .r3c file of the last batch not recorded is removed. Files from
+                    // earlier batches stay on disk.
+                    if (File.Exists(sFileNonRegistrato))
                     {
-                        File.Delete(sFileCodificato);
+                        File.Delete(sFileNonRegistrato);
                     }
                     MessageBox.Show("La creazione del pacchetto si è conclusa con successo, ma non è stato possibile effettuare il salvataggio dell'operazione nel database. .", "ATTENZIONE", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     this.lblinfo.Visible = true;

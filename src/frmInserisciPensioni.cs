@@ -40,13 +40,20 @@ namespace DichiarazioniReddituali
 
         private void btnConferma_Click(object sender, EventArgs e)
         {
-            // Parse throws on empty, non-numeric or out-of-range text; fields are written in
-            // order, so a failure leaves earlier amounts already saved and DialogResult unset.
-            ComponenteDichiarazione.RedditiPensioniEstere.H1 = Int32.Parse(txtH1.Text);
-            ComponenteDichiarazione.RedditiPensioniEstere.H2 = Int32.Parse(txtH2.Text);
-            ComponenteDichiarazione.RedditiPensioniEstere.H3 = Int32.Parse(txtH3.Text);
-            ComponenteDichiarazione.RedditiPensioniEstere.H4 = Int32.Parse(txtH4.Text);
-            ComponenteDichiarazione.RedditiPensioniEstere.H5 = Int32.Parse(txtH5.Text);
+            // Every amount is read before any is written: an empty or non-numeric field stops the
+            // confirmation with a message and leaves the amounts and DialogResult unchanged.
+            int h1, h2, h3, h4, h5;
+            if (!Int32.TryParse(txtH1.Text, out h1) || !Int32.TryParse(txtH2.Text, out h2) || !Int32.TryParse(txtH3.Text, out h3) ||
+                !Int32.TryParse(txtH4.Text, out h4) || !Int32.TryParse(txtH5.Text, out h5))
+            {
+                MessageBox.Show(this, "Inserire un importo numerico in ogni campo.", "Pensioni", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            ComponenteDichiarazione.RedditiPensioniEstere.H1 = h1;
+            ComponenteDichiarazione.RedditiPensioniEstere.H2 = h2;
+            ComponenteDichiarazione.RedditiPensioniEstere.H3 = h3;
+            ComponenteDichiarazione.RedditiPensioniEstere.H4 = h4;
+            ComponenteDichiarazione.RedditiPensioniEstere.H5 = h5;
 
             DialogResult = DialogResult.OK;
         }

@@ -403,7 +403,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
         public int CancellaDichiarazione()
         {
             string strDelete = "DELETE FROM IMPORTIPERIODI WHERE MATRICOLA = UPPER('" + Apice(MATRICOLA.MatricolaCompleta) + "') AND ANNO = '" + Apice(Program.IMPOSTAZIONI.ANNORICHIESTAREDDITI) + "'";
-            string strDelete2 = "DELETE FROM ANAGRAFICASOGGETTI WHERE MATRICOLA = UPPER('" + Apice(MATRICOLA.MatricolaCompleta) + "') ";
+            string strDelete2 = "DELETE FROM ANAGRAFICASOGGETTI WHERE MATRICOLA = UPPER('" + Apice(MATRICOLA.MatricolaCompleta) + "') AND TIPOCAMPAGNA = '" + Apice(this.TIPOCAMPAGNA) + "'";
             string strDelete1 = "DELETE FROM DICHIARAZIONI WHERE MATRICOLA = UPPER('" + Apice(MATRICOLA.MatricolaCompleta) + "') AND ANNO = '" + Apice(Program.IMPOSTAZIONI.ANNORICHIESTAREDDITI) + "'";
 
             GestioneQuery objDelete = new GestioneQuery();

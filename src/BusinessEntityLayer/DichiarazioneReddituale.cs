@@ -1664,7 +1664,9 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
 
             //Il comando che verrà utilizzato.
             string CmdDelRedditi = "DELETE FROM IMPORTIPERIODI" +
-                                 " WHERE MATRICOLA = UPPER('" + MATRICOLA.MatricolaCompleta + "')" ;
+                                 " WHERE MATRICOLA = UPPER('" + MATRICOLA.MatricolaCompleta + "')" +
+                                 " AND ANNOCAMPAGNA = '" + ANNOCAMPAGNA + "' " +
+                                 " AND TIPOCAMPAGNA = '" + TIPOCAMPAGNA + "'" ;
 
             string CmdDelSoggetti = "DELETE FROM " + NomiTabelle.Soggetti +
                                   " WHERE MATRICOLA = UPPER('" + MATRICOLA.MatricolaCompleta + "')" +

@@ -413,8 +413,9 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
             string query = " SELECT TOP(" + TotaleRecordPacchetto + ") MATRICOLA FROM " + NomiTabelle.Dichiarazioni + " WHERE ANNOCAMPAGNA ='" + EscapeSql(this.ANNOCAMPAGNA) +
                            "'  AND TIPOCAMPAGNA ='" + EscapeSql(this.TIPOCAMPAGNA) + "'";
             // Acquired or annulled-not-yet-sent declarations of this campaign only;
-            // AggiornaDichiarazioniPAcchetto repeats the same condition so that both pick the same rows.
-            query += " AND (FLAGSTATOLAVORAZIONE IN('A') OR (FLAGANNULLATA = 'S' AND FLAGSTATOLAVORAZIONE != 'C'))";
+            // AggiornaDichiarazioniPAcchetto repeats the same condition and order so that both pick
+            // the same rows.
+            query += " AND (FLAGSTATOLAVORAZIONE IN('A') OR (FLAGANNULLATA = 'S' AND FLAGSTATOLAVORAZIONE != 'C')) ORDER BY MATRICOLA";
 
             GestioneQuery ges = new GestioneQuery();
             DataSet ds = ges.EseguiRicerca(query);
@@ -469,12 +470,11 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
                     "\telse FLAGSTATOLAVORAZIONE " + "\tEND  ) , PACCHETTO = '" + EscapeSql(NomefilePacchetto) +
                     "',  DATATRASMISSIONE = '" + DateTime.Now.ToShortDateString() + "'  WHERE ANNOCAMPAGNA ='" + EscapeSql(this.ANNOCAMPAGNA) + "' AND TIPOCAMPAGNA ='" +
                     EscapeSql(this.TIPOCAMPAGNA) + "'";
-            // The subquery uses the same TOP and filter as RicercaDichiarazioni. Without an ORDER
-            // BY, TOP gives no set order, so it is not guaranteed to pick the same declarations
-            // that were loaded.
+            // The subquery uses the same TOP, filter and order as RicercaDichiarazioni, so it picks
+            // the same declarations that were loaded.
             query += " AND MATRICOLA IN ( SELECT TOP(" + TotaleRecordPacchetto + ") MATRICOLA FROM " + NomiTabelle.Dichiarazioni + " WHERE ANNOCAMPAGNA ='" +
               EscapeSql(this.ANNOCAMPAGNA) + "' AND TIPOCAMPAGNA ='" + EscapeSql(this.TIPOCAMPAGNA) + "'";
-            query += " AND (FLAGSTATOLAVORAZIONE IN('A') OR (FLAGANNULLATA = 'S' AND FLAGSTATOLAVORAZIONE != 'C')))";
+            query += " AND (FLAGSTATOLAVORAZIONE IN('A') OR (FLAGANNULLATA = 'S' AND FLAGSTATOLAVORAZIONE != 'C')) ORDER BY MATRICOLA)";
 
             GestioneQuery ges = new GestioneQuery();
             return ges.AggiornaTabelle(query);

@@ -152,6 +152,8 @@ namespace DichiarazioniReddituali.Tests
             Assert.Empty(Premi(controlla, "btnAcquisisci_Click"));
             Assert.Single(Campo<List<DichiarazioneReddituale>>(controlla, "LISTA_DIC_VALIDE"));
             Assert.Empty(Campo<List<DichiarazioneReddituale>>(controlla, "LISTA_DIC_ERRATE"));
+            // La lista delle valide sta sopra il riquadro dei warning, che non ne copre le ultime righe.
+            Assert.True(Campo<ListView>(controlla, "listDicValideControllo").Bottom <= Campo<Control>(controlla, "pnl_warning").Top);
 
             // Errore nella testata: il codice della tabella esiti, che blocca il controllo.
             file.Text = Pacchetto("annoreddito.xml", annoReddito: "2011");
@@ -184,6 +186,7 @@ namespace DichiarazioniReddituali.Tests
 
             percorso.Text = r3c;
             Assert.Empty(Premi(importa, "btnApriPacchetto_Click"));
+            Assert.True(Campo<ListView>(importa, "lstViewDichiarazioniValide").Bottom <= Campo<Control>(importa, "pnl_warning").Top);
             Assert.Equal("Pacchetto importato con successo", Premi(importa, "btnImportaPacchetto_Click").Single());
 
             Assert.Equal(MATRICOLA, Riga("SELECT MATRICOLA FROM DICHIARAZIONI WHERE ANNOCAMPAGNA = '2013' AND TIPOCAMPAGNA = '2'")[0].ToString());

@@ -376,10 +376,6 @@ namespace DichiarazioniReddituali.ControlloPacchetti.EntityLayer
                 {
                     string val = voceErrore.Valore;
                     cod = "";
-                    // ErroreGrave is reset on every entry, so only the last error in the list
-                    // decides whether the package is rejected here. The stamp text still collects
-                    // every fatal code.
-                    ErroreGrave = false;
                     switch (val)
                     {
                         case "XML1":

@@ -632,8 +632,8 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
             // 
             // tabDicValideControllo
             // 
-            this.tabDicValideControllo.Controls.Add(this.pnl_warning);
             this.tabDicValideControllo.Controls.Add(this.listDicValideControllo);
+            this.tabDicValideControllo.Controls.Add(this.pnl_warning);
             this.tabDicValideControllo.Location = new System.Drawing.Point(4, 25);
             this.tabDicValideControllo.Name = "tabDicValideControllo";
             this.tabDicValideControllo.Padding = new System.Windows.Forms.Padding(3);

@@ -698,7 +698,6 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
                     // supplier check below. Each pick is appended to the message as "code: text".
                     string codicecampo = car.Valore;
                     coderr = "";
-                    fErr = false;
                     if (codicecampo.StartsWith("K"))
                     {
                         fErr = true;
@@ -726,7 +725,6 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
                 {
                     string codicecampo = car.Valore;
                     coderr = "";
-                    fErr = false;
                     if (codicecampo.StartsWith("T"))
                     {
                         fErr = true;

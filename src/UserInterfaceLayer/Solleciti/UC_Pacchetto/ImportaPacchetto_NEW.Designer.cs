@@ -327,8 +327,8 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
             // 
             // tabDicValide
             // 
-            this.tabDicValide.Controls.Add(this.pnl_warning);
             this.tabDicValide.Controls.Add(this.lstViewDichiarazioniValide);
+            this.tabDicValide.Controls.Add(this.pnl_warning);
             this.tabDicValide.Location = new System.Drawing.Point(4, 25);
             this.tabDicValide.Name = "tabDicValide";
             this.tabDicValide.Padding = new System.Windows.Forms.Padding(3);

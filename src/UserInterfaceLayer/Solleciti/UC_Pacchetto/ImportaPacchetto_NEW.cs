@@ -365,7 +365,6 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
 
                     string sval = item.Valore;
                     strErr1 = "";
-                    trovaErrori1 = false;
 
                     switch (sval)
                     {
@@ -529,7 +528,6 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
 
                     string sval = item.Valore;
                     strErr = "";
-                    trovaErrori = false;
 
                     if (sval.StartsWith("K"))
                     {
@@ -561,7 +559,6 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
 
                     string sval = item.Valore;
                     strErr = "";
-                    trovaErrori = false;
 
                     if (sval.StartsWith("T"))
                     {
