@@ -48,6 +48,19 @@ namespace DichiarazioniReddituali.Tests
             return percorso;
         }
 
+        // Clic sulla prima dichiarazione valida (la selezione vuole il controllo creato, che poi si
+        // elimina): codice e testo del primo warning mostrato.
+        private static string[] Avviso(UserControl uc, string lista)
+        {
+            uc.CreateControl();
+            Campo<ListView>(uc, lista).Items[0].Selected = true;
+            uc.GetType().GetMethod(lista + "_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(uc, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            ListViewItem avviso = Campo<ListView>(uc, "lstWarning").Items[0];
+            uc.Dispose();
+            Application.DoEvents();
+            return new[] { avviso.SubItems[0].Text, avviso.SubItems[1].Text };
+        }
+
         private static GestioneXML Leggi(string xml)
         {
             GestioneXML g = new GestioneXML();
@@ -152,8 +165,6 @@ namespace DichiarazioniReddituali.Tests
             Assert.Empty(Premi(controlla, "btnAcquisisci_Click"));
             Assert.Single(Campo<List<DichiarazioneReddituale>>(controlla, "LISTA_DIC_VALIDE"));
             Assert.Empty(Campo<List<DichiarazioneReddituale>>(controlla, "LISTA_DIC_ERRATE"));
-            // La lista delle valide sta sopra il riquadro dei warning, che non ne copre le ultime righe.
-            Assert.True(Campo<ListView>(controlla, "listDicValideControllo").Bottom <= Campo<Control>(controlla, "pnl_warning").Top);
 
             // Errore nella testata: il codice della tabella esiti, che blocca il controllo.
             file.Text = Pacchetto("annoreddito.xml", annoReddito: "2011");
@@ -164,6 +175,13 @@ namespace DichiarazioniReddituali.Tests
             Assert.Empty(Premi(controlla, "btnAcquisisci_Click"));
             DichiarazioneReddituale errata = Campo<List<DichiarazioneReddituale>>(controlla, "LISTA_DIC_ERRATE").Single();
             Assert.Contains("D004", errata._listaErroricontrolli.Select(e => e.Valore));
+
+            // Di nuovo il pacchetto buono: la lista delle valide sta sopra il riquadro dei warning,
+            // che non ne copre le ultime righe, e il clic su una riga ne mostra codice e testo.
+            file.Text = Pacchetto("buono.xml");
+            Assert.Empty(Premi(controlla, "btnAcquisisci_Click"));
+            Assert.True(Campo<ListView>(controlla, "listDicValideControllo").Bottom <= Campo<Control>(controlla, "pnl_warning").Top);
+            Assert.Equal(new[] { "TitolareTOTPENSES", "Nessuna pensione estera dichiarata per il Titolare" }, Avviso(controlla, "listDicValideControllo"));
         }
 
         [Fact]
@@ -186,13 +204,15 @@ namespace DichiarazioniReddituali.Tests
 
             percorso.Text = r3c;
             Assert.Empty(Premi(importa, "btnApriPacchetto_Click"));
-            Assert.True(Campo<ListView>(importa, "lstViewDichiarazioniValide").Bottom <= Campo<Control>(importa, "pnl_warning").Top);
             Assert.Equal("Pacchetto importato con successo", Premi(importa, "btnImportaPacchetto_Click").Single());
 
             Assert.Equal(MATRICOLA, Riga("SELECT MATRICOLA FROM DICHIARAZIONI WHERE ANNOCAMPAGNA = '2013' AND TIPOCAMPAGNA = '2'")[0].ToString());
             Assert.Equal("ROSSI", Riga("SELECT COGNOME FROM ANAGRAFICASOGGETTI WHERE TIPOSOGGETTO = 'T'")[0].ToString());
             Assert.Equal("15000", Riga("SELECT IMPORTO FROM IMPORTIPERIODI WHERE TIPORIGO = 'A1'")[0].ToString());
             Assert.Equal(new[] { "altro.r3c", "I" }, new[] { Riga("SELECT * FROM PACCHETTI")["NOMEFILECOMPRESSO"], Riga("SELECT * FROM PACCHETTI")["FASE"] }.Select(v => v.ToString()));
+            // La lista delle valide sta sopra il riquadro dei warning; il clic su una riga ne mostra codice e testo.
+            Assert.True(Campo<ListView>(importa, "lstViewDichiarazioniValide").Bottom <= Campo<Control>(importa, "pnl_warning").Top);
+            Assert.Equal(new[] { "TitolareTOTPENSES", "Nessuna pensione estera dichiarata per il Titolare" }, Avviso(importa, "lstViewDichiarazioniValide"));
         }
 
         // Menu contestuale, Importa pacchetto (frmImportaPacchetto): gli importi letti con la campagna

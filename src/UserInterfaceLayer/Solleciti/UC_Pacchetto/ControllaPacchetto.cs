@@ -1586,11 +1586,9 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
                             lstWarning.Items.Clear();
                             foreach (Entry err in d._listaAvvisi)
                             {
-                                // Warnings show Key and Valore, not Valore and err as the error
-                                // list does. A null Key throws and ends in the "Selezione riga non
-                                // riuscita" message.
-                                string coderr = err.Key.ToString();
-                                string errdesc = err.Valore;
+                                // Warnings show code (Valore) and text (err), as the error list does.
+                                string coderr = err.Valore;
+                                string errdesc = err.err;
                                 lstWarning.Items.Add(new ListViewItem(new[] { coderr, errdesc }));
                             }
                             trovato = true;

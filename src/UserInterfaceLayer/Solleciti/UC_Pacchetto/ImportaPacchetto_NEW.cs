@@ -1784,11 +1784,11 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
                         if (dich.MATRICOLA != null && dich.MATRICOLA.MatricolaCompleta == matricolaSelezionata)
                         {
                             lstWarning.Items.Clear();
-                            // Warnings show Key and Valore, while errors show Valore and err.
+                            // Warnings show code (Valore) and text (err), as errors do.
                             foreach (Entry e2 in dich._listaAvvisi)
                             {
-                                string cod = e2.Key.ToString();
-                                string desc = e2.Valore;
+                                string cod = e2.Valore;
+                                string desc = e2.err;
                                 lstWarning.Items.Add(new ListViewItem(new string[] { cod, desc }));
                             }
 
