@@ -432,9 +432,11 @@ namespace DichiarazioniReddituali
         /// <param name="e"></param>
         private void btnGenera_Click(object sender, EventArgs e)
         {
-            if (!(File.Exists(txtFile.Text)))
+            // The file generated is the one checked last (gest), even if another has since been
+            // chosen in txtFile.
+            if (!(File.Exists(gest.NomeFileXML)))
             {
-                MessageBox.Show(txtFile.Text + " non trovato!", "File non trovato", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(gest.NomeFileXML + " non trovato!", "File non trovato", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             string source;
@@ -450,7 +452,7 @@ namespace DichiarazioniReddituali
                         
                 destCompressAndHeader =Properties.Settings.Default.PATHFILE + @"\"+
                     fileName+".r3c";
-                source = txtFile.Text;
+                source = gest.NomeFileXML;
                 // The order matters. The XML is compressed to .cmp, the source XML is deleted, the
                 // .cmp is wrapped between the "<###>" and "<#+#>" markers into .r3c, and then the
                 // .cmp is deleted. After a full run only the .r3c remains, and a second Genera on

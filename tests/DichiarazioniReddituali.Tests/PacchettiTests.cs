@@ -251,11 +251,13 @@ namespace DichiarazioniReddituali.Tests
             file.Text = Pacchetto("pulito.xml");
             Assert.Empty(Premi(controlla, "btnAcquisisci_Click"));
             Assert.True(Campo<Button>(controlla, "btnGenera").Enabled);
-            Assert.StartsWith("Pacchetto generato correttamente", Premi(controlla, "btnGenera_Click").Single());
-            Assert.Single(Directory.GetFiles(pacchetti, "*.r3c"));
-
+            // Genera usa il file controllato, anche se poi nel campo se ne è scelto un altro.
             file.Text = Path.Combine(radice, "errato.xml");
             File.WriteAllText(file.Text, DatabaseDiProva.PacchettoXml().Replace("CF_emesso=\"RSSMRA80A01H501U\"", "CF_emesso=\"RSSMRA80A01H501X\""));
+            Assert.StartsWith("Pacchetto generato correttamente", Premi(controlla, "btnGenera_Click").Single());
+            Assert.Single(Directory.GetFiles(pacchetti, "*.r3c"));
+            Assert.Equal(new[] { false, true }, new[] { "pulito.xml", "errato.xml" }.Select(f => File.Exists(Path.Combine(radice, f))));
+
             Assert.Empty(Premi(controlla, "btnAcquisisci_Click"));
             Assert.False(Campo<Button>(controlla, "btnGenera").Enabled);
             Campo<ComboBox>(controlla, "cmbFiltro").SelectedIndex = 1;
