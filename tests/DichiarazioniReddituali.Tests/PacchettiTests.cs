@@ -169,6 +169,9 @@ namespace DichiarazioniReddituali.Tests
             // Errore nella testata: il codice della tabella esiti, che blocca il controllo.
             file.Text = Pacchetto("annoreddito.xml", annoReddito: "2011");
             Assert.Equal("ERRORI NEI CAMPI DEL PACCHETTO\nK006: " + Program.ErroriEsiti.ListaEsiti["K006"] + "\n", Premi(controlla, "btnAcquisisci_Click").Single());
+            // Campagna che il database non ha: K005, come il controllo dell'anno campagna prevede.
+            File.WriteAllText(file.Text = Path.Combine(radice, "campagna.xml"), DatabaseDiProva.PacchettoXml().Replace("AnnoCampagna=\"2013\"", "AnnoCampagna=\"2015\""));
+            Assert.StartsWith("ERRORI NEI CAMPI DEL PACCHETTO\nK005: ", Premi(controlla, "btnAcquisisci_Click").Single());
 
             // Errore in una dichiarazione: la dichiarazione è tra le errate con il suo codice.
             file.Text = Pacchetto("data.xml", dataPresentazione: "20139999");
@@ -201,6 +204,9 @@ namespace DichiarazioniReddituali.Tests
 
             percorso.Text = danneggiato;
             Assert.Equal("X002: " + Program.ErroriEsiti.ListaEsiti["X002"], Premi(importa, "btnApriPacchetto_Click").Single());
+
+            File.WriteAllText(percorso.Text = Path.Combine(radice, "campagna.xml"), DatabaseDiProva.PacchettoXml().Replace("AnnoCampagna=\"2013\"", "AnnoCampagna=\"2015\""));
+            Assert.StartsWith("ERRORI NEI CAMPI DEL PACCHETTO\nK005: ", Premi(importa, "btnApriPacchetto_Click").Single());
 
             percorso.Text = r3c;
             Assert.Empty(Premi(importa, "btnApriPacchetto_Click"));

@@ -96,5 +96,20 @@ namespace DichiarazioniReddituali.Tests
             Assert.True(File.Exists(Path.Combine(cartella, "Controllo", "ElabConErrore", "buono.xml")));
             Assert.Contains("R115 ", Log());
         }
+
+        // Un pacchetto senza dichiarazioni o di una campagna che il database non ha è scartato con il
+        // suo esito, senza fermare il controllo.
+        [Fact]
+        public void Cartella_VuotoOCampagnaNonCaricataScartati()
+        {
+            string xml = DatabaseDiProva.PacchettoXml();
+            File.WriteAllText(Path.Combine(cartella, "vuoto.xml"), xml.Remove(xml.IndexOf("<Dichiarazione "), xml.IndexOf("</Dichiarazioni>") - xml.IndexOf("<Dichiarazione ")));
+            File.WriteAllText(Path.Combine(cartella, "campagna.xml"), xml.Replace("AnnoCampagna=\"2013\"", "AnnoCampagna=\"2015\""));
+            Avvia(cartella);
+            Assert.True(File.Exists(Path.Combine(cartella, "Controllo", "ElabConErrore", "vuoto.xml")));
+            Assert.True(File.Exists(Path.Combine(cartella, "Controllo", "ElabConErrore", "campagna.xml")));
+            Assert.Contains("K004 ", Log());
+            Assert.Contains("K005 ", Log());
+        }
     }
 }

@@ -357,7 +357,7 @@ namespace DichiarazioniReddituali.ControlloPacchetti.EntityLayer
             GestXml.Pack.ANNOCAMPAGNA = ProdNomeFileXML.ANNOCAMPAGNA;
             GestXml.Pack.TIPOCAMPAGNA = ProdNomeFileXML.TIPOCAMPAGNA;
             GestXml.Pack.ANNOREDDITO = Program.DATISISTEMA.GetParametro(ProdNomeFileXML.TIPOCAMPAGNA,
-                ProdNomeFileXML.ANNOCAMPAGNA, "ANNORICHIESTA").Valore;
+                ProdNomeFileXML.ANNOCAMPAGNA, "ANNORICHIESTA")?.Valore;
             GestXml.Pack.nomeFileLog = nomeFileLog;
             GestXml.NomeFileXML = Par_NomeFile;
             GestXml.ValorizzaClasseDaXML();
@@ -410,9 +410,10 @@ namespace DichiarazioniReddituali.ControlloPacchetti.EntityLayer
             Int32 retV = EseguiControlli.ControllaPacchetto_NEW.ControllaVersione(GestXml.Pack.VERSIONE,
                 ProdNomeFileXML.TIPOCAMPAGNA, ProdNomeFileXML.ANNOCAMPAGNA);
             // The reference key is made from the first and last declaration's matricola joined
-            // together. The package is assumed to hold at least one declaration; an empty list
-            // throws here.
-            string matricolaRif = GestXml.Pack.DichiarazioniPacchetto[0].MATRICOLA.MatricolaCompleta + GestXml.Pack.DichiarazioniPacchetto[GestXml.Pack.DichiarazioniPacchetto.Count - 1].MATRICOLA.MatricolaCompleta;
+            // together. An empty package gives "", which the procedure check rejects (K004).
+            string matricolaRif = GestXml.Pack.DichiarazioniPacchetto.Count > 0
+                ? GestXml.Pack.DichiarazioniPacchetto[0].MATRICOLA.MatricolaCompleta + GestXml.Pack.DichiarazioniPacchetto[GestXml.Pack.DichiarazioniPacchetto.Count - 1].MATRICOLA.MatricolaCompleta
+                : "";
             Int32 retP = EseguiControlli.ControllaPacchetto_NEW.ControllaProceduraAcquisizione(GestXml.Pack.PROCEDURAACQUISIZIONE, matricolaRif);
             Int32 retA = EseguiControlli.ControllaPacchetto_NEW.ControllaAnnoRed(GestXml.Pack.ANNOREDDITO, ProdNomeFileXML.TIPOCAMPAGNA,
                 ProdNomeFileXML.ANNOCAMPAGNA);

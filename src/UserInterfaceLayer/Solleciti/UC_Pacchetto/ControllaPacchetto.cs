@@ -398,7 +398,7 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
             gestFile.Pack.ANNOCAMPAGNA = parMatricola.ANNOCAMPAGNA;
             gestFile.Pack.TIPOCAMPAGNA = parMatricola.TIPOCAMPAGNA;
             //stabilisco il valore dell'anno del reddito se è un txt o xml
-            gestFile.Pack.ANNOREDDITO = Program.DATISISTEMA.GetParametro(parMatricola.TIPOCAMPAGNA, parMatricola.ANNOCAMPAGNA, "ANNORICHIESTA").Valore;
+            gestFile.Pack.ANNOREDDITO = Program.DATISISTEMA.GetParametro(parMatricola.TIPOCAMPAGNA, parMatricola.ANNOCAMPAGNA, "ANNORICHIESTA")?.Valore;
 
             if (this.tipoFilePacchetto == TipoFilePacchetto.TXT_2012_SOLLECITI)
             {

@@ -317,14 +317,14 @@ namespace DichiarazioniReddituali.UserInterfaceLayer.Solleciti.UC_Pacchetto
             PC.TIPOCAMPAGNA = param.TIPOCAMPAGNA;
             // Read from the system parameters for this campaign. For text packages VERSIONE and
             // ANNOREDDITO are overwritten below.
-            PC.ANNOREDDITO = Program.DATISISTEMA.GetParametro(param.TIPOCAMPAGNA, param.ANNOCAMPAGNA, "ANNORICHIESTA").Valore;
+            PC.ANNOREDDITO = Program.DATISISTEMA.GetParametro(param.TIPOCAMPAGNA, param.ANNOCAMPAGNA, "ANNORICHIESTA")?.Valore;
             PC.FASE = "I";
             
             // Provisional names; both are rewritten after the checks.
             PC.NOMEFILECOMPRESSO = Path.GetFileName(nomePacchetto);
             PC.NOMEFILEXML = PC.pathFile;
             PC.SBLOCCATO = "N";
-            PC.VERSIONE = Program.DATISISTEMA.GetParametro(param.TIPOCAMPAGNA, param.ANNOCAMPAGNA, "VERSIONE").Valore;
+            PC.VERSIONE = Program.DATISISTEMA.GetParametro(param.TIPOCAMPAGNA, param.ANNOCAMPAGNA, "VERSIONE")?.Valore;
 
             gestFile.ANNOCAMPAGNA = param.ANNOCAMPAGNA;
             gestFile.TIPOCAMPAGNA = param.TIPOCAMPAGNA;
