@@ -1081,7 +1081,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
 
                     if ((DSTIPODICHIARANTE != null) && (DSTIPODICHIARANTE.Trim().Length > 0))
                     {
-                        Comando = Comando + "'" + DSTIPODICHIARANTE + "',";
+                        Comando = Comando + "'" + FunzioniUC.getStringQuoted(DSTIPODICHIARANTE) + "',";
                     }
                     else
                     {
@@ -1368,7 +1368,7 @@ namespace DichiarazioniReddituali.BusinessEntityLayer
 
                     if ((DSTIPODICHIARANTE != null) && (DSTIPODICHIARANTE.Trim().Length > 0))
                     {
-                        Comando = Comando + "'" + DSTIPODICHIARANTE + "',";
+                        Comando = Comando + "'" + FunzioniUC.getStringQuoted(DSTIPODICHIARANTE) + "',";
                     }
                     else
                     {

@@ -191,6 +191,7 @@ namespace DichiarazioniReddituali.Tests
         public void Importa_PacchettoCompressoDiAltroDatabaseERifiutaQuelloDanneggiato()
         {
             string xml = Pacchetto("altro.xml"), cmp = xml + ".cmp", r3c = Path.Combine(radice, "altro.r3c");
+            File.WriteAllText(xml, File.ReadAllText(xml).Replace(" TipoDichiarante=\"T\"", " TipoDichiarante=\"T\" DsTipoDichiarante=\"FIGLIO DELL'EREDE\""));
             GZipCompressor.Compress(xml, cmp);
             HeadAndTailMaker.AddHeaderTailFileStream(cmp, r3c, "<###>", "<#+#>");
             byte[] dati = File.ReadAllBytes(r3c);
@@ -213,6 +214,7 @@ namespace DichiarazioniReddituali.Tests
             Assert.Equal("Pacchetto importato con successo", Premi(importa, "btnImportaPacchetto_Click").Single());
 
             Assert.Equal(MATRICOLA, Riga("SELECT MATRICOLA FROM DICHIARAZIONI WHERE ANNOCAMPAGNA = '2013' AND TIPOCAMPAGNA = '2'")[0].ToString());
+            Assert.Equal("FIGLIO DELL'EREDE", Riga("SELECT DSTIPODICHIARANTE FROM DICHIARAZIONI")[0].ToString());
             Assert.Equal("ROSSI", Riga("SELECT COGNOME FROM ANAGRAFICASOGGETTI WHERE TIPOSOGGETTO = 'T'")[0].ToString());
             Assert.Equal("15000", Riga("SELECT IMPORTO FROM IMPORTIPERIODI WHERE TIPORIGO = 'A1'")[0].ToString());
             Assert.Equal(new[] { "altro.r3c", "I" }, new[] { Riga("SELECT * FROM PACCHETTI")["NOMEFILECOMPRESSO"], Riga("SELECT * FROM PACCHETTI")["FASE"] }.Select(v => v.ToString()));
