@@ -35,10 +35,11 @@ namespace DichiarazioniReddituali
         private System.Windows.Forms.Label label2;
         public int TotPacchettiPerInvio;
         /// <summary>
-        /// Records per batch, used as the divisor in ContaNumeroPacchetti. It must stay above zero,
-        /// or the decimal division there throws.
+        /// Records per batch, used as the divisor in ContaNumeroPacchetti: as many as one package
+        /// takes (PACCHETTO.RicercaDichiarazioni). It must stay above zero, or the decimal division
+        /// there throws.
         /// </summary>
-        private int _iRecordPerPacchetto=3000;
+        private int _iRecordPerPacchetto=PACCHETTO.TotaleRecordPacchetto;
         public string sPrefissoFileName = string.Empty;
         /// <summary>
         /// Campagna dei pacchetti in creazione, impostata da btnAvvia_Click per ogni campagna.

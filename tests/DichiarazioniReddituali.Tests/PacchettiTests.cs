@@ -73,9 +73,11 @@ namespace DichiarazioniReddituali.Tests
         }
 
         // Una dichiarazione acquisita (stato A) salvata come la salva l'importazione.
-        private void SalvaDichiarazioneAcquisita()
+        private void SalvaDichiarazioneAcquisita(string matricola = MATRICOLA)
         {
-            DichiarazioneReddituale d = Leggi(Pacchetto("acquisita.xml")).Pack.DichiarazioniPacchetto.Single();
+            string xml = Pacchetto("acquisita.xml");
+            File.WriteAllText(xml, File.ReadAllText(xml).Replace(MATRICOLA, matricola));
+            DichiarazioneReddituale d = Leggi(xml).Pack.DichiarazioniPacchetto.Single();
             d.FLAGSTATOLAVORAZIONE = "A";
             Assert.Equal(0, d.SalvaDichiarazione("I"));
             foreach (Soggetto s in d.Nucleo.COMPONENTIFAMIGLIA)
@@ -123,6 +125,27 @@ namespace DichiarazioniReddituali.Tests
 
             // Nessuna dichiarazione acquisita rimasta: Z004.
             Assert.Equal("Z004: " + Program.ErroriEsiti.ListaEsiti["Z004"], Messaggi(() => Assert.Null(Crea())).Single());
+        }
+
+        // Menu contestuale, Crea pacchetto (frmCreazionePacchetto): tanti pacchetti quanti ne servono
+        // perché ogni acquisita sia inviata, anche oltre quante ne tiene un pacchetto.
+        [Fact]
+        public void MenuCrea_OgniAcquisitaInUnPacchetto()
+        {
+            SalvaDichiarazioneAcquisita();
+            SalvaDichiarazioneAcquisita("RSSMRA80A01H501U12100002000Y");
+            int perPacchetto = PACCHETTO.TotaleRecordPacchetto;
+            PACCHETTO.TotaleRecordPacchetto = 1;
+            try
+            {
+                Assert.Equal("Creazione pacchetto effettuata con successo.", Premi(new frmCreazionePacchetto(), "btnAvvia_Click").Single());
+            }
+            finally
+            {
+                PACCHETTO.TotaleRecordPacchetto = perPacchetto;
+            }
+            Assert.Equal(2, new GestioneQuery().EseguiRicerca("SELECT * FROM PACCHETTI").Tables[0].Rows.Count);
+            Assert.Equal("T", Riga("SELECT DISTINCT FLAGSTATOLAVORAZIONE FROM DICHIARAZIONI")[0].ToString());
         }
 
         [Fact]
